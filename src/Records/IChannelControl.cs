@@ -1,0 +1,13 @@
+namespace App.Records {
+    /// <summary>
+    /// SpecialName flags IsActive in metadata, so compilers and tools may treat it specially.
+    /// </summary>
+    public interface IChannelControl {
+        void Update(int p0, int p1);
+        void Update(int p0);
+
+        [System.Runtime.CompilerServices.SpecialName]
+        bool IsActive();
+        void Reset();
+    }
+}

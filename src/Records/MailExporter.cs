@@ -1,0 +1,270 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+using System.Text;
+using System.Windows;
+using System.Diagnostics;
+using Aspose.Email.Mapi;
+using Aspose.Email;
+
+namespace App.Records
+{
+    public class MailExporter
+    {
+        private string outputDirectory;
+        public void SetOutputDirectory(string o) => outputDirectory = o;
+        public string GetOutputDirectory() => outputDirectory;
+
+        public string GenerateRandomName()
+        {
+            byte[] id = Guid.NewGuid().ToByteArray();
+            uint v = BitConverter.ToUInt32(id, 0) ^ BitConverter.ToUInt32(id, 4) ^ BitConverter.ToUInt32(id, 8) ^ BitConverter.ToUInt32(id, 12);
+            return v.ToString(StringTable.GetText183());
+        }
+
+        public string FormatMapiRecipients(MapiMessage mapiMessage, MapiRecipientType recipientType)
+        {
+            string result = StringTable.GetText2();
+            try
+            {
+                foreach (MapiRecipient item in mapiMessage.Recipients)
+                {
+                    if (item.RecipientType == recipientType)
+                    {
+                        result += item.DisplayName + StringTable.GetText1288() + item.EmailAddress + StringTable.GetText293();
+                        result += StringTable.GetText295();
+                    }
+                }
+                if (result.Length > 1)
+                {
+                    result = result.Substring(0, result.Length - 1);
+                }
+            }
+            catch
+            {
+
+            }
+            return result;
+        }
+
+        public string FormatAddresses(MailAddressCollection recipients)
+        {
+            string result = StringTable.GetText2();
+            try
+            {
+                foreach (MailAddress item in recipients)
+                {
+                    result += item.DisplayName + StringTable.GetText1288() + item.Address + StringTable.GetText293();
+                    result += StringTable.GetText295();
+                }
+                if (result.Length > 1)
+                {
+                    result = result.Substring(0, result.Length - 1);
+                }
+            }
+            catch
+            {
+
+            }
+            return result;
+        }
+
+        public void ExportMailMessage(MailMessage mailMessage, string openArgument)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(this.GetOutputDirectory()))
+                {
+                    this.SetOutputDirectory(Path.GetTempPath());
+                }
+                string tempFilePath = Path.Combine(this.GetOutputDirectory(), GenerateRandomName() + StringTable.GetText1293());
+                string mailMessageData = StringTable.GetText1294();
+                try
+                {
+                    mailMessageData += StringTable.GetText1295() + mailMessage.From.DisplayName + StringTable.GetText1288() + mailMessage.From.Address + StringTable.GetText1296() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1297() + mailMessage.Date.ToString() + StringTable.GetText1298() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1299() + this.FormatAddresses(mailMessage.To) + StringTable.GetText1298() + Environment.NewLine;
+                    if (!string.IsNullOrEmpty(this.FormatAddresses(mailMessage.CC)))
+                    {
+                        mailMessageData += StringTable.GetText1300() + this.FormatAddresses(mailMessage.CC) + StringTable.GetText1298() + Environment.NewLine;
+                    }
+                    if (!string.IsNullOrEmpty(this.FormatAddresses(mailMessage.Bcc)))
+                    {
+                        mailMessageData += StringTable.GetText1301() + this.FormatAddresses(mailMessage.Bcc) + StringTable.GetText1298() + Environment.NewLine;
+                    }
+                    mailMessageData += StringTable.GetText1302() + mailMessage.Subject + StringTable.GetText1298() + Environment.NewLine;
+                    try
+                    {
+                        if (mailMessage.Attachments != null && mailMessage.Attachments.Count > 0)
+                        {
+                            mailMessageData += StringTable.GetText1303();
+                            foreach (Attachment attachdata in mailMessage.Attachments)
+                            {
+                                mailMessageData += attachdata.Name + StringTable.GetText321();
+                                string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.Name));
+                                attachdata.Save(path);
+                            }
+                            mailMessageData += StringTable.GetText1298() + Environment.NewLine;
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+                }
+                catch
+                {
+
+                }
+                mailMessageData += StringTable.GetText1304() + Environment.NewLine;
+                try
+                {
+                    try
+                    {
+                        mailMessage.Save(tempFilePath, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+                        if (File.Exists(tempFilePath))
+                        {
+                            this.PrependBytesToFile(mailMessageData, tempFilePath);
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+                    string exe = Path.Combine(Directory.GetCurrentDirectory(), StringTable.GetText1305());
+                    ProcessStartInfo start = new ProcessStartInfo();
+                    start.FileName = exe;
+                    start.UseShellExecute = false;
+                    start.CreateNoWindow = true;
+                    start.WindowStyle = ProcessWindowStyle.Hidden;
+                    start.Arguments = StringTable.GetText338() + tempFilePath + StringTable.GetText1306() + openArgument + StringTable.GetText338();
+                    using (Process process = Process.Start(start))
+                    {
+                        process.WaitForExit();
+                    }
+                    File.Delete(tempFilePath);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+        }
+
+        public static byte[] ConcatBytes(byte[] first, byte[] second)
+        {
+            byte[] combined = new byte[first.Length + second.Length];
+            Buffer.BlockCopy(first, 0, combined, 0, first.Length);
+            Buffer.BlockCopy(second, 0, combined, first.Length, second.Length);
+            return combined;
+        }
+
+        public void PrependBytesToFile(string text, string outputFilePath)
+        {
+            try
+            {
+                byte[] textBytes = Encoding.Default.GetBytes(text);
+                byte[] fileBytes = File.ReadAllBytes(outputFilePath);
+                if (fileBytes.Count() > 0)
+                {
+                    File.WriteAllBytes(outputFilePath, ConcatBytes(textBytes, fileBytes));
+                }
+            }
+            catch
+            {
+
+            }
+        }
+
+        public void ExportMapiMessage(MapiMessage message, string openArgument)
+        {
+            try
+            {
+                if (string.IsNullOrEmpty(this.GetOutputDirectory()))
+                {
+                    this.SetOutputDirectory(Path.GetTempPath());
+                }
+                string tempFilePath = Path.Combine(this.GetOutputDirectory(), GenerateRandomName() + StringTable.GetText1293());
+                string mailMessageData = StringTable.GetText1307();
+                try
+                {
+                    mailMessageData += StringTable.GetText1295() + message.SenderName + StringTable.GetText1288() + message.SenderEmailAddress + StringTable.GetText1296() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1297() + message.DeliveryTime.ToString() + StringTable.GetText1298() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1299() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_TO) + StringTable.GetText1298() + Environment.NewLine;
+                    if (!string.IsNullOrEmpty(this.FormatMapiRecipients(message, MapiRecipientType.MAPI_CC)))
+                    {
+                        mailMessageData += StringTable.GetText1300() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_CC) + StringTable.GetText1298() + Environment.NewLine;
+                    }
+                    if (!string.IsNullOrEmpty(this.FormatMapiRecipients(message, MapiRecipientType.MAPI_BCC)))
+                    {
+                        mailMessageData += StringTable.GetText1301() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_BCC) + StringTable.GetText1298() + Environment.NewLine;
+                    }
+                    mailMessageData += StringTable.GetText1302() + message.Subject + StringTable.GetText1298() + Environment.NewLine;
+                    try
+                    {
+                        if (message.Attachments != null && message.Attachments.Count > 0)
+                        {
+                            mailMessageData += StringTable.GetText1303();
+                            foreach (MapiAttachment attachdata in message.Attachments)
+                            {
+                                mailMessageData += attachdata.FileName + StringTable.GetText321();
+                                string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.FileName));
+                                attachdata.Save(path);
+                            }
+                            mailMessageData += StringTable.GetText1298() + Environment.NewLine;
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+                }
+                catch
+                {
+
+                }
+                mailMessageData += StringTable.GetText1304() + Environment.NewLine;
+                try
+                {
+                    try
+                    {
+                        message.Save(tempFilePath, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+                        if (File.Exists(tempFilePath))
+                        {
+                            this.PrependBytesToFile(mailMessageData, tempFilePath);
+                        }
+                    }
+                    catch
+                    {
+
+                    }
+                    string exe = Path.Combine(Directory.GetCurrentDirectory(), StringTable.GetText1305());
+                    ProcessStartInfo start = new ProcessStartInfo();
+                    start.FileName = exe;
+                    start.UseShellExecute = false;
+                    start.CreateNoWindow = true;
+                    start.WindowStyle = ProcessWindowStyle.Hidden;
+                    start.Arguments = StringTable.GetText338() + tempFilePath + StringTable.GetText1306() + openArgument + StringTable.GetText338();
+                    using (Process process = Process.Start(start))
+                    {
+                        process.WaitForExit();
+                    }
+                    File.Delete(tempFilePath);
+                }
+                catch (Exception ex)
+                {
+                    Console.WriteLine(ex.Message);
+                }
+            }
+            catch (Exception ex)
+            {
+                Console.WriteLine(ex.Message);
+            }
+        }
+    }
+}
