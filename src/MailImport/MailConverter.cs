@@ -486,8 +486,8 @@ namespace MailImport
             try
             {
                 Document document = new Document();
-                MessageBuilder builder = document.Root;
-                builder.SetItems4(new ItemCollection());
+                Node builder = document.Root();
+                builder.From = new AddressList();
                 if (firstAddresses != null)
                 {
                     try
@@ -496,7 +496,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.GetItems4().Add(new RecipientItem(address.DisplayName, address.EmailAddress));
+                                builder.From.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -504,7 +504,7 @@ namespace MailImport
                     {
                     }
                 }
-                builder.SetItems1(new ItemCollection());
+                builder.To = new AddressList();
                 if (secondAddresses != null)
                 {
                     try
@@ -513,7 +513,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.GetItems1().Add(new RecipientItem(address.DisplayName, address.EmailAddress));
+                                builder.To.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -521,7 +521,7 @@ namespace MailImport
                     {
                     }
                 }
-                builder.SetItems3(new ItemCollection());
+                builder.Bcc = new AddressList();
                 if (thirdAddresses != null)
                 {
                     try
@@ -530,7 +530,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.GetItems3().Add(new RecipientItem(address.DisplayName, address.EmailAddress));
+                                builder.Bcc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -538,7 +538,7 @@ namespace MailImport
                     {
                     }
                 }
-                builder.SetItems2(new ItemCollection());
+                builder.Cc = new AddressList();
                 if (fourthAddresses != null)
                 {
                     try
@@ -547,7 +547,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.GetItems2().Add(new RecipientItem(address.DisplayName, address.EmailAddress));
+                                builder.Cc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -559,7 +559,7 @@ namespace MailImport
                 {
                     try
                     {
-                        builder.SetDate(DateTime.Parse(dateText));
+                        builder.Date = DateTime.Parse(dateText);
                     }
                     catch
                     {
@@ -567,7 +567,7 @@ namespace MailImport
                 }
                 if (subject != null)
                 {
-                    builder.SetSubject(subject);
+                    builder.Subject = subject;
                 }
                 document.SaveToFile(path);
             }

@@ -184,7 +184,7 @@ namespace App.Records
 		}
 
 		/// <summary>
-		/// Keeps only nodes whose mode is Normal or Visible, in the same order as AllNodes.
+		/// Keeps only nodes whose mode is Default (attachment) or Compact (inline), in the same order as AllNodes.
 		/// </summary>
 		public Node[] VisibleNodes()
 		{
@@ -192,7 +192,7 @@ namespace App.Records
 			Node[] array = this.AllNodes();
 			foreach (Node node in array)
 			{
-				if (node.GetMode()== ResponseMode.Normal || node.GetMode()== ResponseMode.Visible)
+				if (node.GetMode()== ResponseMode.Default || node.GetMode()== ResponseMode.Compact)
 				{
 					arrayList.Add(node);
 				}
@@ -201,7 +201,7 @@ namespace App.Records
 		}
 
 		/// <summary>
-		/// Returns the value of the first node in pre-order flagged Summary, or null when there is
+		/// Returns the value of the first node in pre-order flagged Setting3 (text/plain), or null when there is
 		/// none.
 		/// </summary>
 		public string Summary()
@@ -209,7 +209,7 @@ namespace App.Records
 			Node[] array = this.AllNodes();
 			foreach (Node node in array)
 			{
-				if (node.GetFeature() == FeatureFlags.Summary)
+				if (node.GetFeature() == FeatureFlags.Setting3)
 				{
 					return node.GetValue();
 				}
@@ -218,7 +218,7 @@ namespace App.Records
 		}
 
 		/// <summary>
-		/// Returns the value of the first node in pre-order flagged Description, or null when there
+		/// Returns the value of the first node in pre-order flagged Setting5 (text/html), or null when there
 		/// is none.
 		/// </summary>
 		public string Description()
@@ -226,7 +226,7 @@ namespace App.Records
 			Node[] array = this.AllNodes();
 			foreach (Node node in array)
 			{
-				if (node.GetFeature() == FeatureFlags.Description)
+				if (node.GetFeature() == FeatureFlags.Setting5)
 				{
 					return node.GetValue();
 				}

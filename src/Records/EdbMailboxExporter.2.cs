@@ -608,7 +608,7 @@ namespace App.Records
                     }
                     else if (!string.IsNullOrEmpty(header.messageInfo.txt_body))
                     {
-                        ol.SetBodyContent(header.messageInfo.txt_body, BodyContentType.Text);
+                        ol.SetBodyContent(header.messageInfo.txt_body, BodyContentType.PlainText);
                     }
 
                     try
@@ -702,21 +702,21 @@ namespace App.Records
                         // When parsed MIME headers are present, the To, Cc and Bcc strings on the
                         // caller's header are overwritten. This side effect stays on the header
                         // after the call.
-                        if (header.mimeheader != null && header.mimeheader.MainEntity.To != null)
+                        if (header.mimeheader != null && header.mimeheader.Root().To != null)
                         {
-                            if (header.mimeheader.MainEntity.To != null)
+                            if (header.mimeheader.Root().To != null)
                             {
-                                header.message_to = header.mimeheader.MainEntity.To.ToAddressListString();
+                                header.message_to = header.mimeheader.Root().To.ToAddressListString();
                                 header.message_to = header.message_to.Replace(StringTable.GetText300(), StringTable.GetText2());
                             }
-                            if (header.mimeheader.MainEntity.Cc != null)
+                            if (header.mimeheader.Root().Cc != null)
                             {
-                                header.message_cc = header.mimeheader.MainEntity.Cc.ToAddressListString();
+                                header.message_cc = header.mimeheader.Root().Cc.ToAddressListString();
                                 header.message_cc = header.message_cc.Replace(StringTable.GetText300(), StringTable.GetText2());
                             }
-                            if (header.mimeheader.MainEntity.Bcc != null)
+                            if (header.mimeheader.Root().Bcc != null)
                             {
-                                header.message_bcc = header.mimeheader.MainEntity.Bcc.ToAddressListString();
+                                header.message_bcc = header.mimeheader.Root().Bcc.ToAddressListString();
                                 header.message_bcc = header.message_bcc.Replace(StringTable.GetText300(), StringTable.GetText2());
                             }
                         }

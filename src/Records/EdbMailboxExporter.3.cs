@@ -403,7 +403,7 @@ namespace App.Records
 
                                 // If parsing returns null, the header's recipient fields and
                                 // emlPath are left untouched.
-                                var parsedMessge = Mime.Parse(tempMimePath);
+                                var parsedMessge = Document.FromFile(tempMimePath);
 
                                 if (parsedMessge != null)
                                 {
@@ -415,13 +415,13 @@ namespace App.Records
                                     // string, so no entry is written without a name. Errors while
                                     // walking the mailboxes are ignored, but the address list
                                     // string is still taken afterwards.
-                                    if (parsedMessge.MainEntity.To != null)
+                                    if (parsedMessge.Root().To != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.MainEntity.To.Mailboxes != null)
+                                            if (parsedMessge.Root().To.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.MainEntity.To.Mailboxes)
+                                                foreach (var m in parsedMessge.Root().To.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -433,16 +433,16 @@ namespace App.Records
                                         catch
                                         { }
 
-                                        mailmessageheader.message_to = parsedMessge.MainEntity.To.ToAddressListString();
+                                        mailmessageheader.message_to = parsedMessge.Root().To.ToAddressListString();
                                     }
                                     // Cc is handled in the same way as To.
-                                    if (parsedMessge.MainEntity.Cc != null)
+                                    if (parsedMessge.Root().Cc != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.MainEntity.Cc.Mailboxes != null)
+                                            if (parsedMessge.Root().Cc.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.MainEntity.Cc.Mailboxes)
+                                                foreach (var m in parsedMessge.Root().Cc.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -453,17 +453,17 @@ namespace App.Records
                                         }
                                         catch
                                         { }
-                                        mailmessageheader.message_cc = parsedMessge.MainEntity.Cc.ToAddressListString();
+                                        mailmessageheader.message_cc = parsedMessge.Root().Cc.ToAddressListString();
                                     }
 
                                     // Bcc is handled in the same way as To.
-                                    if (parsedMessge.MainEntity.Bcc != null)
+                                    if (parsedMessge.Root().Bcc != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.MainEntity.Bcc.Mailboxes != null)
+                                            if (parsedMessge.Root().Bcc.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.MainEntity.Bcc.Mailboxes)
+                                                foreach (var m in parsedMessge.Root().Bcc.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -475,7 +475,7 @@ namespace App.Records
                                         catch
                                         { }
 
-                                        mailmessageheader.message_bcc = parsedMessge.MainEntity.Bcc.ToAddressListString();
+                                        mailmessageheader.message_bcc = parsedMessge.Root().Bcc.ToAddressListString();
                                     }
                                 }
 

@@ -80,7 +80,7 @@ namespace App.Records
             var endTime = StringTable.GetText2();
             // This stays null unless the stored message text is present and parsed. In that case
             // it is also handed on through messageInfo.MimeMessage.
-            Mime OMimeMessage = null;
+            Document OMimeMessage = null;
             // Recipients collected from the fallback columns, in the order found. The contact
             // branch later reuses the first three entries as contact email addresses.
             List<string> LstemailAddress = new List<string>();
@@ -413,11 +413,11 @@ namespace App.Records
                                         File.Delete(emailSavedPath);
                                     }
 
-                                    // WriteAllText uses the default UTF-8 encoding, and Mime.Parse
+                                    // WriteAllText uses the default UTF-8 encoding, and Document.FromFile
                                     // reads the text back from this path.
                                     File.WriteAllText(emailSavedPath, email);
 
-                                    OMimeMessage = Mime.Parse(emailSavedPath);
+                                    OMimeMessage = Document.FromFile(emailSavedPath);
                                     // The parsed message supplies To, Cc and Bcc. Each header
                                     // field is set only when that list exists, so missing lists
                                     // leave the header's earlier values in place.
@@ -427,19 +427,19 @@ namespace App.Records
                                         header.message_emlPath = emailSavedPath;
                                         messageInfo.MimeMessage = OMimeMessage;
 
-                                        if (OMimeMessage.MainEntity.To != null)
+                                        if (OMimeMessage.Root().To != null)
                                         {
-                                            header.message_to = OMimeMessage.MainEntity.To.ToAddressListString();
+                                            header.message_to = OMimeMessage.Root().To.ToAddressListString();
                                         }
 
-                                        if (OMimeMessage.MainEntity.Cc != null)
+                                        if (OMimeMessage.Root().Cc != null)
                                         {
-                                            header.message_cc = OMimeMessage.MainEntity.Cc.ToAddressListString();
+                                            header.message_cc = OMimeMessage.Root().Cc.ToAddressListString();
                                         }
 
-                                        if (OMimeMessage.MainEntity.Bcc != null)
+                                        if (OMimeMessage.Root().Bcc != null)
                                         {
-                                            header.message_bcc = OMimeMessage.MainEntity.Bcc.ToAddressListString();
+                                            header.message_bcc = OMimeMessage.Root().Bcc.ToAddressListString();
                                         }
                                     }
                                 }

@@ -18,7 +18,7 @@ namespace App.Records
         /// a lookup fails, so callers always get an object, possibly empty. A null header fails at
         /// that final assignment.
         /// </summary>
-        public void PopulateMessage(MailBoxMessageHeader header, MailboxFolder folder)
+        public void BuildMessageInfo(MailBoxMessageHeader header, MailboxFolder folder)
         {
             string body = null;
             // These locals start empty and are filled one at a time. Each extraction below runs
@@ -106,10 +106,8 @@ namespace App.Records
                                                 string attCount = arr_clndStart.Substring(4, 2);
                                                 if(!string.IsNullOrEmpty(attCount))
                                                 {
-                                                    // int.Parse reads the two characters as decimal.
-                                                    // Characters that are not digits throw, and nothing
-                                                    // here catches that, so the whole call fails.
-                                                    int attCnt = int.Parse(attCount);
+                                                    // The two characters are the count's byte in hex.
+                                                    int attCnt = int.Parse(attCount, NumberStyles.HexNumber);
                                                     if (attCnt > 0)
                                                     {
                                                         string attachment_id = arr_clndStart.Substring(6);
@@ -403,9 +401,8 @@ namespace App.Records
 
                                         List<string> date_array = new List<string>();
                                         // Only the second half of the hex string is scanned for
-                                        // task dates. An odd length splits at a half-byte, which
-                                        // shifts the byte alignment.
-                                        int strMiddle = binary.Length / 2;
+                                        // task dates, from a whole byte (an even character index).
+                                        int strMiddle = binary.Length / 4 * 2;
                                         string result = binary.Substring(strMiddle);
                                         while (!string.IsNullOrEmpty(result))
                                         {

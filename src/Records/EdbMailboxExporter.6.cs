@@ -394,7 +394,7 @@ namespace App.Records
                                     // The progress maximum is set to the total number of rows,
                                     // including rows filtered out later, so the bar may not reach
                                     // the end.
-                                    GetOptions().UpdateProgress(0, dataRows.Count);
+                                    GetOptions().Update(0, dataRows.Count);
                                 }
                             }
                             catch
@@ -568,7 +568,7 @@ namespace App.Records
                                     // returned.
                                     try
                                     {
-                                        if (GetOptions() != null && GetOptions().IsCancelled())
+                                        if (GetOptions() != null && GetOptions().IsActive())
                                         {
                                             break;
                                         }
@@ -635,7 +635,7 @@ namespace App.Records
                     if (GetOptions() != null)
                     {
                         appender.text = appender.text.Replace(StringTable.GetText576(), StringTable.GetText2()).Replace(StringTable.GetText583(), StringTable.GetText2());
-                        GetOptions().UpdateProgress(appender.text);
+                        GetOptions().SetMessage(appender.text);
                     }
 
                     if (GetPathLabel() != null)
@@ -717,8 +717,8 @@ namespace App.Records
                     if (GetOptions() != null)
                     {
                         update.text = update.text.Replace(StringTable.GetText576(), StringTable.GetText2()).Replace(StringTable.GetText583(), StringTable.GetText2());
-                        GetOptions().UpdateProgress(update.text);
-                        GetOptions().UpdateProgress(progress);
+                        GetOptions().SetMessage(update.text);
+                        GetOptions().Update(progress);
                     }
 
                     if (GetPathLabel() != null)

@@ -545,7 +545,7 @@ namespace App.Records
                             {
                                 if (GetOptions() != null)
                                 {
-                                    GetOptions().SetProgressRange(0, rows.Count);
+                                    GetOptions().Update(0, rows.Count);
                                 }
                             }
                             catch
@@ -732,7 +732,7 @@ namespace App.Records
                                     {
                                         if (GetOptions() != null)
                                         {
-                                            if (GetOptions().IsCancelRequested())
+                                            if (GetOptions().IsActive())
                                             {
                                                 break;
                                             }
@@ -792,7 +792,7 @@ namespace App.Records
                             {
                                 if (GetOptions() != null)
                                 {
-                                    GetOptions().SetProgressRange(0, rows.Count);
+                                    GetOptions().Update(0, rows.Count);
                                 }
                             }
                             catch
@@ -952,7 +952,7 @@ namespace App.Records
                                     {
                                         if (GetOptions() != null)
                                         {
-                                            if (GetOptions().IsCancelRequested())
+                                            if (GetOptions().IsActive())
                                             {
                                                 break;
                                             }

@@ -533,13 +533,13 @@ namespace App.Records
 			{
 			   System.IO.Directory.CreateDirectory(this.GetExportPath());
 			}
-			Mime mime = new Mime();
-			MimeEntity mainEntity = mime.MainEntity;
+			Document mime = new Document();
+			Node mainEntity = mime.Root();
 			// The parsed MIME is stored back on the message, so later code can read the real
 			// headers instead of the flattened fields.
 			if (System.IO.File.Exists(o.message_emlPath))
 			{
-			   mime = Mime.Parse(o.message_emlPath);
+			   mime = Document.FromFile(o.message_emlPath);
 			   o.mimeheader = mime;
 			}
 			else
@@ -767,7 +767,7 @@ namespace App.Records
 				  mainEntity.Subject = o.message_subject;
 			   }
 			}
-			mime.ToFile(path);
+			mime.SaveToFile(path);
 		 }
 		 catch
 		 {

@@ -5,6 +5,7 @@ namespace App.Records {
     public interface IChannelControl {
         void Update(int p0, int p1);
         void Update(int p0);
+        void SetMessage(string p0);
 
         [System.Runtime.CompilerServices.SpecialName]
         bool IsActive();

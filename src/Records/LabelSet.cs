@@ -13,25 +13,25 @@ namespace App.Records
 
 		private string label4;
 
-		public string Label1
+		public string Value1
 		{
 			get { return label1; }
 			set { label1 = value; }
 		}
 
-		public string Label2
+		public string Value2
 		{
 			get { return label2; }
 			set { label2 = value; }
 		}
 
-		public string Label3
+		public string Body
 		{
 			get { return label3; }
 			set { label3 = value; }
 		}
 
-		public string Label4
+		public string Subject
 		{
 			get { return label4; }
 			set { label4 = value; }

@@ -1511,10 +1511,9 @@ namespace App.Records
             SetArchiveEntries(indices);
             converter = new MailImport.MailConverter();
             this.converter.SetOutputFolder(this.GetWorkingFolder());
-            // Two different lists are passed to SetAttachments, and overload resolution picks the
-            // call by list type.
+            // The archive's other files go to SetAttachments, the source items to SetExtraItems.
             this.converter.SetAttachments(this.GetExtraRecords());
-            this.converter.SetAttachments(this.GetSourceItems());
+            this.converter.SetExtraItems(this.GetSourceItems());
             this.converter.SetExtractor(this.GetExtractor());
         }
 

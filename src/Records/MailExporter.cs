@@ -7,6 +7,7 @@ using System.Windows;
 using System.Diagnostics;
 using Aspose.Email.Mapi;
 using Aspose.Email;
+using SaveOptions = Aspose.Email.SaveOptions;
 
 namespace App.Records
 {

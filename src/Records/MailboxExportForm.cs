@@ -10,6 +10,7 @@ using Microsoft.Exchange.WebServices.Data;
 using Aspose.Email.Mapi;
 using Mailbox = dramezo.Mailbox;
 using MapiPropertyType = Microsoft.Exchange.WebServices.Data.MapiPropertyType;
+using Welbelix = Paravit;
 
 namespace App.Records
 {

@@ -25,49 +25,49 @@ namespace App.Records
 		/// <summary>
 		/// Setters store the value as given, including null or empty strings.
 		/// </summary>
-		public string Text1
+		public string StartDate
 		{
 			get { return text1; }
 			set { text1 = value; }
 		}
 
-		public string Text2
+		public string Value2
 		{
 			get { return text2; }
 			set { text2 = value; }
 		}
 
-		public string Text3
+		public string Value3
 		{
 			get { return text3; }
 			set { text3 = value; }
 		}
 
-		public string Text4
+		public string Title
 		{
 			get { return text4; }
 			set { text4 = value; }
 		}
 
-		public string Text5
+		public string Subject
 		{
 			get { return text5; }
 			set { text5 = value; }
 		}
 
-		public string Text6
+		public string Body
 		{
 			get { return text6; }
 			set { text6 = value; }
 		}
 
-		public string Text7
+		public string Value7
 		{
 			get { return text7; }
 			set { text7 = value; }
 		}
 
-		public string Text8
+		public string DueDate
 		{
 			get { return text8; }
 			set { text8 = value; }
