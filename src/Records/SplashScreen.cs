@@ -40,6 +40,11 @@ namespace App.Records
 				SplashScreen.thread.IsBackground = true;
 				SplashScreen.thread.SetApartmentState(ApartmentState.STA);
 				SplashScreen.thread.Start();
+				// Waits until the splash window is up, so that UpdateStatus and Close can reach it.
+				while (SplashScreen.form == null || !SplashScreen.form.IsHandleCreated)
+				{
+					Thread.Sleep(10);
+				}
 			}
 		}
 

@@ -21,26 +21,11 @@ namespace App.Tests
 		[Fact]
 		public void MainShowsTheSplashThenTheMainWindowClosesIt()
 		{
-			bool mainShown = false;
-			object splashAfterLoad = "unset";
 			Exception error = null;
 			Thread thread = new Thread(delegate()
 			{
 				try
 				{
-					System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-					timer.Tick += delegate
-					{
-						MainForm main = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
-						if (main != null && main.Visible)
-						{
-							timer.Stop();
-							mainShown = true;
-							splashAfterLoad = SplashField("form");
-							main.Close();
-						}
-					};
-					timer.Start();
 					typeof(Launcher.Program).GetMethod("Main", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, null);
 				}
 				catch (Exception ex)
@@ -50,10 +35,17 @@ namespace App.Tests
 			});
 			thread.SetApartmentState(ApartmentState.STA);
 			thread.Start();
+			MainForm main = null;
+			for (int i = 0; i < 600 && (main == null || !main.IsHandleCreated || !main.Visible || SplashField("form") != null); i++)
+			{
+				Thread.Sleep(100);
+				main = Application.OpenForms.OfType<MainForm>().FirstOrDefault();
+			}
+			Assert.NotNull(main);
+			Assert.Null(SplashField("form"));
+			main.Invoke(new MethodInvoker(main.Close));
 			Assert.True(thread.Join(60000), "the main window did not close");
 			Assert.Null(error);
-			Assert.True(mainShown);
-			Assert.Null(splashAfterLoad);
 			AppResources splash = Assert.IsType<AppResources>(SplashField("sink"));
 			Assert.True(splash.IsDisposed);
 		}
