@@ -403,7 +403,7 @@ namespace MailImport
                 }
                 if (!string.IsNullOrEmpty(contact.GetText40()))
                 {
-                    mapiContact.PersonalInfo.Children[0] = contact.GetText40();
+                    mapiContact.PersonalInfo.Children = new string[] { contact.GetText40() };
                 }
                 if (!string.IsNullOrEmpty(contact.GetText54()))
                 {
@@ -678,7 +678,7 @@ namespace MailImport
                         targetPath = CopyFile(extractedPath, targetPath);
                         if (File.Exists(targetPath))
                         {
-                            mailMessage.Attachments.Add(new Attachment(targetPath, attachmentName));
+                            mailMessage.Attachments.Add(new Attachment(targetPath));
                         }
                     }
                     catch (Exception ex)

@@ -252,6 +252,8 @@ namespace App.Records
                                 SaveLicense(encryptedLicense);
 
                                 MessageBox.Show(StringTable.GetText1330(), StringTable.GetText1331(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                                Details = info;
+                                State = new ActivationState { ProductTitle = info.ProductName };
                                 Succeeded = true;
                                 Close();
                             }

@@ -2096,6 +2096,7 @@ namespace App.Records
             folderTreeView.TabIndex = 20;
             folderTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.OnFolderTreeAfterCheck);
             folderImageList.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringTable.GetText228());
+            for (int i = 0; i < 11; i++) folderImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
             folderImageList.TransparentColor = System.Drawing.Color.Transparent;
             folderImageList.Images.SetKeyName(0, StringTable.GetText229());
             folderImageList.Images.SetKeyName(1, StringTable.GetText230());

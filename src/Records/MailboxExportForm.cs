@@ -1992,7 +1992,7 @@ namespace App.Records
 						currentMailboxFolders = GetCheckedFolders(mailbox);
 						SetDestinationRootPath(mailbox.mailbox_name);
 						exchangeMailbox = mailbox.Exchange_Mailbox;
-						if (GetCurrentFolderList() != null)
+						if (mailbox.xFolderList != null)
 						{
 							foreach (MailboxFolder folder in currentMailboxFolders)
 							{
@@ -2074,11 +2074,11 @@ namespace App.Records
 															foreach (MailBoxMessageHeader header in headers)
 															{
 																// When GetOutputFolderPath equals this table value,
-																// at most 31 items are saved per folder: the check
+																// at most 30 items are saved per folder: the check
 																// runs before each item and breaks once savedCount
-																// exceeds 30. A stop request ends the folder loop at
+																// reaches 30. A stop request ends the folder loop at
 																// the same point.
-																if ((GetOutputFolderPath() == StringTable.GetText194() && savedCount > 30) || stopRequested)
+																if ((GetOutputFolderPath() == StringTable.GetText194() && savedCount > 29) || stopRequested)
 																{
 																	break;
 																}
@@ -2435,6 +2435,7 @@ namespace App.Records
 			folderTreeView.TabIndex = 21;
 			folderTreeView.AfterCheck += new TreeViewEventHandler(OnTreeAfterCheck);
 			folderImageList.ImageStream = (ImageListStreamer)resources.GetObject(StringTable.GetText228());
+			for (int i = 0; i < 11; i++) folderImageList.Images.Add(new System.Drawing.Bitmap(16, 16));
 			folderImageList.TransparentColor = System.Drawing.Color.Transparent;
 			folderImageList.Images.SetKeyName(0, StringTable.GetText229());
 			folderImageList.Images.SetKeyName(1, StringTable.GetText230());

@@ -1746,6 +1746,7 @@ namespace App.Records
 			folderTreeView.AfterSelect += new System.Windows.Forms.TreeViewEventHandler(FolderTreeView_AfterSelect);
 			folderTreeView.Click += new System.EventHandler(FolderTreeView_Click);
 			imageList1.ImageStream = (System.Windows.Forms.ImageListStreamer)resources.GetObject(StringTable.GetText228());
+			for (int i = 0; i < 11; i++) imageList1.Images.Add(new System.Drawing.Bitmap(16, 16));
 			imageList1.TransparentColor = System.Drawing.Color.Transparent;
 			imageList1.Images.SetKeyName(0, StringTable.GetText229());
 			imageList1.Images.SetKeyName(1, StringTable.GetText230());

@@ -102,10 +102,10 @@ namespace Ui
 			SetDetails(this.logList, "Log");
 			this.pathLabel.Dock = DockStyle.Bottom;
 			this.pathLabel.AutoEllipsis = true;
-			SplitContainer lists = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal, SplitterDistance = 380 };
+			SplitContainer lists = new SplitContainer { Dock = DockStyle.Fill, Orientation = Orientation.Horizontal };
 			lists.Panel1.Controls.Add(this.messageList);
 			lists.Panel2.Controls.Add(this.logList);
-			SplitContainer database = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 300 };
+			SplitContainer database = new SplitContainer { Dock = DockStyle.Fill };
 			database.Panel1.Controls.Add(this.folderTree);
 			database.Panel2.Controls.Add(lists);
 			TabPage databasePage = new TabPage("Database");
@@ -114,6 +114,7 @@ namespace Ui
 
 			this.archiveTree.Dock = DockStyle.Fill;
 			this.archiveTree.HideSelection = false;
+			this.archiveTree.PathSeparator = Path.DirectorySeparatorChar.ToString();
 			this.archiveTree.AfterSelect += delegate(object sender, TreeViewEventArgs e) { this.ShowArchiveFolder(e.Node); };
 			this.archiveList.Dock = DockStyle.Fill;
 			this.archiveList.CheckBoxes = true;
@@ -121,7 +122,7 @@ namespace Ui
 			this.archiveList.View = View.Details;
 			this.archiveList.Columns.Add(new OLVColumn { Text = "Item", AspectName = "Name", Width = 360 });
 			this.archiveList.Columns.Add(new OLVColumn { Text = "Size", AspectName = "Size", Width = 100 });
-			SplitContainer archive = new SplitContainer { Dock = DockStyle.Fill, SplitterDistance = 300 };
+			SplitContainer archive = new SplitContainer { Dock = DockStyle.Fill };
 			archive.Panel1.Controls.Add(this.archiveTree);
 			archive.Panel2.Controls.Add(this.archiveList);
 			TabPage archivePage = new TabPage("Archive");
@@ -136,11 +137,21 @@ namespace Ui
 			this.Controls.Add(tools);
 			this.Controls.Add(status);
 			SplashScreen.UpdateStatus("Ready");
-			this.Load += delegate { SplashScreen.Close(); this.Activate(); };
+			this.Load += delegate
+			{
+				lists.SplitterDistance = lists.Height * 2 / 3;
+				database.SplitterDistance = archive.SplitterDistance = 300;
+				SplashScreen.Close();
+				this.Activate();
+			};
 			this.FormClosed += delegate
 			{
 				this.CloseDatabase();
 				this.CloseArchive();
+				if (Directory.Exists(this.scratchFolder))
+				{
+					Directory.Delete(this.scratchFolder, true);
+				}
 			};
 		}
 
@@ -477,6 +488,7 @@ namespace Ui
 			this.archivePath = path;
 			this.archiveIndex = new List<ArchiveEntryInfo>();
 			TreeNode root = new TreeNode(Path.GetFileName(path)) { Tag = new List<ArchiveFileInfo>() };
+			this.archiveTree.Nodes.Add(root);
 			foreach (ArchiveFileInfo entry in this.extractor.ArchiveFileData)
 			{
 				string[] parts = entry.FileName.Split(new char[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries);
@@ -498,7 +510,6 @@ namespace Ui
 					this.archiveIndex.Add(new ArchiveEntryInfo { Sender = entry.FileName, Subject = node.FullPath, Recipient = parts[parts.Length - 1], Source = entry });
 				}
 			}
-			this.archiveTree.Nodes.Add(root);
 			root.Expand();
 			this.tabs.SelectedIndex = 1;
 			this.archiveTree.SelectedNode = root;
@@ -530,9 +541,11 @@ namespace Ui
 			form.SetArchiveFile(this.archivePath);
 			form.SetArchiveEntries((List<ArchiveFileInfo>)node.Tag);
 			form.SetArchiveEntries(this.archiveIndex);
-			form.SetInputPath(node.FullPath);
 			form.SetOutputName(Path.GetFileNameWithoutExtension(this.archivePath));
-			form.SetWorkingFolder(this.ScratchFolder("archive"));
+			// The folder's path in the archive (the root: the archive's name), split by the form on the system separator.
+			form.SetInputPath(node.Parent == null ? form.GetOutputName() : node.FullPath.Substring(node.FullPath.IndexOf(this.archiveTree.PathSeparator) + 1));
+			// A working folder of its own: the converter reuses an item file extracted there under the same name.
+			form.SetWorkingFolder(this.ScratchFolder(Path.Combine("archive", Guid.NewGuid().ToString("N"))));
 			form.SetExtractor(this.extractor);
 			form.SetEntryList(this.archiveList);
 			form.SetTranslator(new ActivationState());
