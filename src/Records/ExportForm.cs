@@ -310,7 +310,6 @@ namespace App.Records
 		}
 		private void OnConvertClick(object sender, EventArgs e){
 			try{
-				cancelButton.Text = StringTable.GetText53();
                 exportedCount = 0;
 				if (outputFolder == StringTable.GetText2() || outputFolder == null){
 					MessageBox.Show(StringTable.GetText1425(), GetUiStrings().GetProductTitle());
@@ -321,6 +320,7 @@ namespace App.Records
 						}
                         try
                         {
+                            cancelButton.Text = StringTable.GetText53();
                             System.ComponentModel.BackgroundWorker worker = new System.ComponentModel.BackgroundWorker();
                             worker.DoWork += RunExport;
                             worker.RunWorkerAsync();
@@ -617,12 +617,12 @@ namespace App.Records
 																	if (currentPstFolder.ContainerClass == StringTable.GetText167()){
 																		currentPstFolder.AddMapiMessageItem (task);
 																	}else{
-																		journalFolder.AddMapiMessageItem (task);
+																		tasksFolder.AddMapiMessageItem (task);
 																	}
 																}
 															}else{
 																message = GetMessageReader().ConvertMessage (header);
-																if (message != null){
+																if (message != null && (!dateFilterCheckBox.Checked || IsBetween(message.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))){
 																	currentPstFolder.AddMessage (message);
 																}
 															}
@@ -754,7 +754,7 @@ namespace App.Records
 																}
 															}else{
 																message = GetMessageReader().ConvertMessage (header);
-																if (message != null){
+																if (message != null && (!dateFilterCheckBox.Checked || IsBetween(message.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))){
 																	if (selectedFormat == StringTable.GetText1366()){
 																		string fileName = CombinePath(folderPath, index.ToString() + StringTable.GetText1372());
 																		message.Save(fileName, Aspose.Email.SaveOptions.DefaultMsg);
@@ -880,7 +880,7 @@ namespace App.Records
 																	}
 																	if (!header.message_type.ToLower().Contains(StringTable.GetText172()) && !header.message_type.ToLower().Contains(StringTable.GetText198()) && !header.message_type.ToLower().Contains(StringTable.GetText199())){
 																		message = GetMessageReader().ConvertMessage(header);
-																		if (message != null){
+																		if (message != null && (!dateFilterCheckBox.Checked || IsBetween(message.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))){
 																			mboxStorageWriter.WriteMessage(message.ToMailMessage(new Aspose.Email.Mapi.MailConversionOptions()));
 																		}
 																	}
@@ -998,7 +998,7 @@ namespace App.Records
 															}
 															if (!header.message_type.ToLower().Contains(StringTable.GetText172()) && !header.message_type.ToLower().Contains(StringTable.GetText199()) && !header.message_type.ToLower().Contains(StringTable.GetText198())){
 																message = GetMessageReader().ConvertMessage(header);
-																if (message != null){
+																if (message != null && (!dateFilterCheckBox.Checked || IsBetween(message.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))){
 																	string fileName = message.Subject;
 																	if (string.IsNullOrEmpty(fileName)){
 																		fileName = StringTable.GetText2();
@@ -1094,7 +1094,7 @@ namespace App.Records
                                 statusLinkLabel.Text = StringTable.GetText1451();
                             }
                             try{
-								DirectoryInfo directory = new DirectoryInfo(currentFolderPath);
+								DirectoryInfo directory = new DirectoryInfo(path);
 								DeleteDirectoryTree(directory);
 							}catch{
 							}

@@ -1,36 +1,106 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
 using App.Records;
 using Microsoft.Exchange.WebServices.Data;
 using Ui;
 using Xunit;
+using Mailbox = dramezo.Mailbox;
 
 namespace App.Tests
 {
 	public class ExchangeTests
 	{
+		private static MainForm OpenSample(string server)
+		{
+			MainForm main = new MainForm();
+			Assert.True(main.OpenDatabase(TestFiles.Find("stubs/ManagedEsent/sample.edb.xml")), main.Reader.GetLastError());
+			main.AccountSettings.ServerAddress = server;
+			main.AccountSettings.UserName = "admin";
+			main.AccountSettings.Password = "secret";
+			main.AccountSettings.Domain = "example";
+			return main;
+		}
+
 		[Fact]
-		public void Explore()
+		public void TheConnectStepOpensTheFormWithAServicePointedAtALocalFolder()
+		{
+			string store = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), "ews-" + Guid.NewGuid().ToString("N"))).FullName;
+			TestFiles.OnUiThread(delegate
+			{
+				using (MainForm main = OpenSample(new Uri(store).AbsoluteUri))
+				{
+					string error;
+					ExchangeService service = main.ConnectExchange("alice@example.org; bob@example.org", out error);
+					Assert.Null(error);
+					Assert.Equal(store, service.Url.LocalPath);
+					using (MailboxExportForm form = main.CreateMailboxExportForm(service))
+					{
+						form.Show();
+						Assert.Same(service, form.GetExchangeConnection());
+						Assert.Equal(new[] { "alice@example.org", "bob@example.org" }, form.GetSelectedMailboxNames());
+						Assert.Equal("alice@example.org", form.GetDefaultExchangeMailbox());
+						Assert.Equal(main.LicenceFlag, form.GetOutputFolderPath());
+						Assert.Same(main.Reader, form.GetLogger());
+					}
+				}
+			});
+			Directory.Delete(store, true);
+		}
+
+		[Fact]
+		public void TheConnectStepRefusesAnEmptyPassword()
 		{
 			TestFiles.OnUiThread(delegate
 			{
-				using (MainForm form = new MainForm())
+				using (MainForm main = OpenSample("file:///tmp"))
 				{
-					Assert.True(form.OpenDatabase(TestFiles.Find("stubs/ManagedEsent/sample.edb.xml")));
-					foreach (var m in form.Reader.Mailboxes)
-					{
-						Console.WriteLine("MB [" + m.mailbox_name?.Replace("\0","~") + "] id=" + m.mailbox_id + " fl=" + (m.FolderList == null ? -1 : m.FolderList.Count) + " xfl=" + (m.xFolderList == null ? -1 : m.xFolderList.Count));
-						foreach (var f in m.FolderList ?? new System.Collections.Generic.List<dramezo.MailboxFolder>())
-							Console.WriteLine("  F [" + f.folder_name?.Replace("\0","~") + "] path=[" + f.folderPath?.Replace("\0","~") + "] class=[" + f.folder_class?.Replace("\0","~") + "] node=" + (f.folder_node != null) + " n=" + (form.Reader.GetMessageHeaders(f, m)?.Count ?? -1));
-					}
-					form.AccountSettings.ServerAddress = new Uri("/tmp/exch").AbsoluteUri;
-					form.AccountSettings.UserName = "u"; form.AccountSettings.Password = "p"; form.AccountSettings.Domain = "d";
+					main.AccountSettings.Password = "";
 					string error;
-					var svc = form.ConnectExchange("a@b.c", out error);
-					Console.WriteLine("err " + error);
-					var f2 = form.CreateMailboxExportForm(svc);
-					Console.WriteLine("form made");
+					Assert.Null(main.ConnectExchange("alice@example.org", out error));
+					Assert.Equal("Enter the password.", error);
+				}
+			});
+		}
+
+		/// <summary>
+		/// The sample's mailboxes do not load while the strings are hidden, so the form gets two of
+		/// its own: on load each takes the target whose local part is its name, or the default.
+		/// </summary>
+		[Fact]
+		public void ThePickerSetsTheMailboxTargetThroughTheFormsClosedHandler()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (MainForm main = OpenSample("file:///tmp"))
+				{
+					string error;
+					ExchangeService service = main.ConnectExchange("alice@example.org;bob@example.org;carol@example.org", out error);
+					using (MailboxExportForm form = main.CreateMailboxExportForm(service))
+					{
+						Mailbox bob = new Mailbox { mailbox_id = "1", mailbox_name = "bob" };
+						Mailbox dave = new Mailbox { mailbox_id = "2", mailbox_name = "dave" };
+						form.SetArchiveEntries(new List<Mailbox> { bob, dave });
+						form.Show();
+						Assert.Equal("bob@example.org", bob.Exchange_Mailbox);
+						Assert.Equal("alice@example.org", dave.Exchange_Mailbox);
+
+						// What OpenMappingForm does for the selected row, past its hidden-string gate.
+						FolderPickerForm picker = new FolderPickerForm { Owner = form, MailboxAddress = "dave", SelectedFolder = dave.Exchange_Mailbox, FolderNames = form.GetSelectedMailboxNames(), ExchangeService = form.GetExchangeConnection() };
+						typeof(MailboxExportForm).GetField("folderPicker", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, picker);
+						picker.FormClosed += (FormClosedEventHandler)Delegate.CreateDelegate(typeof(FormClosedEventHandler), form, "OnFolderPickerClosed");
+						picker.Show();
+						picker.Controls.OfType<ListBox>().Single().SelectedItem = "carol@example.org";
+						((Button)picker.AcceptButton).PerformClick();
+
+						Assert.True(picker.IsConfirmed);
+						Assert.Equal("carol@example.org", dave.Exchange_Mailbox);
+						Assert.Equal("bob@example.org", bob.Exchange_Mailbox);
+						Assert.Null(typeof(MailboxExportForm).GetField("folderPicker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+					}
 				}
 			});
 		}

@@ -1,0 +1,93 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using App.Records;
+using Ui;
+using Xunit;
+
+namespace App.Tests
+{
+	public class ActivationTests
+	{
+		private static object Field(ActivationForm form, string name)
+		{
+			return typeof(ActivationForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+		}
+
+		/// <summary>
+		/// Fills the form's two text boxes and presses Register; returns how many message boxes it showed (each closed by a timer).
+		/// </summary>
+		private static int PressRegister(ActivationForm form, string key, string email)
+		{
+			((TextBox)Field(form, "licenseKeyTextBox")).Text = key;
+			((TextBox)Field(form, "userCredentialTextBox")).Text = email;
+			int shown = 0;
+			using (Timer timer = new Timer())
+			{
+				timer.Interval = 200;
+				timer.Tick += delegate
+				{
+					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
+					{
+						box.Close();
+						shown++;
+					}
+				};
+				timer.Start();
+				((Button)Field(form, "registerButton")).PerformClick();
+				timer.Stop();
+			}
+			return shown;
+		}
+
+		/// <summary>
+		/// Everything under HKCU in Mono's file registry.
+		/// </summary>
+		private static string[] RegistryEntries()
+		{
+			string root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".mono", "registry", "CurrentUser");
+			return Directory.Exists(root) ? Directory.GetFileSystemEntries(root, "*", SearchOption.AllDirectories).OrderBy(p => p).ToArray() : new string[0];
+		}
+
+		[Fact]
+		public void AKeyAndAnEmailReachNoServerSoNothingIsSavedAndTheMainWindowStaysDemo()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				string[] before = RegistryEntries();
+				using (MainForm main = new MainForm())
+				using (ActivationForm form = new ActivationForm())
+				{
+					form.Show();
+					Assert.Equal(StringTable.GetText1340(), Field(form, "processorId"));
+					Assert.Equal(1, PressRegister(form, "ABCD-1234", "user@example.org"));
+					Assert.Equal("ABCD-1234", Field(form, "licenseKey"));
+					Assert.False(form.Succeeded);
+					Assert.Null(form.Details);
+					Assert.Equal(before, RegistryEntries());
+					main.ApplyActivation(form);
+					Assert.Equal(StringTable.GetText194(), main.LicenceFlag);
+					Assert.NotEqual(StringTable.GetText1351(), main.LicenceFlag);
+				}
+			});
+		}
+
+		[Fact]
+		public void AnEmptyKeyStopsWithAMessageBeforeAnyRequest()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (ActivationForm form = new ActivationForm())
+				{
+					form.Show();
+					Assert.Equal(1, PressRegister(form, "", "user@example.org"));
+					Assert.Equal(StringTable.GetText2(), Field(form, "licenseKey"));
+					Assert.Equal(StringTable.GetText2(), Field(form, "userCredential"));
+					Assert.False(form.Succeeded);
+				}
+			});
+		}
+	}
+}
