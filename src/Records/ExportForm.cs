@@ -1106,10 +1106,6 @@ namespace App.Records
 					{
 						convertButton.Invoke(new MethodInvoker(() =>
 						{
-                            if (System.IO.Directory.Exists(outputFolder))
-                            {
-                                Process.Start(outputFolder);
-                            }
                             convertButton.Enabled = true;
                             mailboxGroupBox.Enabled = true;
                             outputGroupBox.Enabled = true;
@@ -1121,14 +1117,14 @@ namespace App.Records
                             loadingPanel.Visible = false;
                             loadingCircle.Active = false;
                             statusLinkLabel.Text = StringTable.GetText201();
+                            if (System.IO.Directory.Exists(outputFolder))
+                            {
+                                Process.Start(outputFolder);
+                            }
 						}));
 					}
 					else
 					{
-                        if (System.IO.Directory.Exists(outputFolder))
-                        {
-                            Process.Start(outputFolder);
-                        }
                         convertButton.Enabled = true;
                         mailboxGroupBox.Enabled = true;
                         outputGroupBox.Enabled = true;
@@ -1140,6 +1136,10 @@ namespace App.Records
                         loadingCircle.Active = false;
                         cancelButton.Text = StringTable.GetText37();
                         statusLinkLabel.Text = StringTable.GetText201();
+                        if (System.IO.Directory.Exists(outputFolder))
+                        {
+                            Process.Start(outputFolder);
+                        }
 					}
 				}catch{
 				}

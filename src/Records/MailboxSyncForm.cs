@@ -841,13 +841,13 @@ namespace App.Records
 			{
 				imapFolderInfo = CreateServerFolder(folderName, folderpath);
 				// When the folder cannot be made or found, messages fall back to the server folder
-				// whose name matches the table's inbox entry. If no such folder exists, null is
+				// named as the server's inbox that the connect step found. If there is none, null is
 				// returned and the caller skips the folder.
 				if (imapFolderInfo == null && serverFolders != null)
 				{
 					foreach (ImapFolderInfo item in serverFolders)
 					{
-						if (item.Name == StringTable.GetText141())
+						if (item.Name == inboxFolderName)
 						{
 							imapFolderInfo = item;
 							break;
@@ -862,7 +862,7 @@ namespace App.Records
 				{
 					foreach (ImapFolderInfo item2 in serverFolders)
 					{
-						if (item2.Name == StringTable.GetText141())
+						if (item2.Name == inboxFolderName)
 						{
 							imapFolderInfo = item2;
 							break;
@@ -1092,7 +1092,6 @@ namespace App.Records
 					catch
 					{
 					}
-					if (GetMailboxes().Count > 0)
 					{
 						using (List<Mailbox>.Enumerator enumerator = GetMailboxes().GetEnumerator())
 						{
@@ -1116,7 +1115,7 @@ namespace App.Records
 									CheckedFolders = GetCheckedFolders(cur);
 									SetRootFolder(cur.mailbox_name);
 									targetMailbox = cur.Exchange_Mailbox;
-									if (GetSelectedFolders() != null)
+									if (CheckedFolders != null)
 									{
 										foreach (MailboxFolder item in CheckedFolders)
 										{
@@ -1316,8 +1315,7 @@ namespace App.Records
 								}
 							}
 						}
-						// The controls are re-enabled only when the mailbox list is non-empty. An
-						// empty list leaves the wait panel showing.
+						// The controls are re-enabled when the run ends, also for an empty mailbox list.
 						if (convertButton.InvokeRequired)
 						{
 							convertButton.Invoke(new MethodInvoker(EnableControls));

@@ -332,7 +332,7 @@ namespace Ui
 			form.SetFolderPrefix(this.RootPrefix());
 			form.SetRootName(this.LicenceFlag);
 			form.SetUiStrings(new ActivationState());
-			form.SetExportFormat(this.ScratchFolder("pst"));
+			form.SetExportFormat(this.reader.GetExportPath());
 			return form;
 		}
 

@@ -143,7 +143,7 @@ namespace Aspose.Email.Storage.Pst
 				string[] lines;
 				using (StreamReader reader = new StreamReader(list.Open(), Encoding.UTF8))
 				{
-					lines = reader.ReadToEnd().Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+					lines = reader.ReadToEnd().TrimEnd('\n').Split('\n');
 				}
 				storage.Store.DisplayName = Uri.UnescapeDataString(lines[0]);
 				foreach (string[] fields in lines.Skip(1).Select(l => l.Split('\t')))
