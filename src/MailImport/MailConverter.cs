@@ -2216,7 +2216,9 @@ namespace MailImport
                         content = NormalizeXml(content);
                         streamReader.Close();
                         File.WriteAllText(filePath, content);
-                        XDocument document = XDocument.Load(XmlReader.Create(filePath));
+                        XmlReader xmlReader = XmlReader.Create(filePath);
+                        XDocument document = XDocument.Load(xmlReader);
+                        xmlReader.Close();
                         message = ParseDocument(document.Root);
                     }
                 }

@@ -935,6 +935,12 @@ namespace App.Records
                                 }
                             }
 
+                        // This runs after every mode, before the shell opens outputFolder (which
+                        // throws where no file manager is found). In modes other than PST,
+                        // targetStorage was never opened, and the exception from Dispose is
+                        // caught inside CloseStorage.
+                        CloseStorage();//close pst file
+
                             // Invoke runs ShowFinishedState on the UI thread. It shows the
                             // completion message and then opens outputFolder with the shell.
                             if (convertButton.InvokeRequired)
@@ -952,12 +958,6 @@ namespace App.Records
                             System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetTranslator().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
                              } 
 
-
-                        // This runs after every mode. In modes other than PST, targetStorage was
-                        // never opened, and the exception from Dispose is caught inside
-                        // CloseStorage.
-                        CloseStorage();//close pst file
-                        
                 }
 
                 catch

@@ -1204,9 +1204,9 @@ namespace App.Records
 														foreach (MailBoxMessageHeader item2 in mailBoxMessageHeader)
 														{
 															// When the active-mailbox value equals this table
-															// entry, the loop stops once the count passes 30, so
-															// at most 31 counted items are handled per folder.
-															if ((GetActiveMailbox() == StringTable.GetText194() && num > 30) || cancelRequested)
+															// entry, the loop stops once the count reaches 30, so
+															// at most 30 counted items are handled per folder.
+															if ((GetActiveMailbox() == StringTable.GetText194() && num > 29) || cancelRequested)
 															{
 																break;
 															}

@@ -148,6 +148,9 @@ namespace Ui
 			{
 				this.CloseDatabase();
 				this.CloseArchive();
+			};
+			this.Disposed += delegate
+			{
 				if (Directory.Exists(this.scratchFolder))
 				{
 					Directory.Delete(this.scratchFolder, true);
