@@ -11,35 +11,14 @@ namespace App.Tests
 {
 	public class ActivationTests
 	{
-		private static object Field(ActivationForm form, string name)
-		{
-			return typeof(ActivationForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		/// <summary>
 		/// Fills the form's two text boxes and presses Register; returns how many message boxes it showed (each closed by a timer).
 		/// </summary>
 		private static int PressRegister(ActivationForm form, string key, string email)
 		{
-			((TextBox)Field(form, "licenseKeyTextBox")).Text = key;
-			((TextBox)Field(form, "userCredentialTextBox")).Text = email;
-			int shown = 0;
-			using (Timer timer = new Timer())
-			{
-				timer.Interval = 200;
-				timer.Tick += delegate
-				{
-					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-					{
-						box.Close();
-						shown++;
-					}
-				};
-				timer.Start();
-				((Button)Field(form, "registerButton")).PerformClick();
-				timer.Stop();
-			}
-			return shown;
+			((TextBox)TestFiles.Field(form, "licenseKeyTextBox")).Text = key;
+			((TextBox)TestFiles.Field(form, "userCredentialTextBox")).Text = email;
+			return TestFiles.Press((Button)TestFiles.Field(form, "registerButton"), form);
 		}
 
 		/// <summary>
@@ -61,9 +40,9 @@ namespace App.Tests
 				using (ActivationForm form = new ActivationForm())
 				{
 					form.Show();
-					Assert.Equal(StringTable.GetText1340(), Field(form, "processorId"));
+					Assert.Equal(StringTable.GetText1340(), TestFiles.Field(form, "processorId"));
 					Assert.Equal(1, PressRegister(form, "ABCD-1234", "user@example.org"));
-					Assert.Equal("ABCD-1234", Field(form, "licenseKey"));
+					Assert.Equal("ABCD-1234", TestFiles.Field(form, "licenseKey"));
 					Assert.False(form.Succeeded);
 					Assert.Null(form.Details);
 					Assert.Equal(before, RegistryEntries());
@@ -83,8 +62,8 @@ namespace App.Tests
 				{
 					form.Show();
 					Assert.Equal(1, PressRegister(form, "", "user@example.org"));
-					Assert.Equal(StringTable.GetText2(), Field(form, "licenseKey"));
-					Assert.Equal(StringTable.GetText2(), Field(form, "userCredential"));
+					Assert.Equal(StringTable.GetText2(), TestFiles.Field(form, "licenseKey"));
+					Assert.Equal(StringTable.GetText2(), TestFiles.Field(form, "userCredential"));
 					Assert.False(form.Succeeded);
 				}
 			});

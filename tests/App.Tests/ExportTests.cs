@@ -10,11 +10,6 @@ namespace App.Tests
 {
 	public class ExportTests
 	{
-		private static T Field<T>(ExportForm form, string name)
-		{
-			return (T)typeof(ExportForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		[Fact]
 		public void ConvertWithoutAnOutputFolderShowsAMessageAndStartsNoExport()
 		{
@@ -26,32 +21,17 @@ namespace App.Tests
 					using (ExportForm form = main.CreateExportForm())
 					{
 						form.Show();
-						string cancelText = Field<Button>(form, "cancelButton").Text;
-						int shown = 0;
-						using (System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer())
-						{
-							timer.Interval = 200;
-							timer.Tick += delegate
-							{
-								foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form && f != main).ToList())
-								{
-									box.Close();
-									shown++;
-								}
-							};
-							timer.Start();
-							Field<Button>(form, "convertButton").PerformClick();
-							timer.Stop();
-						}
+						string cancelText = ((Button)TestFiles.Field(form, "cancelButton")).Text;
+						int shown = TestFiles.Press((Button)TestFiles.Field(form, "convertButton"), form, main);
 						for (int i = 0; i < 10; i++)
 						{
 							Application.DoEvents();
 							Thread.Sleep(100);
 						}
 						Assert.Equal(1, shown);
-						Assert.True(Field<Button>(form, "convertButton").Enabled);
-						Assert.False(Field<Panel>(form, "loadingPanel").Visible);
-						Assert.Equal(cancelText, Field<Button>(form, "cancelButton").Text);
+						Assert.True(((Button)TestFiles.Field(form, "convertButton")).Enabled);
+						Assert.False(((Panel)TestFiles.Field(form, "loadingPanel")).Visible);
+						Assert.Equal(cancelText, ((Button)TestFiles.Field(form, "cancelButton")).Text);
 					}
 				}
 			});

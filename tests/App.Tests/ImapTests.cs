@@ -24,11 +24,6 @@ namespace App.Tests
 			return value;
 		}
 
-		private static object Field(MailboxSyncForm form, string name)
-		{
-			return typeof(MailboxSyncForm).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
-		}
-
 		/// <summary>
 		/// Opens the form from the main window with the sample open. The sample's mailboxes do not load
 		/// while the strings are hidden, so the form is given one of its own, without a target.
@@ -56,27 +51,11 @@ namespace App.Tests
 		/// </summary>
 		private static int PressConnect(MailboxSyncForm form, string host, string user, string password)
 		{
-			((TextBox)Field(form, "hostTextBox")).Text = host;
-			((TextBox)Field(form, "userNameTextBox")).Text = user;
-			((TextBox)Field(form, "passwordTextBox")).Text = password;
-			((TextBox)Field(form, "portTextBox")).Text = Setting("APP_IMAP_PORT");
-			int shown = 0;
-			using (Timer timer = new Timer())
-			{
-				timer.Interval = 200;
-				timer.Tick += delegate
-				{
-					foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f != form).ToList())
-					{
-						box.Close();
-						shown++;
-					}
-				};
-				timer.Start();
-				((Button)Field(form, "startButton")).PerformClick();
-				timer.Stop();
-			}
-			return shown;
+			((TextBox)TestFiles.Field(form, "hostTextBox")).Text = host;
+			((TextBox)TestFiles.Field(form, "userNameTextBox")).Text = user;
+			((TextBox)TestFiles.Field(form, "passwordTextBox")).Text = password;
+			((TextBox)TestFiles.Field(form, "portTextBox")).Text = Setting("APP_IMAP_PORT");
+			return TestFiles.Press((Button)TestFiles.Field(form, "startButton"), form);
 		}
 
 		[Fact]
@@ -86,11 +65,11 @@ namespace App.Tests
 			{
 				string user = Setting("APP_IMAP_USER");
 				Assert.Equal(0, PressConnect(form, "127.0.0.1", user, Setting("APP_IMAP_PASSWORD")));
-				Assert.True(form.GetIsConnected(), (string)Field(form, "lastError"));
-				Assert.Equal(StringTable.GetText209(), ((Label)Field(form, "FPlbl")).Text);
-				ImapFolderInfoCollection folders = (ImapFolderInfoCollection)Field(form, "serverFolders");
+				Assert.True(form.GetIsConnected(), (string)TestFiles.Field(form, "lastError"));
+				Assert.Equal(StringTable.GetText209(), ((Label)TestFiles.Field(form, "FPlbl")).Text);
+				ImapFolderInfoCollection folders = (ImapFolderInfoCollection)TestFiles.Field(form, "serverFolders");
 				Assert.Equal(new[] { "INBOX", "Sent" }, folders.Select(f => f.Name).OrderBy(n => n));
-				Assert.False(((Panel)Field(form, "PstPanel")).Enabled);
+				Assert.False(((Panel)TestFiles.Field(form, "PstPanel")).Enabled);
 				Assert.Equal(user, form.GetMailboxes().Single().Exchange_Mailbox);
 				Assert.Equal(StringTable.GetText143(), form.GetMailboxes().Single().Status);
 			});
@@ -103,10 +82,10 @@ namespace App.Tests
 			{
 				Assert.Equal(0, PressConnect(form, "127.0.0.1", Setting("APP_IMAP_USER"), "wrong-password"));
 				Assert.False(form.GetIsConnected());
-				string error = (string)Field(form, "lastError");
+				string error = (string)TestFiles.Field(form, "lastError");
 				Assert.Contains("Authentication failed", error);
-				Assert.Equal(StringTable.GetText210() + error, ((Label)Field(form, "FPlbl")).Text);
-				Assert.True(((Panel)Field(form, "PstPanel")).Enabled);
+				Assert.Equal(StringTable.GetText210() + error, ((Label)TestFiles.Field(form, "FPlbl")).Text);
+				Assert.True(((Panel)TestFiles.Field(form, "PstPanel")).Enabled);
 				Assert.Null(form.GetMailboxes().Single().Exchange_Mailbox);
 			});
 		}
@@ -119,7 +98,7 @@ namespace App.Tests
 				Assert.Equal(1, PressConnect(form, "", Setting("APP_IMAP_USER"), Setting("APP_IMAP_PASSWORD")));
 				Assert.Null(form.GetImapSession());
 				Assert.False(form.GetIsConnected());
-				Assert.Same(Field(form, "hostTextBox"), form.ActiveControl);
+				Assert.Same(TestFiles.Field(form, "hostTextBox"), form.ActiveControl);
 			});
 		}
 
@@ -131,7 +110,7 @@ namespace App.Tests
 				Assert.Equal(1, PressConnect(form, "127.0.0.1", "tester", Setting("APP_IMAP_PASSWORD")));
 				Assert.Null(form.GetImapSession());
 				Assert.False(form.GetIsConnected());
-				Assert.Same(Field(form, "userNameTextBox"), form.ActiveControl);
+				Assert.Same(TestFiles.Field(form, "userNameTextBox"), form.ActiveControl);
 			});
 		}
 	}
