@@ -155,7 +155,7 @@ namespace App.Records
 		}
 	}
 
-	public class NodeList : IEnumerable
+	public class NodeList
 	{
 		private readonly List<Node> nodes;
 

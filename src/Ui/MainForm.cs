@@ -166,22 +166,6 @@ namespace Ui
 			}
 		}
 
-		internal TreeView FolderTree
-		{
-			get
-			{
-				return this.folderTree;
-			}
-		}
-
-		internal ListView MessageList
-		{
-			get
-			{
-				return this.messageList;
-			}
-		}
-
 		internal TreeView ArchiveTree
 		{
 			get

@@ -17,7 +17,6 @@ namespace Aspose.Email.Storage.Pst
 {
 	public enum FileFormatVersion
 	{
-		Ansi,
 		Unicode
 	}
 

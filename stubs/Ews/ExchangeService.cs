@@ -135,15 +135,9 @@ namespace Microsoft.Exchange.WebServices.Data
 		public WebCredentials(string username, string password, string domain)
 		{
 			User = username;
-			Password = password;
-			Domain = domain;
 		}
 
 		internal string User { get; }
-
-		internal string Password { get; }
-
-		internal string Domain { get; }
 	}
 
 	public class ServiceRequestException : Exception
@@ -219,7 +213,7 @@ namespace Microsoft.Exchange.WebServices.Data
 		public int PageSize { get; }
 	}
 
-	public sealed class FindFoldersResults : IEnumerable<Folder>
+	public sealed class FindFoldersResults
 	{
 		private readonly List<Folder> folders;
 
@@ -231,11 +225,6 @@ namespace Microsoft.Exchange.WebServices.Data
 		public IEnumerator<Folder> GetEnumerator()
 		{
 			return folders.GetEnumerator();
-		}
-
-		IEnumerator IEnumerable.GetEnumerator()
-		{
-			return GetEnumerator();
 		}
 	}
 }

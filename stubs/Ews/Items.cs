@@ -178,11 +178,8 @@ namespace Microsoft.Exchange.WebServices.Data
 	{
 		public MimeContent(string characterSet, byte[] content)
 		{
-			CharacterSet = characterSet;
 			Content = content;
 		}
-
-		public string CharacterSet { get; }
 
 		public byte[] Content { get; }
 	}

@@ -6,7 +6,6 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
-using System.Threading;
 using System.Xml;
 using System.Xml.Linq;
 using Microsoft.Isam.Esent.Interop.Vista;
@@ -79,7 +78,6 @@ namespace Microsoft.Isam.Esent.Interop
 	/// </summary>
 	public class Table : IDisposable
 	{
-		private static int lastId;
 		internal readonly TableData Data;
 		internal IndexInfo Index;
 		internal int[] Order;
@@ -90,7 +88,7 @@ namespace Microsoft.Isam.Esent.Interop
 		{
 			Data = dbid.Database.GetTable(name);
 			Order = Enumerable.Range(0, Data.Rows.Count).ToArray();
-			JetTableid = new JET_TABLEID { Table = this, Id = Interlocked.Increment(ref lastId) };
+			JetTableid = new JET_TABLEID { Table = this };
 		}
 
 		public string Name => Data.Name;

@@ -43,12 +43,6 @@ namespace Microsoft.Isam.Esent.Interop
 	public struct JET_TABLEID
 	{
 		internal Table Table;
-		internal int Id;
-
-		public override string ToString()
-		{
-			return "JET_TABLEID(0x" + Id.ToString("x") + ")";
-		}
 	}
 
 	public struct JET_COLUMNID
@@ -58,22 +52,22 @@ namespace Microsoft.Isam.Esent.Interop
 
 	public enum JET_coltyp
 	{
-		Nil = 0, Bit = 1, UnsignedByte = 2, Short = 3, Long = 4, Currency = 5, IEEESingle = 6, IEEEDouble = 7,
+		Bit = 1, UnsignedByte = 2, Short = 3, Long = 4, Currency = 5, IEEESingle = 6, IEEEDouble = 7,
 		DateTime = 8, Binary = 9, Text = 10, LongBinary = 11, LongText = 12
 	}
 
 	public enum JET_CP
 	{
-		None = 0, Unicode = 1200, ASCII = 1252
+		Unicode = 1200
 	}
 
-	public enum OpenTableGrbit { None = 0, ReadOnly = 0x4 }
+	public enum OpenTableGrbit { ReadOnly = 0x4 }
 
-	public enum AttachDatabaseGrbit { None = 0, ReadOnly = 0x1 }
+	public enum AttachDatabaseGrbit { ReadOnly = 0x1 }
 
-	public enum OpenDatabaseGrbit { None = 0, ReadOnly = 0x1 }
+	public enum OpenDatabaseGrbit { ReadOnly = 0x1 }
 
-	public enum MakeKeyGrbit { None = 0, NewKey = 0x1 }
+	public enum MakeKeyGrbit { NewKey = 0x1 }
 
 	public enum SeekGrbit { SeekEQ = 0x1, SeekGE = 0x8 }
 
@@ -108,8 +102,6 @@ namespace Microsoft.Isam.Esent.Interop
 		}
 
 		internal ColumnInfo Column { get; }
-
-		public string ColumnName => Column.Name;
 	}
 
 	public sealed class IndexInfo

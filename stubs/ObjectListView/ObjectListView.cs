@@ -15,10 +15,7 @@ namespace Paravit
 	{
 		public enum ColumnSelectBehaviour
 		{
-			None,
-			InlineMenu,
-			Submenu,
-			ModelDialog
+			Submenu
 		}
 
 		private readonly ArrayList objects = new ArrayList();

@@ -21,8 +21,6 @@ namespace SevenZip
 		public bool IsDirectory { get; internal set; }
 
 		public ulong Size { get; internal set; }
-
-		public DateTime LastWriteTime { get; internal set; }
 	}
 
 	public sealed class SevenZipExtractor : IDisposable
@@ -40,8 +38,7 @@ namespace SevenZip
 				Index = index,
 				FileName = entry.Key.Replace('/', Path.DirectorySeparatorChar).Replace('\\', Path.DirectorySeparatorChar).TrimEnd(Path.DirectorySeparatorChar),
 				IsDirectory = entry.IsDirectory,
-				Size = (ulong)entry.Size,
-				LastWriteTime = entry.LastModifiedTime ?? DateTime.MinValue
+				Size = (ulong)entry.Size
 			}).ToList());
 		}
 
