@@ -1969,7 +1969,7 @@ namespace App.Records
 		{
 			GetLogger().SetOptions(null);
 			GetLogger().SetPathLabel(statusLabel);
-			if (GetMailboxes() != null && GetMailboxes().Count > 0)
+			if (GetMailboxes() != null)
 			{
 				foreach (Mailbox mailbox in GetMailboxes())
 				{
