@@ -233,23 +233,30 @@ namespace Ui
 			this.reader.SetStatusLabel(this.statusLabel);
 			this.reader.SetPathLabel(this.pathLabel);
 			this.reader.SetMessageListView(this.logList);
-			this.reader.SetOptions(new ProgressForm());
 			this.pathLabel.Text = path;
-			if (!this.reader.OpenDatabase(StringTable.GetText285()))
+			bool opened = false;
+			this.WithProgress(delegate
+			{
+				opened = this.reader.OpenDatabase(StringTable.GetText285());
+				if (opened)
+				{
+					this.rootNode = new TreeNode(Path.GetFileName(path));
+					this.folderTree.Nodes.Add(this.rootNode);
+					this.reader.LoadMailboxes(this.rootNode);
+					string layout = this.reader.GetSystemPath();
+					if (layout == StringTable.GetText195() || layout == StringTable.GetText196() || layout == StringTable.GetText197())
+					{
+						this.reader.LoadLegacyFolders();
+					}
+					else
+					{
+						this.reader.LoadModernFolders();
+					}
+				}
+			});
+			if (!opened)
 			{
 				return false;
-			}
-			this.rootNode = new TreeNode(Path.GetFileName(path));
-			this.folderTree.Nodes.Add(this.rootNode);
-			this.reader.LoadMailboxes(this.rootNode);
-			string layout = this.reader.GetSystemPath();
-			if (layout == StringTable.GetText195() || layout == StringTable.GetText196() || layout == StringTable.GetText197())
-			{
-				this.reader.LoadLegacyFolders();
-			}
-			else
-			{
-				this.reader.LoadModernFolders();
 			}
 			this.rootNode.Expand();
 			this.SetDatabaseButtons(true);
@@ -281,10 +288,13 @@ namespace Ui
 				{
 					if (folder.folder_node == node)
 					{
-						foreach (MailBoxMessageHeader header in this.reader.GetMessageHeaders(folder, mailbox) ?? new List<MailBoxMessageHeader>())
+						this.WithProgress(delegate
 						{
-							this.messageList.Items.Add(new ListViewItem(new string[] { header.message_from, header.message_subject, header.message_date, header.message_hasattachment }));
-						}
+							foreach (MailBoxMessageHeader header in this.reader.GetMessageHeaders(folder, mailbox) ?? new List<MailBoxMessageHeader>())
+							{
+								this.messageList.Items.Add(new ListViewItem(new string[] { header.message_from, header.message_subject, header.message_date, header.message_hasattachment }));
+							}
+						});
 						return;
 					}
 				}
@@ -300,13 +310,32 @@ namespace Ui
 		}
 
 		/// <summary>
-		/// The export forms point the reader's progress and path label at their own; the main
-		/// window takes them back once a form is closed.
+		/// Runs a reader step with a progress window that the reader reports to.
+		/// </summary>
+		private void WithProgress(MethodInvoker step)
+		{
+			using (ProgressForm progress = new ProgressForm())
+			{
+				progress.Show(this);
+				this.reader.SetOptions(progress);
+				try
+				{
+					step();
+				}
+				finally
+				{
+					this.reader.SetOptions(null);
+				}
+			}
+		}
+
+		/// <summary>
+		/// The export forms point the reader's path label at their own; the main window takes it
+		/// back once a form is closed.
 		/// </summary>
 		private void ShowReaderForm(Form form)
 		{
 			form.ShowDialog(this);
-			this.reader.SetOptions(new ProgressForm());
 			this.reader.SetPathLabel(this.pathLabel);
 		}
 
