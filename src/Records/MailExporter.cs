@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Xml.Linq;
 using System.Text;
+using System.Net;
 using System.Windows;
 using System.Diagnostics;
 using Aspose.Email.Mapi;
@@ -33,7 +34,7 @@ namespace App.Records
                 {
                     if (item.RecipientType == recipientType)
                     {
-                        result += item.DisplayName + StringTable.GetText1288() + item.EmailAddress + StringTable.GetText293();
+                        result += WebUtility.HtmlEncode(item.DisplayName) + StringTable.GetText1288() + WebUtility.HtmlEncode(item.EmailAddress) + StringTable.GetText293();
                         result += StringTable.GetText295();
                     }
                 }
@@ -56,7 +57,7 @@ namespace App.Records
             {
                 foreach (MailAddress item in recipients)
                 {
-                    result += item.DisplayName + StringTable.GetText1288() + item.Address + StringTable.GetText293();
+                    result += WebUtility.HtmlEncode(item.DisplayName) + StringTable.GetText1288() + WebUtility.HtmlEncode(item.Address) + StringTable.GetText293();
                     result += StringTable.GetText295();
                 }
                 if (result.Length > 1)
@@ -83,7 +84,7 @@ namespace App.Records
                 string mailMessageData = StringTable.GetText1294();
                 try
                 {
-                    mailMessageData += StringTable.GetText1295() + mailMessage.From.DisplayName + StringTable.GetText1288() + mailMessage.From.Address + StringTable.GetText1296() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1295() + WebUtility.HtmlEncode(mailMessage.From.DisplayName) + StringTable.GetText1288() + WebUtility.HtmlEncode(mailMessage.From.Address) + StringTable.GetText1296() + Environment.NewLine;
                     mailMessageData += StringTable.GetText1297() + mailMessage.Date.ToString() + StringTable.GetText1298() + Environment.NewLine;
                     mailMessageData += StringTable.GetText1299() + this.FormatAddresses(mailMessage.To) + StringTable.GetText1298() + Environment.NewLine;
                     if (!string.IsNullOrEmpty(this.FormatAddresses(mailMessage.CC)))
@@ -94,7 +95,7 @@ namespace App.Records
                     {
                         mailMessageData += StringTable.GetText1301() + this.FormatAddresses(mailMessage.Bcc) + StringTable.GetText1298() + Environment.NewLine;
                     }
-                    mailMessageData += StringTable.GetText1302() + mailMessage.Subject + StringTable.GetText1298() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1302() + WebUtility.HtmlEncode(mailMessage.Subject) + StringTable.GetText1298() + Environment.NewLine;
                     try
                     {
                         if (mailMessage.Attachments != null && mailMessage.Attachments.Count > 0)
@@ -102,9 +103,16 @@ namespace App.Records
                             mailMessageData += StringTable.GetText1303();
                             foreach (Attachment attachdata in mailMessage.Attachments)
                             {
-                                mailMessageData += attachdata.Name + StringTable.GetText321();
-                                string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.Name));
-                                attachdata.Save(path);
+                                mailMessageData += WebUtility.HtmlEncode(attachdata.Name) + StringTable.GetText321();
+                                try
+                                {
+                                    string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.Name));
+                                    attachdata.Save(path);
+                                }
+                                catch
+                                {
+
+                                }
                             }
                             mailMessageData += StringTable.GetText1298() + Environment.NewLine;
                         }
@@ -131,7 +139,7 @@ namespace App.Records
                     }
                     catch
                     {
-
+                        throw;
                     }
                     string exe = Path.Combine(Directory.GetCurrentDirectory(), StringTable.GetText1305());
                     ProcessStartInfo start = new ProcessStartInfo();
@@ -169,7 +177,7 @@ namespace App.Records
         {
             try
             {
-                byte[] textBytes = Encoding.Default.GetBytes(text);
+                byte[] textBytes = Encoding.UTF8.GetBytes(text);
                 byte[] fileBytes = File.ReadAllBytes(outputFilePath);
                 if (fileBytes.Count() > 0)
                 {
@@ -194,7 +202,7 @@ namespace App.Records
                 string mailMessageData = StringTable.GetText1307();
                 try
                 {
-                    mailMessageData += StringTable.GetText1295() + message.SenderName + StringTable.GetText1288() + message.SenderEmailAddress + StringTable.GetText1296() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1295() + WebUtility.HtmlEncode(message.SenderName) + StringTable.GetText1288() + WebUtility.HtmlEncode(message.SenderEmailAddress) + StringTable.GetText1296() + Environment.NewLine;
                     mailMessageData += StringTable.GetText1297() + message.DeliveryTime.ToString() + StringTable.GetText1298() + Environment.NewLine;
                     mailMessageData += StringTable.GetText1299() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_TO) + StringTable.GetText1298() + Environment.NewLine;
                     if (!string.IsNullOrEmpty(this.FormatMapiRecipients(message, MapiRecipientType.MAPI_CC)))
@@ -205,7 +213,7 @@ namespace App.Records
                     {
                         mailMessageData += StringTable.GetText1301() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_BCC) + StringTable.GetText1298() + Environment.NewLine;
                     }
-                    mailMessageData += StringTable.GetText1302() + message.Subject + StringTable.GetText1298() + Environment.NewLine;
+                    mailMessageData += StringTable.GetText1302() + WebUtility.HtmlEncode(message.Subject) + StringTable.GetText1298() + Environment.NewLine;
                     try
                     {
                         if (message.Attachments != null && message.Attachments.Count > 0)
@@ -213,9 +221,16 @@ namespace App.Records
                             mailMessageData += StringTable.GetText1303();
                             foreach (MapiAttachment attachdata in message.Attachments)
                             {
-                                mailMessageData += attachdata.FileName + StringTable.GetText321();
-                                string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.FileName));
-                                attachdata.Save(path);
+                                mailMessageData += WebUtility.HtmlEncode(attachdata.FileName) + StringTable.GetText321();
+                                try
+                                {
+                                    string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.FileName));
+                                    attachdata.Save(path);
+                                }
+                                catch
+                                {
+
+                                }
                             }
                             mailMessageData += StringTable.GetText1298() + Environment.NewLine;
                         }
@@ -242,7 +257,7 @@ namespace App.Records
                     }
                     catch
                     {
-
+                        throw;
                     }
                     string exe = Path.Combine(Directory.GetCurrentDirectory(), StringTable.GetText1305());
                     ProcessStartInfo start = new ProcessStartInfo();

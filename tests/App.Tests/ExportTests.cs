@@ -36,5 +36,15 @@ namespace App.Tests
 				}
 			});
 		}
+
+		[Fact]
+		public void TheViewersAddressListsEncodeTheNamesForItsHtml()
+		{
+			MailExporter exporter = new MailExporter();
+			Assert.Contains("Smith &amp; Sons", exporter.FormatAddresses(new Aspose.Email.MailAddressCollection { new Aspose.Email.MailAddress("sales@example.com", "Smith & Sons") }));
+			Aspose.Email.Mapi.MapiMessage message = new Aspose.Email.Mapi.MapiMessage();
+			message.Recipients.Add("sales@example.com", "Smith & Sons", Aspose.Email.Mapi.MapiRecipientType.MAPI_TO);
+			Assert.Contains("Smith &amp; Sons", exporter.FormatMapiRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_TO));
+		}
 	}
 }
