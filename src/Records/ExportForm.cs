@@ -1015,7 +1015,7 @@ namespace App.Records
 																	fileName = fileName.Replace(StringTable.GetText721(), StringTable.GetText2());
 																	fileName += index;
 																	if (GetLength(messageFolder + StringTable.GetText185() + fileName) > 250){
-																		fileName = fileName.Substring(0, 25);
+																		fileName = fileName.Substring(0, Math.Min(25, fileName.Length - index.ToString().Length)) + index;
 																	}
 																	message.Save(messageFolder + StringTable.GetText185() + fileName + StringTable.GetText182(), Aspose.Email.SaveOptions.DefaultEml);
 																}
@@ -1182,9 +1182,9 @@ namespace App.Records
 		}
 		public bool WriteBytesToFile(string path, byte[] data){
 			try{
-				System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.Write);
-				stream.Write(data, 0, data.Length);
-				stream.Close();
+				using (System.IO.FileStream stream = new System.IO.FileStream(path, System.IO.FileMode.Create, System.IO.FileAccess.Write)){
+					stream.Write(data, 0, data.Length);
+				}
 				return true;
 			}catch(Exception ex){
 				Console.WriteLine(StringTable.GetText1382(), ex.ToString());
@@ -1376,7 +1376,7 @@ namespace App.Records
 					}
 				}
 			}
-			return pstStore.RootFolder.RetrieveFullPath();
+			return folder.RetrieveFullPath();
 		}
 		private static string ReadFileText(string path){
 			System.IO.StreamReader reader;
