@@ -17,7 +17,7 @@ namespace App.Records
 			{
 				flags += 32768;
 			}
-			if (size == IconLoader.IconSize.Large)
+			if (size == IconLoader.IconSize.Small)
 			{
 				flags++;
 			}
@@ -36,7 +36,7 @@ namespace App.Records
 			{
 				flags += 2;
 			}
-			if (size == IconLoader.IconSize.Large)
+			if (size == IconLoader.IconSize.Small)
 			{
 				flags++;
 			}
