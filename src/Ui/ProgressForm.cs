@@ -45,6 +45,8 @@ namespace Ui
             int p4,
             int p5
         );
+        [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
+        private static extern bool DeleteObject(IntPtr p0);
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
         [DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
@@ -57,7 +59,9 @@ namespace Ui
             closedEvent = new ManualResetEvent(false);
             isProcessRunning = true;
             InitializeComponent();
-            Region = System.Drawing.Region.FromHrgn(CreateRoundRectRgn(0, 0, Width, Height, 3, 3));
+            IntPtr regionHandle = CreateRoundRectRgn(0, 0, Width, Height, 3, 3);
+            Region = System.Drawing.Region.FromHrgn(regionHandle);
+            DeleteObject(regionHandle);
         }
 
         public void BeginProgress(int minimum, int maximum)
@@ -107,7 +111,6 @@ namespace Ui
             }
             catch
             {
-                Reset();
             }
         }
 
@@ -326,7 +329,6 @@ namespace Ui
             buttonClose.Text = StringTable.GetText183();
             buttonClose.UseVisualStyleBackColor = true;
             buttonClose.Click += new EventHandler(buttonClose_Click);
-            buttonClose.MouseDown += new MouseEventHandler(Form_MouseDown);
             // label1
             label1.AutoSize = true;
             label1.Font = new Font(StringTable.GetText8(), 15.25f, FontStyle.Bold, GraphicsUnit.Pixel, (byte)0);

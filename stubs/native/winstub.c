@@ -8,6 +8,7 @@ extern int GdipAddPathArc(GpPath *path, float x, float y, float width, float hei
 extern int GdipClosePathFigure(GpPath *path);
 extern int GdipCreateRegionPath(GpPath *path, GpRegion **region);
 extern int GdipDeletePath(GpPath *path);
+extern int GdipDeleteRegion(GpRegion *region);
 
 /* A rectangle from (left, top) to (right, bottom), its corners rounded by ellipses width x height. */
 void *CreateRoundRectRgn(int left, int top, int right, int bottom, int width, int height)
@@ -24,6 +25,12 @@ void *CreateRoundRectRgn(int left, int top, int right, int bottom, int width, in
 	GdipCreateRegionPath(path, &region);
 	GdipDeletePath(path);
 	return region;
+}
+
+/* Deletes a region made by CreateRoundRectRgn: Region.FromHrgn keeps a copy of its own. */
+int DeleteObject(void *object)
+{
+	return GdipDeleteRegion(object) == 0;
 }
 
 /* Dragging the window by its body: the window manager moves windows here, so these do nothing. */

@@ -37,5 +37,18 @@ namespace App.Tests
 				}
 			});
 		}
+
+		[Fact]
+		public void AProgressMessageBeforeTheWindowIsUpNeitherThrowsNorCancels()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (ProgressForm progress = new ProgressForm())
+				{
+					progress.SetMessage("Opening");
+					Assert.False(progress.IsActive());
+				}
+			});
+		}
 	}
 }
