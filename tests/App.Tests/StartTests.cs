@@ -49,5 +49,20 @@ namespace App.Tests
 			AppResources splash = Assert.IsType<AppResources>(SplashField("sink"));
 			Assert.True(splash.IsDisposed);
 		}
+
+		[Fact]
+		public void StatusAndCloseRightAfterShowReachTheSplash()
+		{
+			object before = SplashField("sink");
+			SplashScreen.Show(typeof(AppResources));
+			SplashScreen.UpdateStatus("Starting");
+			SplashScreen.Close();
+			for (int i = 0; i < 50 && (SplashField("sink") == before || !((Form)SplashField("sink")).IsDisposed); i++)
+			{
+				Thread.Sleep(100);
+			}
+			Assert.True(((Form)SplashField("sink")).IsDisposed, "the splash stayed open");
+			Assert.Null(SplashField("thread"));
+		}
 	}
 }
