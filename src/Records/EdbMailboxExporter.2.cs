@@ -27,15 +27,14 @@ namespace App.Records
                     try
                     {
                         // Splits on single spaces only. "Anna Maria Lopez Diaz" gives Anna as the
-                        // given name, Maria as the middle name and Lopez as the surname, and Diaz
-                        // is dropped. A double space yields an empty piece that takes one of these
-                        // slots.
+                        // given name, Maria Lopez as the middle name and Diaz as the surname. A
+                        // double space yields an empty piece that takes one of these slots.
                         string[] s = header.messageInfo.contact.fullname.Split(' ');
                         if (s.Count() > 2)
                         {
                             ol.NameInfo.GivenName = s[0];
-                            ol.NameInfo.MiddleName = s[1];
-                            ol.NameInfo.Surname = s[2];
+                            ol.NameInfo.MiddleName = string.Join(" ", s, 1, s.Count() - 2);
+                            ol.NameInfo.Surname = s[s.Count() - 1];
                         }
                         else if (s.Count() == 2)
                         {
@@ -506,7 +505,7 @@ namespace App.Records
                 {
                     try
                     {
-                        ol.NameInfo.FileUnder = header.messageInfo.contact.suffix;
+                        ol.NameInfo.Generation = header.messageInfo.contact.suffix;
 
                     }
                     catch
@@ -595,7 +594,7 @@ namespace App.Records
                 }
 
                 // Body order for contacts is HTML first, then RTF, then plain text. Only the first
-                // non-empty one is used. Messages below check these in the reverse order.
+                // non-empty one is used. Messages below check these in the same order.
                 try
                 {
                     if (!string.IsNullOrEmpty(header.messageInfo.html_body))
@@ -702,7 +701,7 @@ namespace App.Records
                         // When parsed MIME headers are present, the To, Cc and Bcc strings on the
                         // caller's header are overwritten. This side effect stays on the header
                         // after the call.
-                        if (header.mimeheader != null && header.mimeheader.Root().To != null)
+                        if (header.mimeheader != null)
                         {
                             if (header.mimeheader.Root().To != null)
                             {
@@ -882,21 +881,21 @@ namespace App.Records
                 {
 
                 }
-                // Plain text wins here, then RTF, then HTML. This is the reverse of the contact
-                // order. The chosen body overwrites any body taken from the EML.
+                // HTML wins here, then RTF, then plain text, the same order as for contacts. The
+                // chosen body overwrites any body taken from the EML.
                 try
                 {
-                    if (!string.IsNullOrEmpty(header.messageInfo.txt_body))
+                    if (!string.IsNullOrEmpty(header.messageInfo.html_body))
                     {
-                        m.Body = header.messageInfo.txt_body;
+                        m.SetBodyContent(header.messageInfo.html_body, BodyContentType.Html);
                     }
                     else if (!string.IsNullOrEmpty(header.messageInfo.rtf_body))
                     {
                         m.BodyRtf = header.messageInfo.rtf_body;
                     }
-                    else if (!string.IsNullOrEmpty(header.messageInfo.html_body))
+                    else if (!string.IsNullOrEmpty(header.messageInfo.txt_body))
                     {
-                        m.SetBodyContent(header.messageInfo.html_body, BodyContentType.Html);
+                        m.Body = header.messageInfo.txt_body;
                     }
                 }
                 catch
@@ -1058,10 +1057,13 @@ namespace App.Records
                 // A null list throws here, and the catch then reports the initial extremes.
                 foreach (string value in dates)
                 {
-                    // A string that cannot be parsed stops the scan. The catch reports only what
-                    // was found before it, so later valid dates are ignored. Parse depends on the
-                    // current culture.
-                    DateTime dt = DateTime.Parse(value);
+                    // A string that cannot be parsed is skipped, and the scan goes on with the
+                    // later dates. Parsing depends on the current culture.
+                    DateTime dt;
+                    if (!DateTime.TryParse(value, out dt))
+                    {
+                        continue;
+                    }
                     // The comparison ignores DateTimeKind, so local and UTC values are compared by
                     // their raw ticks.
                     if (dt < earliest)

@@ -15,7 +15,7 @@ namespace App.Records
         /// recipients, body, attachment ids, and the appointment, task or contact fields chosen by
         /// message_type. A new ESEmessageInfo is always assigned at the end when the header is not
         /// null, even if no row was found, so callers never see a null messageInfo from a non-null
-        /// header. A null header reaches the final assignment and throws there.
+        /// header. A null header is left alone.
         /// </summary>
         public void BuildMessageInfo(MailBoxMessageHeader mailmessageheader)
         {
@@ -382,17 +382,16 @@ namespace App.Records
                             }
                             else
                             {
-                                // The MIME text is written to a fixed file name in the export
-                                // folder and parsed from disk. Any earlier file with that name is
-                                // deleted first, so each item overwrites the previous one, and the
-                                // path saved in message_emlPath is only valid until the next item
-                                // is processed.
+                                // The MIME text is written to a file in the export folder whose
+                                // name carries the item's id, and parsed from disk. Any earlier
+                                // file with that name is deleted first, so the path saved in
+                                // message_emlPath keeps this item's text.
                                 if (!Directory.Exists(GetExportPath()))
                                 {
                                     Directory.CreateDirectory(GetExportPath());
                                 }
 
-                                var tempMimePath = GetExportPath() + StringTable.GetText404();
+                                var tempMimePath = Path.ChangeExtension(GetExportPath() + StringTable.GetText404(), mailmessageheader.message_header_id + Path.GetExtension(StringTable.GetText404()));
 
                                 if (File.Exists(tempMimePath))
                                 {
@@ -905,9 +904,8 @@ namespace App.Records
                                     contact.email2 = pEmail2 = ReadRowValue(StringTable.GetText473(), messageHashtable);
                                 }
 
-                                // email3 is read here and then always overwritten further down by
-                                // a read from another column. Only that later value counts,
-                                // including for the empty check before the address-list fill.
+                                // email3 is read here; a second column further down is read only
+                                // when this one is empty.
                                 contact.email3 = pEmail3 = ReadRowValue(StringTable.GetText474(), messageHashtable);
 
                                 contact.birthday = ReadRowValue(StringTable.GetText475(), messageHashtable);
@@ -934,7 +932,11 @@ namespace App.Records
                                     contact.display_as2 = pDisplay_as2 = ReadRowValue(StringTable.GetText479(), messageHashtable);
                                 }
 
-                                contact.email3 = pEmail3 = ReadRowValue(StringTable.GetText480(), messageHashtable);
+                                if (String.IsNullOrEmpty(pEmail3))
+                                {
+                                    contact.email3 = pEmail3 = ReadRowValue(StringTable.GetText480(), messageHashtable);
+                                }
+
                                 contact.displayas3 = pDisplay_as3 = ReadRowValue(StringTable.GetText481(), messageHashtable);
                                 contact.state = pBizState = ReadRowValue(StringTable.GetText482(), messageHashtable);
                                 contact.city = pBizCity = ReadRowValue(StringTable.GetText483(), messageHashtable);
@@ -1008,10 +1010,13 @@ namespace App.Records
                                     contact.business_country = pCountry_2 = ReadRowValue(StringTable.GetText507(), messageHashtable);
                                 }
 
-                                // business_postal_code is always overwritten here by another
-                                // column, which discards the value chosen by the fallback above,
-                                // even when that later column is empty.
-                                contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText508(), messageHashtable);
+                                // A third column for business_postal_code, read only when the
+                                // two above are empty.
+                                if (String.IsNullOrEmpty(pBusns_postal_code_two))
+                                {
+                                    contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText508(), messageHashtable);
+                                }
+
                                 contact.business_phone = pBusns_phone_two = ReadRowValue(StringTable.GetText509(), messageHashtable);
                                 contact.business_phone2 = pBusns_phone2_two = ReadRowValue(StringTable.GetText510(), messageHashtable);
                                 contact.business_fax_number = pBusns_fax_number_two = ReadRowValue(StringTable.GetText511(), messageHashtable);
@@ -1072,8 +1077,11 @@ namespace App.Records
             }
 
             // Always reached for a non-null header, so even an item whose row lookup failed gets
-            // an empty messageInfo.
-            mailmessageheader.messageInfo = msgInfo;
+            // an empty messageInfo. A null header is left alone.
+            if (mailmessageheader != null)
+            {
+                mailmessageheader.messageInfo = msgInfo;
+            }
         }
         #endregion
     }

@@ -84,8 +84,8 @@ namespace App.Records
             // Recipients collected from the fallback columns, in the order found. The contact
             // branch later reuses the first three entries as contact email addresses.
             List<string> LstemailAddress = new List<string>();
-            // Created before the header check, so header.messageInfo is always assigned a fresh
-            // object at the end, even when no row is read.
+            // Created before the header check, so a non-null header's messageInfo is always
+            // assigned a fresh object at the end, even when no row is read.
             var messageInfo = new dramezo.ESEmessageInfo();
             if (header != null)
             {
@@ -401,10 +401,9 @@ namespace App.Records
                                         Directory.CreateDirectory(GetExportPath());
                                     }
 
-                                    // The same file name is used for every message. The file holds
-                                    // only the most recently written message text, and every
-                                    // header that points here shares that one path.
-                                    var emailSavedPath = GetExportPath() + StringTable.GetText404();
+                                    // The file name carries the message's id, so each header's
+                                    // path keeps its own message text.
+                                    var emailSavedPath = Path.ChangeExtension(GetExportPath() + StringTable.GetText404(), header.message_header_id + Path.GetExtension(StringTable.GetText404()));
 
                                     // Any earlier file is deleted first, so the new text fully
                                     // replaces the old content.
@@ -862,12 +861,11 @@ namespace App.Records
                                     {
                                         contact_NEW.email1 = email1 = ReadRowValue(StringTable.GetText544(), table_rows);
                                     }
-                                    // This step depends on displayAs, not email1. When no display
-                                    // name was found, email1 is replaced by this column's value
-                                    // whatever was read before.
+                                    // One more display-name column, read only when no display
+                                    // name was found above.
                                     if (string.IsNullOrEmpty(displayAs))
                                     {
-                                        contact_NEW.email1 = email1 = ReadRowValue(StringTable.GetText460(), table_rows);
+                                        contact_NEW.display_as = displayAs = ReadRowValue(StringTable.GetText460(), table_rows);
                                     }
                                     // email2 starts from the same column as email1, then walks its
                                     // own list of fallbacks.
@@ -900,8 +898,8 @@ namespace App.Records
                                     {
                                         contact_NEW.email2 = email2 = ReadRowValue(StringTable.GetText473(), table_rows);
                                     }
-                                    // email3 is assigned here and again further down. Only the
-                                    // later read from a different column remains.
+                                    // email3 is read here; a second column further down is read
+                                    // only when this one is empty.
                                     contact_NEW.email3 = email3 = ReadRowValue(StringTable.GetText474(), table_rows);
                                     // Birthday and anniversary are converted only when a value is
                                     // present. Empty values are left as read.
@@ -925,9 +923,10 @@ namespace App.Records
                                     {
                                         contact_NEW.display_as2 = displayAs2 = ReadRowValue(StringTable.GetText479(), table_rows);
                                     }
-                                    // This read replaces the email3 value set above, even when the
-                                    // new value is empty.
-                                    contact_NEW.email3 = email3 = ReadRowValue(StringTable.GetText480(), table_rows);
+                                    if (string.IsNullOrEmpty(email3))
+                                    {
+                                        contact_NEW.email3 = email3 = ReadRowValue(StringTable.GetText480(), table_rows);
+                                    }
                                     contact_NEW.displayas3 = displayAs3 = ReadRowValue(StringTable.GetText481(), table_rows);
                                     contact_NEW.state = state = ReadRowValue(StringTable.GetText482(), table_rows);
                                     contact_NEW.city = city = ReadRowValue(StringTable.GetText483(), table_rows);
@@ -977,9 +976,8 @@ namespace App.Records
                                     {
                                         contact_NEW.business_state = businessState = ReadRowValue(StringTable.GetText503(), table_rows);
                                     }
-                                    // The business postal code is read with a fallback here and
-                                    // then overwritten below by a read from another column with no
-                                    // fallback. The later value is the one kept.
+                                    // The business postal code is read with a fallback here, and
+                                    // from a third column below when both are empty.
                                     contact_NEW.business_postal_code = businessPostalCode = ReadRowValue(StringTable.GetText504(), table_rows);
                                     if (string.IsNullOrEmpty(businessPostalCode))
                                     {
@@ -990,7 +988,10 @@ namespace App.Records
                                     {
                                         contact_NEW.business_country = businessCountry = ReadRowValue(StringTable.GetText507(), table_rows);
                                     }
-                                    contact_NEW.business_postal_code = businessPostalCode = ReadRowValue(StringTable.GetText508(), table_rows);
+                                    if (string.IsNullOrEmpty(businessPostalCode))
+                                    {
+                                        contact_NEW.business_postal_code = businessPostalCode = ReadRowValue(StringTable.GetText508(), table_rows);
+                                    }
                                     contact_NEW.business_phone = businessPhone = ReadRowValue(StringTable.GetText509(), table_rows);
                                     contact_NEW.business_phone2 = businessPhone2 = ReadRowValue(StringTable.GetText510(), table_rows);
                                     contact_NEW.business_fax_number = businessFaxNumber = ReadRowValue(StringTable.GetText511(), table_rows);
@@ -1036,8 +1037,8 @@ namespace App.Records
                                         contact_NEW.email2 = LstemailAddress[1];
                                     }
 
-                                    // email3 is checked against the value from the last read, not
-                                    // the earlier one.
+                                    // email3 is checked against the value kept from its two
+                                    // columns.
                                     if (string.IsNullOrEmpty(email3) && LstemailAddress.Count > 2)
                                     {
                                         contact_NEW.email3 = LstemailAddress[2];
@@ -1065,9 +1066,12 @@ namespace App.Records
 
             }
 
-            // The header always receives messageInfo. When no row was read, messageInfo still
-            // carries its default values.
-            header.messageInfo = messageInfo;
+            // A non-null header always receives messageInfo. When no row was read, messageInfo
+            // still carries its default values.
+            if (header != null)
+            {
+                header.messageInfo = messageInfo;
+            }
         }
     }
 }

@@ -15,8 +15,8 @@ namespace App.Records
         /// Fills header.messageInfo for one message from the row in its folder's message table.
         /// Only header.message_type decides which parts are filled: body and attachments always,
         /// plus calendar, task or contact data. header.messageInfo is assigned at the end even when
-        /// a lookup fails, so callers always get an object, possibly empty. A null header fails at
-        /// that final assignment.
+        /// a lookup fails, so callers always get an object, possibly empty. A null header is left
+        /// alone.
         /// </summary>
         public void BuildMessageInfo(MailBoxMessageHeader header, MailboxFolder folder)
         {
@@ -1504,7 +1504,10 @@ namespace App.Records
                 }
             }
 
-            header.messageInfo = message_info;
+            if (header != null)
+            {
+                header.messageInfo = message_info;
+            }
         }
     }
 }

@@ -243,8 +243,8 @@ namespace App.Records
 
         /// <summary>
         /// Merges recipients already in the headers with those parsed from the raw recipient text,
-        /// then writes the joined list back into the headers. On an empty header lookup, Split
-        /// returns one empty entry, so the list starts with an empty string.
+        /// then writes the joined list back into the headers. Empty entries of the header value are
+        /// skipped, so an empty header lookup starts an empty list.
         /// </summary>
         private string ExtractRecipients(string recipientText, List<MimeHeader> headers)
         {
@@ -258,7 +258,7 @@ namespace App.Records
             }
 
             List<string> recipients = new List<string>();
-            foreach (string recipient in existingRecipients.Split(new char[] { ',' }))
+            foreach (string recipient in existingRecipients.Split(new char[] { ',' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 recipients.Add(recipient);
             }

@@ -30,6 +30,8 @@ namespace Aspose.Email.Mapi
 		public string Nickname { get; set; }
 
 		public string FileUnder { get; set; }
+
+		public string Generation { get; set; }
 	}
 
 	public class MapiContactElectronicAddress
@@ -209,6 +211,7 @@ namespace Aspose.Email.Mapi
 				contact.Initials = NameInfo.Initials;
 				contact.NickName = NameInfo.Nickname;
 				contact.FileUnder = NameInfo.FileUnder ?? NameInfo.DisplayName;
+				contact.Generation = NameInfo.Generation;
 				contact.Title = ProfessionalInfo.Title;
 				contact.DepartmentName = ProfessionalInfo.DepartmentName;
 				contact.OfficeLocation = ProfessionalInfo.OfficeLocation;
@@ -253,7 +256,7 @@ namespace Aspose.Email.Mapi
 			StringBuilder card = new StringBuilder();
 			ContentLines.Add(card, "BEGIN", "VCARD");
 			ContentLines.Add(card, "VERSION", "3.0");
-			ContentLines.Add(card, "N", Join(name.Surname, name.GivenName, name.MiddleName, null, null));
+			ContentLines.Add(card, "N", Join(name.Surname, name.GivenName, name.MiddleName, null, name.Generation));
 			ContentLines.Add(card, "FN", ContentLines.Escape(name.DisplayName ?? string.Join(" ", new[] { name.GivenName, name.MiddleName, name.Surname }.Where(n => !string.IsNullOrEmpty(n)))));
 			ContentLines.Add(card, "NICKNAME", ContentLines.Escape(name.Nickname));
 			ContentLines.Add(card, "ORG", Join(ProfessionalInfo.CompanyName, ProfessionalInfo.DepartmentName).TrimEnd(';'));

@@ -3,6 +3,8 @@ using System.IO;
 using System.Linq;
 using System.Reflection;
 using App.Records;
+using Aspose.Email.Mapi;
+using dramezo;
 using Xunit;
 
 namespace App.Tests
@@ -72,6 +74,24 @@ namespace App.Tests
 			Assert.Equal("{\\rtf1 plain}", DecodeString(BitConverter.ToString(data).Replace("-", ""), false));
 			data[8] = 0;
 			Assert.Equal(string.Empty, DecodeString(BitConverter.ToString(data).Replace("-", ""), true));
+		}
+
+		[Fact]
+		public void AContactsNameSuffixIsKeptAsItsSuffix()
+		{
+			MailBoxMessageHeader header = new MailBoxMessageHeader { messageInfo = new ESEmessageInfo { contact = new clsContact { fullname = "John Smith", suffix = "Jr." } } };
+			MapiContact contact = new EdbMailboxExporter().ConvertContact(header);
+			Assert.Equal("Jr.", contact.NameInfo.Generation);
+			Assert.Null(contact.NameInfo.FileUnder);
+		}
+
+		[Fact]
+		public void TheMessageReadersLeaveAMissingHeaderAlone()
+		{
+			EdbMailboxExporter reader = new EdbMailboxExporter();
+			reader.BuildMessageInfo(null);
+			reader.PopulateMessage(null, null, null);
+			reader.BuildMessageInfo(null, null);
 		}
 	}
 }
