@@ -101,8 +101,14 @@ namespace MailImport
                 {
                     if (!string.IsNullOrEmpty(task.StartDate))
                     {
-                        mapiTask.ReminderTime = ParseDate(task.StartDate);
-                        mapiTask.StartDate = ParseDate(task.StartDate);
+                        try
+                        {
+                            mapiTask.ReminderTime = ParseDate(task.StartDate);
+                            mapiTask.StartDate = ParseDate(task.StartDate);
+                        }
+                        catch
+                        {
+                        }
                     }
                     if (!string.IsNullOrEmpty(task.Title))
                     {
@@ -139,7 +145,7 @@ namespace MailImport
                     {
                         try
                         {
-                            Appointment appointment = Appointment.Load(new MemoryStream(System.Text.Encoding.ASCII.GetBytes(record.Field18)));
+                            Appointment appointment = Appointment.Load(new MemoryStream(System.Text.Encoding.UTF8.GetBytes(record.Field18)));
                             MailMessage mailMessage = new MailMessage();
                             mailMessage.AddAlternateView(appointment.RequestApointment());
                             mapiCalendar = (MapiCalendar)MapiMessage.FromMailMessage(mailMessage).ToMapiMessageItem();
@@ -189,7 +195,7 @@ namespace MailImport
                         {
                             if (mapiCalendar.BodyHtml == null)
                             {
-                                mapiCalendar.Body = record.Field28;
+                                mapiCalendar.Body = DecodeText(record.Field29);
                             }
                         }
                         catch
@@ -202,7 +208,13 @@ namespace MailImport
                     }
                     if (!string.IsNullOrEmpty(record.Field08))
                     {
-                        mapiCalendar.ReminderDelta = int.Parse(DecodeText(record.Field08));
+                        try
+                        {
+                            mapiCalendar.ReminderDelta = int.Parse(DecodeText(record.Field08));
+                        }
+                        catch
+                        {
+                        }
                     }
                     if (!string.IsNullOrEmpty(record.Field09))
                     {
@@ -785,7 +797,7 @@ namespace MailImport
             {
                 value = value.Replace(StringTable.GetText563(), StringTable.GetText296());
                 dateFormat.LongTimePattern = timePattern;
-                return DateTime.Parse(value);
+                return DateTime.Parse(value, dateFormat);
             }
             return DateTime.Now;
         }

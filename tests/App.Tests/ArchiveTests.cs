@@ -1,6 +1,8 @@
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using App.Records;
 using Aspose.Email.Mapi;
@@ -90,6 +92,26 @@ namespace App.Tests
 			Assert.Equal("Lee", contact.NameInfo.Surname);
 			Assert.Equal(new[] { "Max" }, contact.PersonalInfo.Children);
 			Assert.Equal(new System.DateTime(1990, 6, 15), contact.Events.Birthday);
+		}
+
+		[Fact]
+		public void ATasksDatesAreReadInTheConvertersFormatWhateverTheMachinesCulture()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+				MapiTask task = new MailConverter().ToMapiTask(new TextRecord { StartDate = "06/15/1990", DueDate = "06/20/1990" });
+				Assert.Equal(new System.DateTime(1990, 6, 15), task.StartDate);
+				Assert.Equal(new System.DateTime(1990, 6, 20), task.DueDate);
+			});
+		}
+
+		[Fact]
+		public void ACalendarItemKeepsTheAccentedTextOfItsICalendarData()
+		{
+			RecordFields record = new RecordFields();
+			record.Field18 = "BEGIN:VCALENDAR\r\nBEGIN:VEVENT\r\nDTSTART:20240615T100000Z\r\nDTEND:20240615T110000Z\r\nSUMMARY:Réunion à Zürich\r\nEND:VEVENT\r\nEND:VCALENDAR\r\n";
+			Assert.Equal("Réunion à Zürich", new MailConverter().ToMapiCalendar(record).Subject);
 		}
 	}
 }
