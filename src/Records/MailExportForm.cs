@@ -326,9 +326,9 @@ namespace App.Records
                                                 else
                                                 {
                                                     // The maximum is read before the null check below,
-                                                    // so a folder whose contact list is null raises here
-                                                    // and is caught by the outer empty catch, which ends
-                                                    // the PST loop.
+                                                    // so a folder whose contact list is null raises here,
+                                                    // which ends the PST loop and reaches RunExport's
+                                                    // handler.
                                                     progressBar.Maximum = folderState.Item.GetContacts().Count;
                                                 }
 
@@ -367,6 +367,14 @@ namespace App.Records
                                                 folderState.Progress.Count  = 0;
                                                   if (folderState.Item.GetCalendars() != null)
                                                   {
+                                                      if (itemStatusLabel.InvokeRequired)
+                                                      {
+                                                          itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetCalendars().Count; }));
+                                                      }
+                                                      else
+                                                      {
+                                                          progressBar.Maximum = folderState.Item.GetCalendars().Count;
+                                                      }
                                                       foreach (RecordFields record in folderState.Item.GetCalendars())
                                                       {
                                                           CalendarContext calendarContext = new CalendarContext();
@@ -396,6 +404,14 @@ namespace App.Records
                                                 folderState.Progress.Count  = 0;
                                                  if (folderState.Item.GetTasks() != null)
                                                  {
+                                                     if (itemStatusLabel.InvokeRequired)
+                                                     {
+                                                         itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetTasks().Count; }));
+                                                     }
+                                                     else
+                                                     {
+                                                         progressBar.Maximum = folderState.Item.GetTasks().Count;
+                                                     }
                                                      foreach (TextRecord record in folderState.Item.GetTasks())
                                                      {
 
@@ -428,6 +444,14 @@ namespace App.Records
                                                 folderState.Progress.Count  = 0;
                                                     if (folderState.Item.GetNotes() != null)
                                                     {
+                                                        if (itemStatusLabel.InvokeRequired)
+                                                        {
+                                                            itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetNotes().Count; }));
+                                                        }
+                                                        else
+                                                        {
+                                                            progressBar.Maximum = folderState.Item.GetNotes().Count;
+                                                        }
                                                         foreach (LabelSet record in folderState.Item.GetNotes())
                                                         {
 
@@ -460,10 +484,12 @@ namespace App.Records
                                     }
                                     catch
                                     {
+                                        throw;
                                     }
                                 }
                                 catch
                                 {
+                                    throw;
                                 }
                             }
                             if (conversionMode == StringTable.GetText1366() || conversionMode == StringTable.GetText1367() || conversionMode == StringTable.GetText1368()  || conversionMode == StringTable.GetText1348()|| conversionMode == StringTable.GetText1369()  || conversionMode == StringTable.GetText1370() || conversionMode == StringTable.GetText1371())
@@ -506,6 +532,7 @@ namespace App.Records
                                         }
 
                                         saveProgress.Count = 0;
+                                        int fileNumber = 0;
                                         if (progressBar.InvokeRequired)
                                         {
                                             progressBar.Invoke(new System.Windows.Forms.MethodInvoker(SetFileProgressMaximum));
@@ -528,12 +555,12 @@ namespace App.Records
                                             {
                                                 MessageSaveContext messageContext = new MessageSaveContext();
                                                 messageContext.Context = folderState;
-                                                // In the file export the count doubles as the file
-                                                // name. With a count of 4 and MSG mode, the file is
-                                                // "4" plus the MSG extension inside targetFolder.
-                                                // The count is incremented only after a save that
-                                                // matches a mode, so it also stops the next item
-                                                // from overwriting the one just written.
+                                                // In the file export the files are numbered by
+                                                // fileNumber, which no folder resets, so no item
+                                                // overwrites another. With a number of 4 and MSG
+                                                // mode, the file is "4" plus the MSG extension
+                                                // inside targetFolder. The count is incremented
+                                                // only after a save that matches a mode.
                                                 if (GetTrialFlag().ToLower() != StringTable.GetText1362() && messageContext.Context.Context.Count > 29)
                                                 {
                                                     break;
@@ -545,27 +572,27 @@ namespace App.Records
                                                 // this message and leaves the count unchanged.
                                                 if (conversionMode == StringTable.GetText1366())
                                                 {
-                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + messageContext.Context.Context.Count.ToString() + StringTable.GetText1372());
+                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1372());
                                                     messageContext.Context.Context.Count++;
                                                 }
                                                 else if (conversionMode == StringTable.GetText1348())
                                                 {
-                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + messageContext.Context.Context.Count.ToString() + StringTable.GetText182(), Aspose.Email.SaveOptions.DefaultEml);                                                   
+                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText182(), Aspose.Email.SaveOptions.DefaultEml);                                                   
                                                     messageContext.Context.Context.Count++;
                                                 }
                                                 else if ((conversionMode == StringTable.GetText1369()))
                                                 {         
-                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + messageContext.Context.Context.Count.ToString() + StringTable.GetText1373(), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
+                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1373(), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.EmlxFormat));
                                                     messageContext.Context.Context.Count++;
                                                 }
                                                 else if ((conversionMode == StringTable.GetText1370()))
                                                 {
-                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + messageContext.Context.Context.Count.ToString() + StringTable.GetText1293(), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
+                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1293(), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.HtmlFormat));
                                                     messageContext.Context.Context.Count++;
                                                 }
                                                 else if ((conversionMode == StringTable.GetText1371()))
                                                 {
-                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + messageContext.Context.Context.Count.ToString() + StringTable.GetText1374(), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
+                                                    messageContext.Message.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1374(), Aspose.Email.SaveOptions.CreateSaveOptions(Aspose.Email.MailMessageSaveType.MHtmlFormat));
                                                     messageContext.Context.Context.Count++;
                                                 
                                                 }
@@ -612,12 +639,12 @@ namespace App.Records
 
                                                         if (conversionMode == StringTable.GetText1366())
                                                         {
-                                                            contactContext.Contact.Save(targetFolder + StringTable.GetText185() + contactContext.Context.Context.Count.ToString() + StringTable.GetText1372(), Aspose.Email.Mapi.ContactSaveFormat.Msg);
+                                                            contactContext.Contact.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1372(), Aspose.Email.Mapi.ContactSaveFormat.Msg);
                                                             contactContext.Context.Context.Count++;
                                                         }
                                                         else if (conversionMode == StringTable.GetText1367())
                                                         {
-                                                            contactContext.Contact.Save(targetFolder + StringTable.GetText185() + contactContext.Context.Context.Count.ToString() + StringTable.GetText1375(), Aspose.Email.Mapi.ContactSaveFormat.VCard);
+                                                            contactContext.Contact.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1375(), Aspose.Email.Mapi.ContactSaveFormat.VCard);
                                                             contactContext.Context.Context.Count++;
                                                         }
 
@@ -642,9 +669,7 @@ namespace App.Records
                                             else if (folderState.Item.GetItemType() == StringTable.GetText174())
                                             {
                                                 // Unlike the contact branch, the count is not reset
-                                                // here, so calendar file numbers continue from the
-                                                // previous entry. Only MSG and ICS modes write
-                                                // files.
+                                                // here. Only MSG and ICS modes write files.
                                                 if (folderState.Item.GetCalendars() != null)
                                                 {
                                                     foreach (RecordFields record in folderState.Item.GetCalendars())
@@ -659,12 +684,12 @@ namespace App.Records
                                                         calendarContext.Calendar = converter.ToMapiCalendar(record);
                                                         if (conversionMode == StringTable.GetText1366())
                                                         {
-                                                            calendarContext.Calendar.Save(targetFolder + StringTable.GetText185() + calendarContext.Context.Context.Count.ToString() + StringTable.GetText1372(), Aspose.Email.Calendar.AppointmentSaveFormat.Msg);
+                                                            calendarContext.Calendar.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1372(), Aspose.Email.Calendar.AppointmentSaveFormat.Msg);
                                                             calendarContext.Context.Context.Count++;
                                                         }
                                                         else if (conversionMode == StringTable.GetText1368())
                                                         {
-                                                            calendarContext.Calendar.Save(targetFolder + StringTable.GetText185() + calendarContext.Context.Context.Count.ToString() + StringTable.GetText1376(), Aspose.Email.Calendar.AppointmentSaveFormat.Ics);
+                                                            calendarContext.Calendar.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1376(), Aspose.Email.Calendar.AppointmentSaveFormat.Ics);
                                                             calendarContext.Context.Context.Count++;
                                                         
                                                         }
@@ -705,7 +730,7 @@ namespace App.Records
                                                         MapiTask task = converter.ToMapiTask(record);
                                                         if (conversionMode == StringTable.GetText1366())
                                                         {
-                                                            task.Save(targetFolder + StringTable.GetText185() + folderState.Context.Count.ToString() + StringTable.GetText1372(), Aspose.Email.Mapi.TaskSaveFormat.Msg);
+                                                            task.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1372(), Aspose.Email.Mapi.TaskSaveFormat.Msg);
                                                             folderState.Context.Count++;
                                                         }
                                                         
@@ -754,7 +779,7 @@ namespace App.Records
                                                         MapiNote note = converter.ToMapiNote(record);
                                                         if (conversionMode == StringTable.GetText1366())
                                                         {
-                                                            note.Save(targetFolder + StringTable.GetText185() + folderState.Context.Count.ToString() + StringTable.GetText1372(), Aspose.Email.Mapi.NoteSaveFormat.Msg);
+                                                            note.Save(targetFolder + StringTable.GetText185() + (fileNumber++).ToString() + StringTable.GetText1372(), Aspose.Email.Mapi.NoteSaveFormat.Msg);
                                                             folderState.Context.Count++;
                                                         
                                                         }
@@ -792,13 +817,14 @@ namespace App.Records
                                     }
                                     catch
                                     {
+                                        throw;
                                     }
                                     try
                                     {
                                         // The output folder is removed only when the search finds
-                                        // no files anywhere under it, so an export that wrote
-                                        // nothing leaves no empty folder behind. A folder that
-                                        // still holds subfolders makes Delete throw, and the
+                                        // no files anywhere under it, so an export that ran through
+                                        // and wrote nothing leaves no empty folder behind. A folder
+                                        // that still holds subfolders makes Delete throw, and the
                                         // exception is swallowed.
                                         if (System.IO.Directory.GetFiles(targetFolder, StringTable.GetText721(), System.IO.SearchOption.AllDirectories).Length == 0 && System.IO.Directory.Exists(targetFolder))
                                             System.IO.Directory.Delete(targetFolder);
@@ -809,6 +835,7 @@ namespace App.Records
                                 }
                                 catch
                                 {
+                                    throw;
                                 }
                             }
 
@@ -960,8 +987,16 @@ namespace App.Records
 
                 }
 
-                catch
+                catch (Exception ex)
                 {
+                    CloseStorage();
+                    convertButton.Invoke(new System.Windows.Forms.MethodInvoker(delegate()
+                    {
+                        convertButton.Enabled = true;
+                        waitPanel.Visible = false;
+                        loadingCircle.Active = false;
+                        System.Windows.Forms.MessageBox.Show(ex.Message, this.GetTranslator().GetCaption());
+                    }));
                 }
             }
         }
@@ -1128,6 +1163,7 @@ namespace App.Records
             {
                 containerClass = StringTable.GetText153();
             }
+            string givenClass = containerClass;
             Aspose.Email.Storage.Pst.FolderInfo folder = targetStorage.RootFolder;
 
 
@@ -1152,6 +1188,7 @@ namespace App.Records
                         {
                             // Names that match none of the known folder names fall back to the
                             // same class chosen for the first name listed.
+                            containerClass = givenClass;
                             if (containerClass == StringTable.GetText2())
                             {
                                 if (part == StringTable.GetText141())
@@ -1976,10 +2013,16 @@ namespace App.Records
 
             internal void UpdateMessageProgress()
             {
-                Context.Progress.Status.Owner.progressBar.Value = Context.Progress.Count;
-                if (Message.Subject != null)
+                try
                 {
-                    Context.Progress.Status.Owner.itemStatusLabel.Text = StringTable.GetText188() + Context.Progress.Count.ToString() + StringTable.GetText189() + Message.Subject.ToString() + StringTable.GetText187();
+                    Context.Progress.Status.Owner.progressBar.Value = Context.Progress.Count;
+                    if (Message.Subject != null)
+                    {
+                        Context.Progress.Status.Owner.itemStatusLabel.Text = StringTable.GetText188() + Context.Progress.Count.ToString() + StringTable.GetText189() + Message.Subject.ToString() + StringTable.GetText187();
+                    }
+                }
+                catch
+                {
                 }
             }
         }
@@ -2046,8 +2089,7 @@ namespace App.Records
         }
 
         /// <summary>
-        /// Holds the running count used both for the progress display and for the numeric file
-        /// names in the file export.
+        /// Holds the running count used for the progress display in the file export.
         /// </summary>
         private sealed class SaveProgress
         {
@@ -2073,10 +2115,16 @@ namespace App.Records
 
             internal void UpdateSavedMessage()
             {
-                Context.Context.Context.Owner.progressBar.Value = Context.Context.Count;
-                if (Message.Subject != null)
+                try
                 {
-                    Context.Context.Context.Owner.itemStatusLabel.Text = StringTable.GetText188() + Context.Context.Count.ToString() + StringTable.GetText189() + Message.Subject.ToString() + StringTable.GetText187();
+                    Context.Context.Context.Owner.progressBar.Value = Context.Context.Count;
+                    if (Message.Subject != null)
+                    {
+                        Context.Context.Context.Owner.itemStatusLabel.Text = StringTable.GetText188() + Context.Context.Count.ToString() + StringTable.GetText189() + Message.Subject.ToString() + StringTable.GetText187();
+                    }
+                }
+                catch
+                {
                 }
             }
         }

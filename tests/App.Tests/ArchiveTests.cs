@@ -2,10 +2,12 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Records;
 using Aspose.Email.Mapi;
+using Aspose.Email.Storage.Pst;
 using MailImport;
 using Ui;
 using Xunit;
@@ -112,6 +114,46 @@ namespace App.Tests
 			RecordFields record = new RecordFields();
 			record.Field18 = "BEGIN:VCALENDAR\r\nBEGIN:VEVENT\r\nDTSTART:20240615T100000Z\r\nDTEND:20240615T110000Z\r\nSUMMARY:Réunion à Zürich\r\nEND:VEVENT\r\nEND:VCALENDAR\r\n";
 			Assert.Equal("Réunion à Zürich", new MailConverter().ToMapiCalendar(record).Subject);
+		}
+
+		[Fact]
+		public void AMissingPstFolderTakesTheClassOfItsOwnNameUnderANewTopFolder()
+		{
+			string file = Path.GetTempFileName();
+			TestFiles.OnUiThread(delegate
+			{
+				using (MailExportForm form = new MailExportForm())
+				{
+					// What RunExport passes: the folder path and an empty class; the second name is the contacts folder's.
+					typeof(MailExportForm).GetField("targetStorage", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(form, PersonalStorage.Create(file, FileFormatVersion.Unicode));
+					form.ResolveFolderPath("Archive" + Path.DirectorySeparatorChar + StringTable.GetText152(), StringTable.GetText2());
+					form.CloseStorage();
+				}
+			});
+			FolderInfo top = PersonalStorage.FromFile(file, false).RootFolder.EnumerateFolders().Single();
+			Assert.Equal(StringTable.GetText180(), top.ContainerClass);
+			Assert.Equal(StringTable.GetText153(), top.EnumerateFolders().Single().ContainerClass);
+			File.Delete(file);
+		}
+
+		[Fact]
+		public void AConversionThatFailsShowsTheErrorAndGivesTheFormBack()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (MailExportForm form = new MailExportForm())
+				{
+					// An archive file with no entry list: the run fails at its first step.
+					form.SetArchiveFile(TestFiles.Find("stubs/SevenZip/sample-archive.zip"));
+					form.SetTranslator(new ActivationState());
+					form.Show();
+					Button run = new Button();
+					run.Click += delegate { form.RunExport(null, null); };
+					Assert.Equal(1, TestFiles.Press(run, form));
+					Assert.True(((Button)TestFiles.Field(form, "convertButton")).Enabled);
+					Assert.False(((Panel)TestFiles.Field(form, "waitPanel")).Visible);
+				}
+			});
 		}
 	}
 }
