@@ -19,8 +19,9 @@ namespace App.Records {
             if (!Directory.Exists(folderPath)) {
                 Directory.CreateDirectory(folderPath);
             }
+            StreamWriter writer = null;
             try {
-                StreamWriter writer = new StreamWriter(folderPath + StringTable.GetText185() + tableName + StringTable.GetDash() + keyHex + StringTable.GetTextExtension(), true);
+                writer = new StreamWriter(folderPath + StringTable.GetText185() + tableName + StringTable.GetDash() + keyHex + StringTable.GetTextExtension(), true);
                 IEnumerable<ColumnInfo> columns = Api.GetTableColumns(session, dbid, tableName);
                 using (Table table = new Table(session, dbid, tableName, OpenTableGrbit.ReadOnly)) {
                     try {
@@ -56,8 +57,8 @@ namespace App.Records {
                                             case JET_coltyp.Text:
                                             case JET_coltyp.LongText:
                                                 // Every code page other than Unicode is read as
-                                                // ASCII.
-                                                Encoding encoding = column.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.ASCII;
+                                                // Windows-1252.
+                                                Encoding encoding = column.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding(1252);
                                                 // A null column is written as the fallback text, not
                                                 // as an empty cell.
                                                 value = Api.RetrieveColumnAsString(GetSession(), table, columnId, encoding) ?? StringTable.GetText2();
@@ -111,8 +112,9 @@ namespace App.Records {
                     } catch {
                     }
                 }
-                writer.Close();
             } catch {
+            } finally {
+                if (writer != null) writer.Close();
             }
         }
 
@@ -125,8 +127,9 @@ namespace App.Records {
             if (!Directory.Exists(folderPath)) {
                 Directory.CreateDirectory(folderPath);
             }
+            StreamWriter writer = null;
             try {
-                StreamWriter writer = new StreamWriter(folderPath + StringTable.GetText185() + tableName + StringTable.GetCsvExtension(), true);
+                writer = new StreamWriter(folderPath + StringTable.GetText185() + tableName + StringTable.GetCsvExtension(), true);
                 List<string> columnNames = new List<string>();
                 IEnumerable<ColumnInfo> columns = Api.GetTableColumns(session, dbid, tableName);
                 foreach (ColumnInfo column in columns) {
@@ -169,7 +172,7 @@ namespace App.Records {
                                                 break;
                                             case JET_coltyp.Text:
                                             case JET_coltyp.LongText:
-                                                Encoding encoding = column.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.ASCII;
+                                                Encoding encoding = column.Cp == JET_CP.Unicode ? Encoding.Unicode : Encoding.GetEncoding(1252);
                                                 value = Api.RetrieveColumnAsString(session, table, columnId, encoding) ?? StringTable.GetText2();
                                                 break;
                                             case JET_coltyp.Short:
@@ -207,8 +210,9 @@ namespace App.Records {
                     } catch {
                     }
                 }
-                writer.Close();
             } catch {
+            } finally {
+                if (writer != null) writer.Close();
             }
         }
 

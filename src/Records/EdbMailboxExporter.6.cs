@@ -44,15 +44,16 @@ namespace App.Records
                                     var content = ReadRowValue(StringTable.GetText632(), rows);
                                     fileName = fileName.Replace(StringTable.GetText633(), StringTable.GetText634());
                                     // GetFileName removes any directory part of the stored name,
-                                    // so the file lands directly in the export folder. Attachments
-                                    // with the same name overwrite one another.
+                                    // so the file lands directly in the export folder. The
+                                    // attachment id in front of the name keeps attachments with
+                                    // the same name apart.
                                     fileName = System.IO.Path.GetFileName(fileName);
                                     if (!System.IO.Directory.Exists(GetExportPath()))
                                     {
                                         System.IO.Directory.CreateDirectory(GetExportPath());
                                     }
 
-                                    var filePath = System.IO.Path.Combine(GetExportPath(), fileName);
+                                    var filePath = System.IO.Path.Combine(GetExportPath(), attachment.attachment_id + fileName);
                                     try
                                     {
                                         // An empty content value writes no file, but the name and
@@ -65,10 +66,10 @@ namespace App.Records
                                     }
                                     catch
                                     {
+                                        filePath = null;
                                     }
 
-                                    // These fields are set even when the write failed, so a path
-                                    // may point to a file that does not exist.
+                                    // A failed write leaves the attachment without a path.
                                     attachment.attachment_filename = fileName;
                                     attachment.attachment_filepath = filePath;
                                 }
@@ -115,7 +116,7 @@ namespace App.Records
                                     System.IO.Directory.CreateDirectory(GetExportPath());
                                 }
 
-                                var filePath = System.IO.Path.Combine(GetExportPath(), fileName);
+                                var filePath = System.IO.Path.Combine(GetExportPath(), attachment.attachment_id + fileName);
                                 try
                                 {
                                     if (!string.IsNullOrEmpty(content))
@@ -126,6 +127,7 @@ namespace App.Records
                                 }
                                 catch
                                 {
+                                    filePath = null;
                                 }
 
                                 attachment.attachment_filename = fileName;
@@ -173,7 +175,7 @@ namespace App.Records
                                     System.IO.Directory.CreateDirectory(GetExportPath());
                                 }
 
-                                var filePath = System.IO.Path.Combine(GetExportPath(), fileName);
+                                var filePath = System.IO.Path.Combine(GetExportPath(), attachment.attachment_id + fileName);
                                 try
                                 {
                                     if (!string.IsNullOrEmpty(content))
@@ -184,6 +186,7 @@ namespace App.Records
                                 }
                                 catch
                                 {
+                                    filePath = null;
                                 }
 
                                 attachment.attachment_filename = fileName;

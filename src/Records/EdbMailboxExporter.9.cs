@@ -135,8 +135,8 @@ namespace App.Records {
 
 
 
-            // Mailboxes is never cleared, so each call adds the root folders again and the mailbox
-            // list gains duplicates.
+            // AddMailbox skips a mailbox id that is already listed, so a later call keeps the
+            // mailboxes and root nodes of the first one.
             foreach (MailboxFolder folder in Folders)
                 AddMailbox(folder.mailbox_id, folder.parent_folder_id, folder.folder_name);
 
@@ -194,8 +194,9 @@ namespace App.Records {
         }
         /// <summary>
         /// A folder counts as a mailbox root when its parent id is empty or one of the fixed root
-        /// parent ids. The listed activity folders are never treated as mailboxes. Any error drops
-        /// just that folder without a message.
+        /// parent ids, and is added unless a mailbox of that id is already listed. The listed
+        /// activity folders are never treated as mailboxes. Any error drops just that folder
+        /// without a message.
         /// </summary>
         private void AddMailbox(string mailbox_id, string parent_folder_id, string folder_name) {
 
@@ -222,7 +223,7 @@ namespace App.Records {
                         mailbox.mailbox_name = folder_name;
 
 
-                        Mailboxes.Add(mailbox);
+                        if (!Mailboxes.Exists(m => m.mailbox_id == mailbox_id)) Mailboxes.Add(mailbox);
                     }
                 }
             } catch {
@@ -279,6 +280,7 @@ namespace App.Records {
         /// sets the instance name from that same trailing text. Any failure is ignored.
         /// </summary>
         public void RunExternalTool() {
+            Process p = null;
             try {
 
                 ProcessStartInfo startInfo = new ProcessStartInfo();
@@ -291,7 +293,7 @@ namespace App.Records {
                 startInfo.RedirectStandardOutput = true;
                 string input = StringTable.GetText2();
 
-                Process p = Process.Start(startInfo);
+                p = Process.Start(startInfo);
                 StreamReader stdOutput = p.StandardOutput;
                 String st;
                 do {
@@ -338,6 +340,8 @@ namespace App.Records {
                 } catch {
                 }
             } catch {
+            } finally {
+                if (p != null) p.Dispose();
             }
         }
 
@@ -498,12 +502,12 @@ namespace App.Records {
                                 Encoding colEncoding;
                                 switch ((int)Column.Cp) {
                                     // Code page 1200 is UTF-16 little-endian. Any other code page
-                                    // is read as ASCII, which turns non-ASCII bytes into '?'.
+                                    // is read as Windows-1252, the engine's other text code page.
                                     case 1200:
                                         colEncoding = Encoding.Unicode;
                                         break;
                                     default:
-                                        colEncoding = Encoding.ASCII;
+                                        colEncoding = Encoding.GetEncoding(1252);
                                         break;
                                 }
                                 colLLStr = Api.RetrieveColumnAsString(GetSession(), TAbleCursor, columnid, colEncoding) ?? StringTable.GetText2();
@@ -525,7 +529,7 @@ namespace App.Records {
                                         colEncoding = Encoding.Unicode;
                                         break;
                                     default:
-                                        colEncoding = Encoding.ASCII;
+                                        colEncoding = Encoding.GetEncoding(1252);
                                         break;
                                 }
 

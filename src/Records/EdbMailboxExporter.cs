@@ -356,8 +356,8 @@ namespace App.Records
 	  /// Opens the database file read-only and fills the table list. Returns false unless the
 	  /// argument matches the expected text from the string table, when the database path is empty,
 	  /// or when any engine step throws; in the last two cases the reason goes to the last error. A
-	  /// failure after the engine starts leaves the instance and session as they were, and the open
-	  /// flag is set to false.
+	  /// failure after the engine starts releases the session and instance, since CloseDatabase
+	  /// skips them, and the open flag is set to false.
 	  /// </summary>
 	  private bool TryOpenDatabase(string o)
 	  {
@@ -424,6 +424,14 @@ namespace App.Records
 		 }
 		 catch (Exception ex)
 		 {
+			if (this.GetSession() != null)
+			{
+			   this.GetSession().Dispose();
+			}
+			if (this.GetEngineInstance() != null)
+			{
+			   this.GetEngineInstance().Close();
+			}
 			this.SetDatabaseOpen(false);
 			this.SetLastError(ex.Message);
 			result = false;
@@ -1016,19 +1024,19 @@ namespace App.Records
 			   {
 			   }
 			   // Unlike the calendar fields, these date and owner assignments share one outer try
-			   // block. A date that does not parse skips every later field, including the subject,
-			   // owner, body and attachments.
-			   if (!string.IsNullOrEmpty(o.messageInfo.task.task_reminder))
+			   // block, so a date that does not parse is left unset instead of throwing.
+			   DateTime date;
+			   if (DateTime.TryParse(o.messageInfo.task.task_reminder, out date))
 			   {
-				  mapiTask.ReminderTime = DateTime.Parse(o.messageInfo.task.task_reminder);
+				  mapiTask.ReminderTime = date;
 			   }
-			   if (!string.IsNullOrEmpty(o.messageInfo.task.task_start))
+			   if (DateTime.TryParse(o.messageInfo.task.task_start, out date))
 			   {
-				  mapiTask.StartDate = DateTime.Parse(o.messageInfo.task.task_start);
+				  mapiTask.StartDate = date;
 			   }
-			   if (!string.IsNullOrEmpty(o.messageInfo.task.task_due))
+			   if (DateTime.TryParse(o.messageInfo.task.task_due, out date))
 			   {
-				  mapiTask.DueDate = DateTime.Parse(o.messageInfo.task.task_due);
+				  mapiTask.DueDate = date;
 			   }
 			   if (!string.IsNullOrEmpty(o.message_subject))
 			   {

@@ -1,5 +1,9 @@
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Windows.Forms;
+using App.Records;
+using dramezo;
 using Ui;
 using Xunit;
 
@@ -21,6 +25,26 @@ namespace App.Tests
 					Assert.Equal(new[] { "Mailbox", "FOLDERMAPI", "Message", "Attachment" }, tables.Skip(1));
 				}
 			});
+		}
+
+		[Fact]
+		public void LoadingTheFolderTreeAgainAddsNoSecondMailboxRoot()
+		{
+			using (TreeView tree = new TreeView())
+			{
+				EdbMailboxExporter reader = new EdbMailboxExporter();
+				reader.SetFolderTree(tree);
+				reader.Folders = new List<MailboxFolder>
+				{
+					new MailboxFolder { folder_id = "0100000000000001", parent_folder_id = "0000000000000000", mailbox_id = "1", folder_name = "Adam Brandt" },
+					new MailboxFolder { folder_id = "0200000000000001", parent_folder_id = "0000000000000000", mailbox_id = "2", folder_name = "Zoe Keller" }
+				};
+				TreeNode node = tree.Nodes.Add("sample");
+				reader.LoadFolderTree2(node);
+				reader.LoadFolderTree2(node);
+				Assert.Equal(new[] { "Adam Brandt", "Zoe Keller" }, reader.Mailboxes.Select(m => m.mailbox_name));
+				Assert.Equal(new[] { "Adam Brandt", "Zoe Keller" }, node.Nodes.Cast<TreeNode>().Select(n => n.Text));
+			}
 		}
 
 		[Fact]
