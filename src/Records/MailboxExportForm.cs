@@ -344,10 +344,9 @@ namespace App.Records
 							{
 								try
 								{
-									// candidateName starts as the table's GetText2 value, so a
-									// candidate without '@' is compared against that value, not
-									// against its own text.
-									string candidateName = StringTable.GetText2();
+									// A candidate without '@' is compared whole, like the
+									// mailbox name.
+									string candidateName = candidate;
 									string[] candidateParts = (from tp in candidate.Split(new char[]
 									{
 										'@'
@@ -515,13 +514,13 @@ namespace App.Records
 							string relativePath = folder.folderPath;
 							if (!string.IsNullOrEmpty(relativePath) && relativePath.Contains(mailboxName))
 							{
-								// Everything before the first occurrence of the mailbox name is
-								// dropped. If the name also appears inside a folder name, only the
-								// text between the first and second occurrence is kept.
+								// Everything up to the first occurrence of the mailbox name is
+								// dropped; the rest is kept, even if the name appears again inside
+								// a folder name.
 								relativePath = relativePath.Split(new string[]
 								{
 									mailboxName
-								}, StringSplitOptions.None)[1];
+								}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(relativePath))
 							{
@@ -575,7 +574,7 @@ namespace App.Records
 								relativePath = relativePath.Split(new string[]
 								{
 									mailboxName
-								}, StringSplitOptions.None)[1];
+								}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(relativePath) && folder.folder_class.ToLower().Contains(StringTable.GetText172()))
 							{
@@ -625,7 +624,7 @@ namespace App.Records
 								relativePath = relativePath.Split(new string[]
 								{
 									mailboxName
-								}, StringSplitOptions.None)[1];
+								}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(relativePath) && folder.folder_class.ToLower().Contains(StringTable.GetText174()))
 							{
@@ -675,7 +674,7 @@ namespace App.Records
 								relativePath = relativePath.Split(new string[]
 								{
 									mailboxName
-								}, StringSplitOptions.None)[1];
+								}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(relativePath) && folder.folder_class.ToLower().Contains(StringTable.GetText176()))
 							{
@@ -725,7 +724,7 @@ namespace App.Records
 								relativePath = relativePath.Split(new string[]
 								{
 									mailboxName
-								}, StringSplitOptions.None)[1];
+								}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(relativePath) && folder.folder_class.ToLower().Contains(StringTable.GetText177()))
 							{
@@ -775,7 +774,7 @@ namespace App.Records
 								relativePath = relativePath.Split(new string[]
 								{
 									mailboxName
-								}, StringSplitOptions.None)[1];
+								}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(relativePath) && folder.folder_class.ToLower().Contains(StringTable.GetText178()))
 							{
@@ -1017,7 +1016,7 @@ namespace App.Records
 
 		/// <summary>
 		/// Each field group sits in its own try block, so a failure in one group leaves the others
-		/// set and the contact is still saved. Save errors are swallowed without any message.
+		/// set and the contact is still saved. A save error is shown in a message box.
 		/// </summary>
 		private void SaveContact(FolderId folderId, MapiContact contact)
 		{
@@ -1112,10 +1111,9 @@ namespace App.Records
 						homeAddress.CountryOrRegion = homeCountry;
 
 					string homeCountryCode = contact.PhysicalAddresses.HomeAddress.CountryCode;
-					// The country code is appended directly to the country text, with no
-					// separator.
-					if (!string.IsNullOrEmpty(homeCountryCode))
-						homeAddress.CountryOrRegion += homeCountryCode;
+					// The country code stands in only where there is no country text.
+					if (!string.IsNullOrEmpty(homeCountryCode) && string.IsNullOrEmpty(homeCountry))
+						homeAddress.CountryOrRegion = homeCountryCode;
 
 					string homePostalCode = contact.PhysicalAddresses.HomeAddress.PostalCode;
 					if (!string.IsNullOrEmpty(homePostalCode))
@@ -1378,8 +1376,9 @@ namespace App.Records
 				{
 					exchangeContact.Save(folderId);
 				}
-				catch (Exception)
+				catch (Exception saveException)
 				{
+					MessageBox.Show(saveException.Message);
 				}
 			}
 			catch (Exception ex)
@@ -1426,8 +1425,9 @@ namespace App.Records
 				{
 					appointment.Save(folderId);
 				}
-				catch (Exception)
+				catch (Exception saveException)
 				{
+					MessageBox.Show(saveException.Message);
 				}
 			}
 			catch (Exception)
@@ -1539,8 +1539,9 @@ namespace App.Records
 				{
 					task.Save(folderId);
 				}
-				catch (Exception)
+				catch (Exception saveException)
 				{
+					MessageBox.Show(saveException.Message);
 				}
 			}
 			catch (Exception)
@@ -1740,11 +1741,12 @@ namespace App.Records
 									catch (Exception ex)
 									{
 										Console.WriteLine(ex.Message);
+										return null;
 									}
 								}
 							}
-							// The result is the folder for the last segment that resolved. It is
-							// null if no segment resolved, and callers then skip the whole folder.
+							// The result is the folder for the last segment. It is null if any
+							// segment could not be found or made, and callers then skip the folder.
 							return folder;
 						}
 					}
@@ -1775,12 +1777,12 @@ namespace App.Records
 		}
 
 		/// <summary>
-		/// Both bounds are exclusive: a delivery time exactly equal to the From or To picker value
-		/// counts as out of range and is skipped.
+		/// The pickers' times of day are ignored: the range runs from the start of the From day
+		/// to the end of the To day.
 		/// </summary>
 		private bool IsInRange(DateTime value, DateTime from, DateTime to)
 		{
-			return from < value && value < to;
+			return from.Date <= value && value < to.Date.AddDays(1);
 		}
 
 		private void SaveContactByClass(string itemClass, MapiContact contact)
@@ -2018,14 +2020,14 @@ namespace App.Records
 												relativePath = relativePath.Split(new string[]
 												{
 													GetDestinationRootPath()
-												}, StringSplitOptions.None)[1];
+												}, 2, StringSplitOptions.None)[1];
 											}
 											int messageCount = 0;
 											string targetPath = relativePath;
 											// relativePath is used without a null check here. A
 											// null path throws, and the catch below skips the
 											// folder.
-											if (!relativePath.Contains(GetDestinationRootPath()))
+											if (!relativePath.StartsWith(GetDestinationRootPath(), StringComparison.Ordinal))
 											{
 												targetPath = CombineFolderPath(GetDestinationRootPath(), relativePath);
 											}
@@ -2324,7 +2326,10 @@ namespace App.Records
 						folderPicker.EwsClient = null;
 						folderPicker.StartPosition = FormStartPosition.CenterParent;
 						folderPicker.FormClosed += new FormClosedEventHandler(OnFolderPickerClosed);
-						folderPicker.ShowDialog();
+						using (FolderPickerForm picker = folderPicker)
+						{
+							picker.ShowDialog();
+						}
 					}
 				}
 			}

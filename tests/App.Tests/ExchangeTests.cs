@@ -9,6 +9,7 @@ using Microsoft.Exchange.WebServices.Data;
 using Ui;
 using Xunit;
 using Mailbox = dramezo.Mailbox;
+using MailboxFolder = dramezo.MailboxFolder;
 
 namespace App.Tests
 {
@@ -100,6 +101,62 @@ namespace App.Tests
 						Assert.Equal("carol@example.org", dave.Exchange_Mailbox);
 						Assert.Equal("bob@example.org", bob.Exchange_Mailbox);
 						Assert.Null(typeof(MailboxExportForm).GetField("folderPicker", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form));
+					}
+				}
+			});
+		}
+
+		/// <summary>
+		/// The date filter takes whole days: the pickers' times of day cut nothing off the first or
+		/// the last day.
+		/// </summary>
+		[Fact]
+		public void TheDateFilterKeepsTheWholeFirstAndLastDay()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (MailboxExportForm form = new MailboxExportForm())
+				{
+					DateTimePicker from = (DateTimePicker)TestFiles.Field(form, "fromDatePicker");
+					DateTimePicker to = (DateTimePicker)TestFiles.Field(form, "toDatePicker");
+					from.Value = new DateTime(2024, 3, 1, 15, 30, 0);
+					to.Value = new DateTime(2024, 3, 5, 9, 0, 0);
+					MethodInfo inRange = typeof(MailboxExportForm).GetMethod("IsInRange", BindingFlags.NonPublic | BindingFlags.Instance);
+					Func<DateTime, bool> kept = delegate(DateTime delivered) { return (bool)inRange.Invoke(form, new object[] { delivered, from.Value, to.Value }); };
+					Assert.True(kept(new DateTime(2024, 3, 1, 8, 0, 0)));
+					Assert.True(kept(new DateTime(2024, 3, 5, 17, 45, 0)));
+					Assert.False(kept(new DateTime(2024, 2, 29, 23, 59, 0)));
+					Assert.False(kept(new DateTime(2024, 3, 6, 0, 0, 0)));
+				}
+			});
+		}
+
+		/// <summary>
+		/// A run shows each folder's target path as it starts the folder: a subfolder whose name
+		/// holds the mailbox name keeps its whole path under the mailbox.
+		/// </summary>
+		[Fact]
+		public void ASubfolderNamedAfterTheMailboxKeepsItsWholeTargetPath()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (MainForm main = OpenSample("file:///tmp"))
+				{
+					string error;
+					using (MailboxExportForm form = main.CreateMailboxExportForm(main.ConnectExchange("alice@example.org", out error)))
+					{
+						List<MailboxFolder> folders = new List<MailboxFolder>
+						{
+							new MailboxFolder { folder_id = "1", mailbox_id = "1", folder_name = "Inbox", folder_class = "", folderPath = @"sample\alice\Inbox" },
+							new MailboxFolder { folder_id = "2", mailbox_id = "1", folder_name = "alice notes", folder_class = "", folderPath = @"sample\alice\Inbox\alice notes" }
+						};
+						form.SetArchiveEntries(new List<Mailbox> { new Mailbox { mailbox_id = "1", mailbox_name = "alice", FolderList = folders, xFolderList = folders } });
+						form.Show();
+						Label folderLabel = (Label)TestFiles.Field(form, "folderLabel");
+						List<string> shown = new List<string>();
+						folderLabel.TextChanged += delegate { shown.Add(folderLabel.Text); };
+						typeof(MailboxExportForm).GetMethod("OnExportWork", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, null });
+						Assert.Contains(StringTable.GetText192() + Path.Combine("alice", "Inbox", "alice notes"), shown);
 					}
 				}
 			});
