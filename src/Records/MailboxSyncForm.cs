@@ -548,7 +548,7 @@ namespace App.Records
 							folderPath = folderPath.Split(new string[1]
 							{
 								mailboxName
-							}, StringSplitOptions.None)[1];
+							}, 2, StringSplitOptions.None)[1];
 						}
 						// The class filter is compared with the lower-cased folder class, so
 						// filter values must be lower case to match.
@@ -727,8 +727,9 @@ namespace App.Records
 					// that directory.
 					File.Delete(text);
 				}
-				catch (Exception)
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message);
 				}
 			}
 			catch (Exception)
@@ -875,10 +876,9 @@ namespace App.Records
 
 		private bool IsWithinRange(DateTime date, DateTime startDate, DateTime endDate)
 		{
-			// Both bounds are exclusive and compare full date-time values. A message delivered
-			// exactly at the start picker's value is filtered out, and so is one delivered later
-			// on the end day than the end picker's time of day.
-			return startDate < date && date < endDate;
+			// The pickers' times of day are ignored: the range runs from the start of the start
+			// day to the end of the end day.
+			return startDate.Date <= date && date < endDate.Date.AddDays(1);
 		}
 
 		public static bool DeleteDirectory(string target_dir, bool isDeleteSubFolder)
@@ -1140,14 +1140,14 @@ namespace App.Records
 												rf = rf.Split(new string[1]
 												{
 													GetFolderPrefix()
-												}, StringSplitOptions.None)[1];
+												}, 2, StringSplitOptions.None)[1];
 											}
 											int count = 0;
 											string newFolder = rf;
 											// If the prefix is missing, it is prepended so the
 											// server folder path always starts with the mailbox
 											// name.
-											if (!rf.Contains(GetFolderPrefix()))
+											if (!rf.StartsWith(GetFolderPrefix(), StringComparison.Ordinal))
 											{
 												newFolder = CombinePath(GetFolderPrefix(), rf);
 											}
@@ -1335,6 +1335,7 @@ namespace App.Records
 				}
 				catch
 				{
+					convertButton.Invoke(new MethodInvoker(EnableControls));
 				}
 			}
 			isSyncing = false;
