@@ -542,11 +542,11 @@ namespace App.Records
 											try{
 												string folderPath = folder.folderPath;
 												if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(GetCurrentMailboxName())){
-													folderPath = folderPath.Split(new[]{GetCurrentMailboxName()}, StringSplitOptions.None)[1];
+													folderPath = folderPath.Split(new[]{GetCurrentMailboxName()}, 2, StringSplitOptions.None)[1];
 												}
 												int messageCount = 0;
 												string displayPath = folderPath;
-												if (!folderPath.Contains(GetCurrentMailboxName())){
+												if (!folderPath.StartsWith(GetCurrentMailboxName(), StringComparison.Ordinal)){
 													displayPath = CombinePath(GetCurrentMailboxName(), folderPath);
 												}
                                                 if (statusLinkLabel.InvokeRequired)
@@ -660,10 +660,10 @@ namespace App.Records
 											try{
 												string folderPath = folder.folderPath;
 												if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(GetCurrentMailboxName())){
-													folderPath = folderPath.Split(new string[]{GetCurrentMailboxName()}, System.StringSplitOptions.None)[1];
+													folderPath = folderPath.Split(new string[]{GetCurrentMailboxName()}, 2, System.StringSplitOptions.None)[1];
 												}
 												int messageCount = 0;
-												if (!folderPath.Contains(GetCurrentMailboxName())){
+												if (!folderPath.StartsWith(GetCurrentMailboxName(), StringComparison.Ordinal)){
 													folderPath = CombinePath(GetCurrentMailboxName(), folderPath);
 												}
                                                 if (statusLinkLabel.InvokeRequired)
@@ -821,10 +821,10 @@ namespace App.Records
 												try{
 													string folderPath = folder.folderPath;
 													if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(GetCurrentMailboxName())){
-														folderPath = folderPath.Split(new string[]{GetCurrentMailboxName()}, System.StringSplitOptions.None)[1];
+														folderPath = folderPath.Split(new string[]{GetCurrentMailboxName()}, 2, System.StringSplitOptions.None)[1];
 													}
 													int messageCount = 0;
-													if (!folderPath.Contains(GetCurrentMailboxName())){
+													if (!folderPath.StartsWith(GetCurrentMailboxName(), StringComparison.Ordinal)){
 														folderPath = CombinePath(GetCurrentMailboxName(), folderPath);
 													}
 	                                                if (statusLinkLabel.InvokeRequired)
@@ -938,10 +938,10 @@ namespace App.Records
 												int messageCount = 0;
 												string folderPath = folder.folderPath;
 												if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(GetCurrentMailboxName())){
-													folderPath = folderPath.Split(new string[]{GetCurrentMailboxName()}, System.StringSplitOptions.None)[1];
+													folderPath = folderPath.Split(new string[]{GetCurrentMailboxName()}, 2, System.StringSplitOptions.None)[1];
 												}
 												string displayPath = folderPath;
-												if (!folderPath.Contains(GetCurrentMailboxName())){
+												if (!folderPath.StartsWith(GetCurrentMailboxName(), StringComparison.Ordinal)){
 													displayPath = CombinePath(GetCurrentMailboxName(), folderPath);
 												}
 												string messageFolder = CombinePath(path, folderPath);
@@ -1575,7 +1575,7 @@ namespace App.Records
 							TreeNode node = null;
 							string folderPath = folder.folderPath;
 							if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(key)){
-								folderPath = folderPath.Split(new[]{key}, StringSplitOptions.None)[1];
+								folderPath = folderPath.Split(new[]{key}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(folderPath)){
 								string[] parts = folderPath.Split(new char[]{separator});
@@ -1607,7 +1607,7 @@ namespace App.Records
 							TreeNode node = null;
 							string folderPath = folder.folderPath;
 							if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(key)){
-								folderPath = folderPath.Split(new[]{key}, StringSplitOptions.None)[1];
+								folderPath = folderPath.Split(new[]{key}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(folderPath) && folder.folder_class.ToLower().Contains(StringTable.GetText172())){
 								string[] parts = folderPath.Split(new char[]{separator});
@@ -1639,7 +1639,7 @@ namespace App.Records
 							TreeNode node = null;
 							string folderPath = folder.folderPath;
 							if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(key)){
-								folderPath = folderPath.Split(new[]{key}, StringSplitOptions.None)[1];
+								folderPath = folderPath.Split(new[]{key}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(folderPath) && folder.folder_class.ToLower().Contains(StringTable.GetText174())){
 								string[] parts = folderPath.Split(new char[]{separator});
@@ -1671,7 +1671,7 @@ namespace App.Records
 							TreeNode node = null;
 							string folderPath = folder.folderPath;
 							if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(key)){
-								folderPath = folderPath.Split(new[]{key}, StringSplitOptions.None)[1];
+								folderPath = folderPath.Split(new[]{key}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(folderPath) && folder.folder_class.ToLower().Contains(StringTable.GetText176())){
 								string[] parts = folderPath.Split(new char[]{separator});
@@ -1703,7 +1703,7 @@ namespace App.Records
 							TreeNode node = null;
 							string folderPath = folder.folderPath;
 							if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(key)){
-								folderPath = folderPath.Split(new[]{key}, StringSplitOptions.None)[1];
+								folderPath = folderPath.Split(new[]{key}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(folderPath) && folder.folder_class.ToLower().Contains(StringTable.GetText177())){
 								string[] parts = folderPath.Split(new char[]{separator});
@@ -1735,7 +1735,7 @@ namespace App.Records
 							TreeNode node = null;
 							string folderPath = folder.folderPath;
 							if (!string.IsNullOrEmpty(folderPath) && folderPath.Contains(key)){
-								folderPath = folderPath.Split(new[]{key}, StringSplitOptions.None)[1];
+								folderPath = folderPath.Split(new[]{key}, 2, StringSplitOptions.None)[1];
 							}
 							if (!string.IsNullOrEmpty(folderPath) && folder.folder_class.ToLower().Contains(StringTable.GetText178())){
 								string[] parts = folderPath.Split(new char[]{separator});

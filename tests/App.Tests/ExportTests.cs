@@ -1,8 +1,10 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 using App.Records;
+using dramezo;
 using Ui;
 using Xunit;
 
@@ -45,6 +47,25 @@ namespace App.Tests
 			Aspose.Email.Mapi.MapiMessage message = new Aspose.Email.Mapi.MapiMessage();
 			message.Recipients.Add("sales@example.com", "Smith & Sons", Aspose.Email.Mapi.MapiRecipientType.MAPI_TO);
 			Assert.Contains("Smith &amp; Sons", exporter.FormatMapiRecipients(message, Aspose.Email.Mapi.MapiRecipientType.MAPI_TO));
+		}
+
+		[Fact]
+		public void ASubfolderNamedAfterTheMailboxKeepsItsWholePathInTheTree()
+		{
+			TestFiles.OnUiThread(delegate
+			{
+				using (ExportForm form = new ExportForm())
+				{
+					List<MailboxFolder> folders = new List<MailboxFolder>
+					{
+						new MailboxFolder { folder_id = "1", mailbox_id = "1", folder_name = "Inbox", folder_class = "", folderPath = @"sample\alice\Inbox" },
+						new MailboxFolder { folder_id = "2", mailbox_id = "1", folder_name = "alice notes", folder_class = "", folderPath = @"sample\alice\Inbox\alice notes" }
+					};
+					form.SetMailboxes(new List<Mailbox> { new Mailbox { mailbox_id = "1", mailbox_name = "alice", FolderList = folders, xFolderList = folders } });
+					form.Show();
+					Assert.Equal(@"alice\Inbox\alice notes", folders[1].folder_node.FullPath);
+				}
+			});
 		}
 	}
 }
