@@ -367,14 +367,7 @@ namespace App.Records
                                                 folderState.Progress.Count  = 0;
                                                   if (folderState.Item.GetCalendars() != null)
                                                   {
-                                                      if (itemStatusLabel.InvokeRequired)
-                                                      {
-                                                          itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetCalendars().Count; }));
-                                                      }
-                                                      else
-                                                      {
-                                                          progressBar.Maximum = folderState.Item.GetCalendars().Count;
-                                                      }
+                                                      itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetCalendars().Count; }));
                                                       foreach (RecordFields record in folderState.Item.GetCalendars())
                                                       {
                                                           CalendarContext calendarContext = new CalendarContext();
@@ -404,14 +397,7 @@ namespace App.Records
                                                 folderState.Progress.Count  = 0;
                                                  if (folderState.Item.GetTasks() != null)
                                                  {
-                                                     if (itemStatusLabel.InvokeRequired)
-                                                     {
-                                                         itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetTasks().Count; }));
-                                                     }
-                                                     else
-                                                     {
-                                                         progressBar.Maximum = folderState.Item.GetTasks().Count;
-                                                     }
+                                                     itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetTasks().Count; }));
                                                      foreach (TextRecord record in folderState.Item.GetTasks())
                                                      {
 
@@ -444,14 +430,7 @@ namespace App.Records
                                                 folderState.Progress.Count  = 0;
                                                     if (folderState.Item.GetNotes() != null)
                                                     {
-                                                        if (itemStatusLabel.InvokeRequired)
-                                                        {
-                                                            itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetNotes().Count; }));
-                                                        }
-                                                        else
-                                                        {
-                                                            progressBar.Maximum = folderState.Item.GetNotes().Count;
-                                                        }
+                                                        itemStatusLabel.Invoke(new System.Windows.Forms.MethodInvoker(delegate() { progressBar.Maximum = folderState.Item.GetNotes().Count; }));
                                                         foreach (LabelSet record in folderState.Item.GetNotes())
                                                         {
 

@@ -117,16 +117,7 @@ namespace App.Tests
 			{
 				using (MailboxExportForm form = new MailboxExportForm())
 				{
-					DateTimePicker from = (DateTimePicker)TestFiles.Field(form, "fromDatePicker");
-					DateTimePicker to = (DateTimePicker)TestFiles.Field(form, "toDatePicker");
-					from.Value = new DateTime(2024, 3, 1, 15, 30, 0);
-					to.Value = new DateTime(2024, 3, 5, 9, 0, 0);
-					MethodInfo inRange = typeof(MailboxExportForm).GetMethod("IsInRange", BindingFlags.NonPublic | BindingFlags.Instance);
-					Func<DateTime, bool> kept = delegate(DateTime delivered) { return (bool)inRange.Invoke(form, new object[] { delivered, from.Value, to.Value }); };
-					Assert.True(kept(new DateTime(2024, 3, 1, 8, 0, 0)));
-					Assert.True(kept(new DateTime(2024, 3, 5, 17, 45, 0)));
-					Assert.False(kept(new DateTime(2024, 2, 29, 23, 59, 0)));
-					Assert.False(kept(new DateTime(2024, 3, 6, 0, 0, 0)));
+					TestFiles.AssertKeepsWholeDays(form, "IsInRange");
 				}
 			});
 		}

@@ -123,16 +123,7 @@ namespace App.Tests
 		{
 			WithForm(delegate(MailboxSyncForm form)
 			{
-				DateTimePicker start = (DateTimePicker)TestFiles.Field(form, "startDatePicker");
-				DateTimePicker end = (DateTimePicker)TestFiles.Field(form, "endDatePicker");
-				start.Value = new DateTime(2024, 3, 1, 15, 30, 0);
-				end.Value = new DateTime(2024, 3, 5, 9, 0, 0);
-				MethodInfo withinRange = typeof(MailboxSyncForm).GetMethod("IsWithinRange", BindingFlags.NonPublic | BindingFlags.Instance);
-				Func<DateTime, bool> kept = delegate(DateTime delivered) { return (bool)withinRange.Invoke(form, new object[] { delivered, start.Value, end.Value }); };
-				Assert.True(kept(new DateTime(2024, 3, 1, 8, 0, 0)));
-				Assert.True(kept(new DateTime(2024, 3, 5, 17, 45, 0)));
-				Assert.False(kept(new DateTime(2024, 2, 29, 23, 59, 0)));
-				Assert.False(kept(new DateTime(2024, 3, 6, 0, 0, 0)));
+				TestFiles.AssertKeepsWholeDays(form, "IsWithinRange");
 			});
 		}
 	}

@@ -4,6 +4,7 @@ using System.Linq;
 using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
+using Xunit;
 
 namespace App.Tests
 {
@@ -77,6 +78,20 @@ namespace App.Tests
 				timer.Stop();
 			}
 			return shown;
+		}
+
+		/// <summary>
+		/// Calls a form's date filter (delivered, from, to) with bounds at a time of day: the whole
+		/// first and last day are kept, the days around them are not.
+		/// </summary>
+		internal static void AssertKeepsWholeDays(Form form, string filter)
+		{
+			MethodInfo method = form.GetType().GetMethod(filter, BindingFlags.NonPublic | BindingFlags.Instance);
+			Func<DateTime, bool> kept = delegate(DateTime delivered) { return (bool)method.Invoke(form, new object[] { delivered, new DateTime(2024, 3, 1, 15, 30, 0), new DateTime(2024, 3, 5, 9, 0, 0) }); };
+			Assert.True(kept(new DateTime(2024, 3, 1, 8, 0, 0)));
+			Assert.True(kept(new DateTime(2024, 3, 5, 17, 45, 0)));
+			Assert.False(kept(new DateTime(2024, 2, 29, 23, 59, 0)));
+			Assert.False(kept(new DateTime(2024, 3, 6, 0, 0, 0)));
 		}
 	}
 }
