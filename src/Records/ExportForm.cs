@@ -12,7 +12,7 @@ using System.Windows.Forms;
 using Microsoft.Win32;
 
 using MRG.Controls.UI;
-using Paravit;
+using BrightIdeasSoftware;
 using dramezo;
 
 using Aspose.Email.Mapi;
@@ -1889,10 +1889,10 @@ namespace App.Records
 			splitGroupBox.Enabled = false;
 		}
 		private void OnFormatItemChecked(object sender, ItemCheckedEventArgs e){
-			var item = e.Item as Paravit.OLVListItem;
+			var item = e.Item as BrightIdeasSoftware.OLVListItem;
 			if(item!=null && e.Item.Checked){
                 this.formatListView.SelectedItem=item;
-				ArrayList others = Paravit.ObjectListView.EnumerableToArray(this.formatListView.Objects, true);
+				ArrayList others = BrightIdeasSoftware.ObjectListView.EnumerableToArray(this.formatListView.Objects, true);
 				others.Remove(item.RowObject);
 				this.formatListView.UncheckObjects(others);
 			}
@@ -1901,7 +1901,7 @@ namespace App.Records
 			var item = this.formatListView.SelectedItem;
 			if(item!=null){
 				item.Checked = true;
-				ArrayList others = Paravit.ObjectListView.EnumerableToArray(this.formatListView.Objects, true);
+				ArrayList others = BrightIdeasSoftware.ObjectListView.EnumerableToArray(this.formatListView.Objects, true);
 				others.Remove(item.RowObject);
 				this.formatListView.UncheckObjects(others);
 			}
@@ -1931,9 +1931,9 @@ namespace App.Records
             outputPathTextBox = new System.Windows.Forms.TextBox();
             outputGroupBox = new System.Windows.Forms.GroupBox();
             browseButton = new System.Windows.Forms.Button();
-            formatListView = new Paravit.FastObjectListView();
-            formatColumn = new Paravit.OLVColumn();
-            descriptionColumn = new Paravit.OLVColumn();
+            formatListView = new BrightIdeasSoftware.FastObjectListView();
+            formatColumn = new BrightIdeasSoftware.OLVColumn();
+            descriptionColumn = new BrightIdeasSoftware.OLVColumn();
             formatLinkLabel = new System.Windows.Forms.LinkLabel();
             helpLinkLabel = new System.Windows.Forms.LinkLabel();
             convertButton = new System.Windows.Forms.Button();

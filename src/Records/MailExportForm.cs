@@ -8,7 +8,7 @@ using System.Windows.Forms;
 using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Pst;
 using System.IO;
-using Paravit;
+using BrightIdeasSoftware;
 using System.Threading;
 using Aspose.Email;
 using Microsoft.Exchange.WebServices.Data;
@@ -92,9 +92,9 @@ namespace App.Records
         public List<int> GetSelectedIndices() { return selectedIndices; }
         public void SetArchiveEntries(List<int> value) { selectedIndices = value; }
 
-        private Paravit.FastObjectListView entryList;
-        public Paravit.FastObjectListView GetEntryList() { return entryList; }
-        public void SetEntryList(Paravit.FastObjectListView value) { entryList = value; }
+        private BrightIdeasSoftware.FastObjectListView entryList;
+        public BrightIdeasSoftware.FastObjectListView GetEntryList() { return entryList; }
+        public void SetEntryList(BrightIdeasSoftware.FastObjectListView value) { entryList = value; }
 
         private ActivationState translator;
         public ActivationState GetTranslator() { return translator; }
@@ -1536,7 +1536,7 @@ namespace App.Records
         private void CheckedSelectionRadioButton_CheckedChanged(Object sender, EventArgs e)
         {
             List<int> indices = new List<int>();
-            foreach (ArchiveItem item in ((Paravit.ObjectListView)GetEntryList()).CheckedObjects)
+            foreach (ArchiveItem item in ((BrightIdeasSoftware.ObjectListView)GetEntryList()).CheckedObjects)
             {
                 int index = int.Parse(item.Index().ToString());
                 indices.Add(index);

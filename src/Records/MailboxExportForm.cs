@@ -10,7 +10,6 @@ using Microsoft.Exchange.WebServices.Data;
 using Aspose.Email.Mapi;
 using Mailbox = dramezo.Mailbox;
 using MapiPropertyType = Microsoft.Exchange.WebServices.Data.MapiPropertyType;
-using Welbelix = Paravit;
 
 namespace App.Records
 {
@@ -70,10 +69,10 @@ namespace App.Records
 		private System.Windows.Forms.Panel loadingPanel;
 		private MRG.Controls.UI.LoadingCircle loadingCircle;
 		private System.Windows.Forms.Label loadingLabel;
-		private Welbelix.FastObjectListView mailboxListView;
-		private Welbelix.OLVColumn mailboxColumn;
-		private Welbelix.OLVColumn exchangeMailboxColumn;
-		private Welbelix.OLVColumn statusColumn;
+		private BrightIdeasSoftware.FastObjectListView mailboxListView;
+		private BrightIdeasSoftware.OLVColumn mailboxColumn;
+		private BrightIdeasSoftware.OLVColumn exchangeMailboxColumn;
+		private BrightIdeasSoftware.OLVColumn statusColumn;
 		private System.Windows.Forms.GroupBox dateFilterGroupBox;
 		private System.Windows.Forms.CheckBox dateFilterCheckBox;
 		private System.Windows.Forms.Label toLabel;
@@ -2397,10 +2396,10 @@ namespace App.Records
 			loadingLabel = new System.Windows.Forms.Label();
 			cancelButton = new System.Windows.Forms.Button();
 			statusLabel = new System.Windows.Forms.Label();
-			mailboxListView = new Welbelix.FastObjectListView();
-			mailboxColumn = new Welbelix.OLVColumn();
-			exchangeMailboxColumn = new Welbelix.OLVColumn();
-			statusColumn = new Welbelix.OLVColumn();
+			mailboxListView = new BrightIdeasSoftware.FastObjectListView();
+			mailboxColumn = new BrightIdeasSoftware.OLVColumn();
+			exchangeMailboxColumn = new BrightIdeasSoftware.OLVColumn();
+			statusColumn = new BrightIdeasSoftware.OLVColumn();
 			headerPictureBox = new System.Windows.Forms.PictureBox();
 			dateFilterGroupBox = new System.Windows.Forms.GroupBox();
 			dateFilterCheckBox = new System.Windows.Forms.CheckBox();
@@ -2548,7 +2547,7 @@ namespace App.Records
 			mailboxListView.Location = new System.Drawing.Point(6, 32);
 			mailboxListView.Name = StringTable.GetText249();
 			mailboxListView.RowHeight = 20;
-			mailboxListView.SelectColumnsOnRightClickBehaviour = Welbelix.ObjectListView.ColumnSelectBehaviour.Submenu;
+			mailboxListView.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
 			mailboxListView.ShowGroups = false;
 			mailboxListView.ShowImagesOnSubItems = true;
 			mailboxListView.Size = new System.Drawing.Size(475, 195);

@@ -100,13 +100,13 @@ namespace App.Records
 
 		private PictureBox bannerPictureBox;
 
-		private Paravit.FastObjectListView HitlistPanel;
+		private BrightIdeasSoftware.FastObjectListView HitlistPanel;
 
-		private Paravit.OLVColumn MsgSubj;
+		private BrightIdeasSoftware.OLVColumn MsgSubj;
 
-		private Paravit.OLVColumn msgNoc;
+		private BrightIdeasSoftware.OLVColumn msgNoc;
 
-		private Paravit.OLVColumn Status;
+		private BrightIdeasSoftware.OLVColumn Status;
 
 		private Label OutputLabel;
 
@@ -1643,10 +1643,10 @@ namespace App.Records
 			progressBar = new System.Windows.Forms.ProgressBar();
 			statusLabel = new System.Windows.Forms.Label();
 			bannerPictureBox = new System.Windows.Forms.PictureBox();
-			HitlistPanel = new Paravit.FastObjectListView();
-			MsgSubj = new Paravit.OLVColumn();
-			msgNoc = new Paravit.OLVColumn();
-			Status = new Paravit.OLVColumn();
+			HitlistPanel = new BrightIdeasSoftware.FastObjectListView();
+			MsgSubj = new BrightIdeasSoftware.OLVColumn();
+			msgNoc = new BrightIdeasSoftware.OLVColumn();
+			Status = new BrightIdeasSoftware.OLVColumn();
 			OutputLabel = new System.Windows.Forms.Label();
 			PstPanel = new System.Windows.Forms.Panel();
 			startButton = new System.Windows.Forms.Button();
@@ -1866,7 +1866,7 @@ namespace App.Records
 			HitlistPanel.Location = new System.Drawing.Point(236, 420);
 			HitlistPanel.Name = StringTable.GetText249();
 			HitlistPanel.RowHeight = 20;
-			HitlistPanel.SelectColumnsOnRightClickBehaviour = Paravit.ObjectListView.ColumnSelectBehaviour.Submenu;
+			HitlistPanel.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
 			HitlistPanel.ShowGroups = false;
 			HitlistPanel.ShowImagesOnSubItems = true;
 			HitlistPanel.Size = new System.Drawing.Size(482, 129);

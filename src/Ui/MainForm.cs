@@ -8,7 +8,7 @@ using App;
 using App.Records;
 using dramezo;
 using Microsoft.Exchange.WebServices.Data;
-using Paravit;
+using BrightIdeasSoftware;
 using SevenZip;
 using Mailbox = dramezo.Mailbox;
 
