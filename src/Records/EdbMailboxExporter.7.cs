@@ -20,7 +20,7 @@ namespace App.Records
             {
                 Folders = new List<dramezo.MailboxFolder>();
 
-                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.bti(), StringTable.GetText2());
+                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
                 if (ceabout != null)
                 {
                     List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
@@ -38,11 +38,11 @@ namespace App.Records
                                 if (table != null)
                                 {
 
-                                    string folder_id = ReadRowValue(StringTable.btj(), table);
-                                    string parent_folder_id = ReadRowValue(StringTable.btk(), table);
-                                    string mailbox_id = ReadRowValue(StringTable.btl(), table);
-                                    string folder_name = ReadRowValue(StringTable.bjb(), table);
-                                    string folder_class = ReadRowValue(StringTable.btm(), table);
+                                    string folder_id = ReadRowValue(StringTable.GetText724(), table);
+                                    string parent_folder_id = ReadRowValue(StringTable.GetText725(), table);
+                                    string mailbox_id = ReadRowValue(StringTable.GetText726(), table);
+                                    string folder_name = ReadRowValue(StringTable.GetText456(), table);
+                                    string folder_class = ReadRowValue(StringTable.GetText727(), table);
                                     string mailbox_name = GetMailboxName(mailbox_id);
                                     string table_name = StringTable.GetText2();
 
@@ -84,7 +84,7 @@ namespace App.Records
                                                 empty2 = folder_id.Substring(8, 8);
                                                 empty2 = empty2.TrimStart(new char[1] { '0' });
                                             }
-                                            table_name = empty + StringTable.btn() + empty2;
+                                            table_name = empty + StringTable.GetText728() + empty2;
                                             // The table name built above is only a candidate. If
                                             // no table is found for it, table_name is set back to
                                             // empty, and later code cannot rely on a folder always
@@ -104,15 +104,15 @@ namespace App.Records
                                     // so every marker is gone before invalid characters are joined
                                     // on the separator. folder_name must not be null here: a row
                                     // without a name column would throw and stop the whole load.
-                                    folder_name = folder_name.Replace(StringTable.bte(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText719(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText292(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText294(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.bpw(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText633(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText184(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText185(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.bpn(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.btf(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.btg(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText624(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText720(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText721(), StringTable.GetText2());
 
 
                                     // The folder name is used as a file name and as a tree node
@@ -148,7 +148,7 @@ namespace App.Records
                     loadState.holder = uiarg;
                     loadState.mailbox = objMS;
                     string selectedMailboxID = loadState.mailbox.mailbox_id;
-                    ShowStatus(StringTable.bth());
+                    ShowStatus(StringTable.GetText722());
                     // Tree nodes may only be touched on the thread that owns the tree view. From a
                     // worker thread the work is handed to the UI thread through Invoke, and on the
                     // UI thread it is done directly.
@@ -211,7 +211,7 @@ namespace App.Records
             if (Folders == null)
             {
                 Folders = new List<dramezo.MailboxFolder>();
-                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.bti(), StringTable.GetText2());
+                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
                 if (ceabout != null)
                 {
                     List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
@@ -229,11 +229,11 @@ namespace App.Records
                                 if (table != null)
                                 {
 
-                                    string folder_id = ReadRowValue(StringTable.btj(), table);
-                                    string parent_folder_id = ReadRowValue(StringTable.btk(), table);
-                                    string mailbox_id = ReadRowValue(StringTable.btl(), table);
-                                    string folder_name = ReadRowValue(StringTable.bjb(), table);
-                                    string folder_class = ReadRowValue(StringTable.btm(), table);
+                                    string folder_id = ReadRowValue(StringTable.GetText724(), table);
+                                    string parent_folder_id = ReadRowValue(StringTable.GetText725(), table);
+                                    string mailbox_id = ReadRowValue(StringTable.GetText726(), table);
+                                    string folder_name = ReadRowValue(StringTable.GetText456(), table);
+                                    string folder_class = ReadRowValue(StringTable.GetText727(), table);
                                     string mailbox_name = GetMailboxName(mailbox_id);
                                     string table_name = StringTable.GetText2();
 
@@ -263,7 +263,7 @@ namespace App.Records
                                                 empty2 = folder_id.Substring(8, 8);
                                                 empty2 = empty2.TrimStart(new char[1] { '0' });
                                             }
-                                            table_name = empty + StringTable.btn() + empty2;
+                                            table_name = empty + StringTable.GetText728() + empty2;
                                             dramezo.Esedb_table_info ceabout2 = FindTableInfo(table_name, folder_id);
                                             if (ceabout2 != null)
                                             {
@@ -275,15 +275,15 @@ namespace App.Records
                                             }
                                         }
                                     }
-                                    folder_name = folder_name.Replace(StringTable.bte(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText719(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText292(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText294(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.bpw(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText633(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText184(), StringTable.GetText2());
                                     folder_name = folder_name.Replace(StringTable.GetText185(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.bpn(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.btf(), StringTable.GetText2());
-                                    folder_name = folder_name.Replace(StringTable.btg(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText624(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText720(), StringTable.GetText2());
+                                    folder_name = folder_name.Replace(StringTable.GetText721(), StringTable.GetText2());
 
 
                                     folder_name = SanitizeFileName(folder_name);
@@ -310,7 +310,7 @@ namespace App.Records
                     nodeState.owner = this;
                     nodeState.mailbox = objMS;
                     string selectedMailboxID = nodeState.mailbox.mailbox_id;
-                    ShowStatus(StringTable.bth());
+                    ShowStatus(StringTable.GetText722());
                     if (GetFolderTree().InvokeRequired)
                     {
                         GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeState.EnsureMailboxRootNode));
@@ -372,7 +372,7 @@ namespace App.Records
                     loadState.owner = this;
                     loadState.mailbox = objMS;
                     Folders = new List<dramezo.MailboxFolder>();
-                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.bto(), loadState.mailbox.mailbox_id);
+                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText729(), loadState.mailbox.mailbox_id);
                     if (ceabout != null)
                     {
                         List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
@@ -390,22 +390,22 @@ namespace App.Records
                                     if (table != null)
                                     {
 
-                                        string folder_id = ReadRowValue(StringTable.btj(), table);
-                                        string parent_folder_id = ReadRowValue(StringTable.btk(), table);
-                                        string mailbox_id = ReadRowValue(StringTable.btl(), table);
-                                        string folder_name = ReadRowValue(StringTable.bjb(), table);
-                                        string folder_class = ReadRowValue(StringTable.btm(), table);
+                                        string folder_id = ReadRowValue(StringTable.GetText724(), table);
+                                        string parent_folder_id = ReadRowValue(StringTable.GetText725(), table);
+                                        string mailbox_id = ReadRowValue(StringTable.GetText726(), table);
+                                        string folder_name = ReadRowValue(StringTable.GetText456(), table);
+                                        string folder_class = ReadRowValue(StringTable.GetText727(), table);
                                         string mailbox_name = GetMailboxName(mailbox_id);
 
-                                        folder_name = folder_name.Replace(StringTable.bte(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText719(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText292(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText294(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.bpw(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText633(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText184(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText185(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.bpn(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.btf(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.btg(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText624(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText720(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText721(), StringTable.GetText2());
 
 
                                         folder_name = SanitizeFileName(folder_name);
@@ -485,7 +485,7 @@ namespace App.Records
                     nodeLoader.owner = this;
                     nodeLoader.mailbox = objMS;
                     Folders = new List<dramezo.MailboxFolder>();
-                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.btp() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
+                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText730() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
                     if (ceabout != null)
                     {
                         List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_2013_2016_2019_COLUMN.Split(','));
@@ -503,26 +503,26 @@ namespace App.Records
                                     if (table != null)
                                     {
 
-                                        string folder_id = ReadRowValue(StringTable.bsy(), table);
-                                        string parent_folder_id = ReadRowValue(StringTable.bsz(), table);
+                                        string folder_id = ReadRowValue(StringTable.GetText713(), table);
+                                        string parent_folder_id = ReadRowValue(StringTable.GetText714(), table);
                                         // In this layout rows do not carry a mailbox id column, so
                                         // the id of the mailbox being loaded is used for every
                                         // folder.
                                         string mailbox_id = nodeLoader.mailbox.mailbox_id;
-                                        string folder_name = ReadRowValue(StringTable.btb(), table);
-                                        string folder_class = ReadRowValue(StringTable.btc(), table);
-                                        string message_count = ReadRowValue(StringTable.btd(), table);
+                                        string folder_name = ReadRowValue(StringTable.GetText716(), table);
+                                        string folder_class = ReadRowValue(StringTable.GetText717(), table);
+                                        string message_count = ReadRowValue(StringTable.GetText718(), table);
                                         string mailbox_name = GetMailboxName(mailbox_id);
 
-                                        folder_name = folder_name.Replace(StringTable.bte(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText719(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText292(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText294(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.bpw(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText633(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText184(), StringTable.GetText2());
                                         folder_name = folder_name.Replace(StringTable.GetText185(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.bpn(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.btf(), StringTable.GetText2());
-                                        folder_name = folder_name.Replace(StringTable.btg(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText624(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText720(), StringTable.GetText2());
+                                        folder_name = folder_name.Replace(StringTable.GetText721(), StringTable.GetText2());
 
 
                                         folder_name = SanitizeFileName(folder_name);
@@ -591,7 +591,7 @@ namespace App.Records
         /// </summary>
         public  string SanitizeFileName(string o)
         {
-            return string.Join(StringTable.btq(), o.Split(Path.GetInvalidFileNameChars()));
+            return string.Join(StringTable.GetText731(), o.Split(Path.GetInvalidFileNameChars()));
         }
 
         /// <summary>
@@ -604,7 +604,7 @@ namespace App.Records
             FolderTreeRoot treeRoot = new FolderTreeRoot();
             treeRoot.node = o;
             Mailboxes = new List<dramezo.Mailbox>();
-            dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.btr(), StringTable.GetText2());
+            dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText732(), StringTable.GetText2());
             if (ceabout != null)
             {
                 if (GetSystemPath() == StringTable.GetText195() || GetSystemPath() == StringTable.GetText196() || GetSystemPath() == StringTable.GetText197())
@@ -627,16 +627,16 @@ namespace App.Records
                                     ChildNodeAdder nodeAdder = new ChildNodeAdder();
                                     nodeAdder.parent = treeRoot;
 
-                                    nodeAdder.name = ReadRowValue(StringTable.bjb(), table);
-                                    string mailbox_id = ReadRowValue(StringTable.btl(), table);
+                                    nodeAdder.name = ReadRowValue(StringTable.GetText456(), table);
+                                    string mailbox_id = ReadRowValue(StringTable.GetText726(), table);
                                     objMS.mailbox_id = mailbox_id;
                                     // Markers are removed before sanitizing, and one marker is
                                     // replaced with the separator and not removed, so the name
                                     // stays readable as a file name.
-                                    nodeAdder.name = nodeAdder.name.Replace(StringTable.bgw(), StringTable.GetText2());
+                                    nodeAdder.name = nodeAdder.name.Replace(StringTable.GetText399(), StringTable.GetText2());
                                     nodeAdder.name = nodeAdder.name.Replace(StringTable.GetText185(), StringTable.GetText2());
-                                    nodeAdder.name = nodeAdder.name.Replace(StringTable.GetText184(), StringTable.btn());
-                                    nodeAdder.name = nodeAdder.name.Replace(StringTable.bts(), StringTable.GetText2());
+                                    nodeAdder.name = nodeAdder.name.Replace(StringTable.GetText184(), StringTable.GetText728());
+                                    nodeAdder.name = nodeAdder.name.Replace(StringTable.GetText733(), StringTable.GetText2());
                                     nodeAdder.name = SanitizeFileName(nodeAdder.name);
                                     // Mailbox names are cut to 60 characters after sanitizing, so
                                     // the cut never splits a replacement.
@@ -674,7 +674,7 @@ namespace App.Records
                 }
                 else
                 {
-                    if (!(GetSystemPath() == StringTable.GetText287() || GetSystemPath() == StringTable.bqa() || GetSystemPath() == StringTable.bqb()))
+                    if (!(GetSystemPath() == StringTable.GetText287() || GetSystemPath() == StringTable.GetText637() || GetSystemPath() == StringTable.GetText638()))
                     {
                         return;
                     }
@@ -694,14 +694,14 @@ namespace App.Records
                                     AltMailboxNameHolder nameHolder = new AltMailboxNameHolder();
                                     nameHolder.parent = treeRoot;
 
-                                    nameHolder.name = ReadRowValue(StringTable.btb(), table);
-                                    string mailbox_id = ReadRowValue(StringTable.btt(), table);
-                                    string message_count = ReadRowValue(StringTable.btd(), table);
+                                    nameHolder.name = ReadRowValue(StringTable.GetText716(), table);
+                                    string mailbox_id = ReadRowValue(StringTable.GetText734(), table);
+                                    string message_count = ReadRowValue(StringTable.GetText718(), table);
                                     objMS.mailbox_id = mailbox_id;
-                                    nameHolder.name = nameHolder.name.Replace(StringTable.bgw(), StringTable.GetText2());
+                                    nameHolder.name = nameHolder.name.Replace(StringTable.GetText399(), StringTable.GetText2());
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText185(), StringTable.GetText2());
-                                    nameHolder.name = nameHolder.name.Replace(StringTable.bts(), StringTable.GetText2());
-                                    nameHolder.name = nameHolder.name.Replace(StringTable.GetText184(), StringTable.btn());
+                                    nameHolder.name = nameHolder.name.Replace(StringTable.GetText733(), StringTable.GetText2());
+                                    nameHolder.name = nameHolder.name.Replace(StringTable.GetText184(), StringTable.GetText728());
                                     nameHolder.name = SanitizeFileName(nameHolder.name);
                                     if (nameHolder.name.Length > 60)
                                     {
@@ -755,48 +755,48 @@ namespace App.Records
                     checkState.context = listContext;
                     checkState.folder = cf;
                     bool continueFolder = false;
-                    if (checkState.folder.folder_name == StringTable.btu())
+                    if (checkState.folder.folder_name == StringTable.GetText735())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.btv())
+                    else if (checkState.folder.folder_name == StringTable.GetText736())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.btw())
+                    else if (checkState.folder.folder_name == StringTable.GetText737())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.btx())
+                    else if (checkState.folder.folder_name == StringTable.GetText738())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.bty())
+                    else if (checkState.folder.folder_name == StringTable.GetText739())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.btz())
+                    else if (checkState.folder.folder_name == StringTable.GetText740())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.bua())
+                    else if (checkState.folder.folder_name == StringTable.GetText741())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.bub())
+                    else if (checkState.folder.folder_name == StringTable.GetText742())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.buc())
+                    else if (checkState.folder.folder_name == StringTable.GetText743())
                     {
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.bty())
+                    else if (checkState.folder.folder_name == StringTable.GetText739())
                     {
                         // This repeats the bty check made above, so this branch is never reached.
                         continueFolder = true;
                     }
-                    else if (checkState.folder.folder_name == StringTable.bud())
+                    else if (checkState.folder.folder_name == StringTable.GetText744())
                     {
                         AddFolderNodes(checkState.context.parentNode, checkState.folder.folder_id, checkState.context.folders);
                         continueFolder = true;
@@ -861,51 +861,51 @@ namespace App.Records
                     checkContext.context = listContext;
                     checkContext.folder = cf;
                     bool continueFolder = false;
-                    if (checkContext.folder.folder_name == StringTable.btu())
+                    if (checkContext.folder.folder_name == StringTable.GetText735())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.btv())
+                    else if (checkContext.folder.folder_name == StringTable.GetText736())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.btw())
+                    else if (checkContext.folder.folder_name == StringTable.GetText737())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.btx())
+                    else if (checkContext.folder.folder_name == StringTable.GetText738())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.bty())
+                    else if (checkContext.folder.folder_name == StringTable.GetText739())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.btz())
+                    else if (checkContext.folder.folder_name == StringTable.GetText740())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.bua())
+                    else if (checkContext.folder.folder_name == StringTable.GetText741())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.bub())
+                    else if (checkContext.folder.folder_name == StringTable.GetText742())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.buc())
+                    else if (checkContext.folder.folder_name == StringTable.GetText743())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.bty())
+                    else if (checkContext.folder.folder_name == StringTable.GetText739())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.bsj())
+                    else if (checkContext.folder.folder_name == StringTable.GetText698())
                     {
                         continueFolder = true;
                     }
-                    else if (checkContext.folder.folder_name == StringTable.bud())
+                    else if (checkContext.folder.folder_name == StringTable.GetText744())
                     {
                         AddFolderNodes(checkContext.context.parentNode, checkContext.folder.folder_id, checkContext.context.folders);
                         continueFolder = true;
