@@ -63,7 +63,7 @@ namespace App.Records
 		private System.Drawing.Point dragOffset;
 		private List<TreeNode> allNodes;
 		private List<ExportDataOption> exportOptions;
-		private string exportFormat;
+		private string exportPath;
 	    private System.ComponentModel.IContainer components;
 		private TextBox outputPathTextBox;
 		private GroupBox outputGroupBox;
@@ -154,11 +154,11 @@ namespace App.Records
 		public ActivationState GetUiStrings(){
 			return uiStrings;
 		}
-		public void SetExportFormat(string value){
-			exportFormat = value;
+		public void SetExportPath(string value){
+			exportPath = value;
 		}
-		public string GetExportFormat(){
-			return exportFormat;
+		public string GetExportPath(){
+			return exportPath;
 		}
 		public ExportForm(){
 			selectedFormat = StringTable.GetText1038();
@@ -648,7 +648,7 @@ namespace App.Records
                             this.CloseStore();
 						}else if (StringTable.GetText1366()==selectedFormat || StringTable.GetText1367()==selectedFormat || StringTable.GetText1441()==selectedFormat || StringTable.GetText1368()==selectedFormat || StringTable.GetText1348()==selectedFormat || StringTable.GetText1369()==selectedFormat || StringTable.GetText1370()==selectedFormat || StringTable.GetText1371()==selectedFormat){
 							MailExporter exporter = new MailExporter();
-							exporter.SetOutputDirectory (GetExportFormat());
+							exporter.SetOutputDirectory (GetExportPath());
 							if (CurrentFolders.Count > 0){
 								foreach(MailboxFolder folder in CurrentFolders){
 									try{
@@ -700,7 +700,7 @@ namespace App.Records
                                                 }
                                                 ShowFolderProgress(folderPath, messageCount);
 												folderPath = CombinePath (outputFolder, folderPath);
-												DeleteDirectory(GetExportFormat(), true);
+												DeleteDirectory(GetExportPath(), true);
 												if (!System.IO.Directory.Exists(folderPath)){
 													System.IO.Directory.CreateDirectory(folderPath);
 												}
@@ -857,7 +857,7 @@ namespace App.Records
 	                                                }
 	                                                ShowFolderProgress(folderPath, messageCount);
 													folderPath = CombinePath(outputFolder, folderPath);
-													DeleteDirectory(GetExportFormat(), true);
+													DeleteDirectory(GetExportPath(), true);
 													if (!System.IO.Directory.Exists(folderPath)){
 														System.IO.Directory.CreateDirectory(folderPath);
 													}

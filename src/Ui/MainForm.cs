@@ -348,7 +348,7 @@ namespace Ui
 			form.SetFolderPrefix(this.RootPrefix());
 			form.SetRootName(this.LicenceFlag);
 			form.SetUiStrings(new ActivationState());
-			form.SetExportFormat(this.reader.GetExportPath());
+			form.SetExportPath(this.reader.GetExportPath());
 			return form;
 		}
 
