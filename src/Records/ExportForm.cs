@@ -916,11 +916,11 @@ namespace App.Records
 							}
 						}else if (StringTable.GetText1443()==selectedFormat){
 							try{
-                                string path = CombinePath(System.IO.Path.GetTempPath(), GetCurrentMailboxName());
+                                string tempFolder = CombinePath(System.IO.Path.GetTempPath(), GetCurrentMailboxName());
                                 try
                                 {
-                                    DeleteDirectoryTree(new System.IO.DirectoryInfo(path));
-                                    System.IO.Directory.CreateDirectory(path);
+                                    DeleteDirectoryTree(new System.IO.DirectoryInfo(tempFolder));
+                                    System.IO.Directory.CreateDirectory(tempFolder);
                                 }
                                 catch
                                 {
@@ -944,7 +944,7 @@ namespace App.Records
 												if (!folderPath.StartsWith(GetCurrentMailboxName(), StringComparison.Ordinal)){
 													displayPath = CombinePath(GetCurrentMailboxName(), folderPath);
 												}
-												string messageFolder = CombinePath(path, folderPath);
+												string messageFolder = CombinePath(tempFolder, folderPath);
 												while (messageFolder.Contains(StringTable.GetText190())){
 													messageFolder = messageFolder.Replace(StringTable.GetText190(), StringTable.GetText2());
 												}
@@ -1049,13 +1049,13 @@ namespace App.Records
                             else {
                                 statusLinkLabel.Text = StringTable.GetText1444();
                             }
-                            var currentFolderPath = path;
-							var newFolderPath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1445());
-							var zipFilePath = Application.StartupPath + StringTable.GetText1446();
+                            var sourcePath = tempFolder;
+							var archivePath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1445());
+							var archiverPath = Application.StartupPath + StringTable.GetText1446();
 							try{
 								System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-								processStartInfo.FileName = zipFilePath;
-								processStartInfo.Arguments = StringTable.GetText1447() + newFolderPath + StringTable.GetText1306() + currentFolderPath + StringTable.GetText1448();
+								processStartInfo.FileName = archiverPath;
+								processStartInfo.Arguments = StringTable.GetText1447() + archivePath + StringTable.GetText1306() + sourcePath + StringTable.GetText1448();
 								processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 								System.Diagnostics.Process.Start(processStartInfo).WaitForExit();
 							}catch{
@@ -1071,15 +1071,15 @@ namespace App.Records
                                 statusLinkLabel.Text = StringTable.GetText1449();
                             }
                             try{
-								currentFolderPath = newFolderPath;
-								if (System.IO.File.Exists(currentFolderPath)){
-									newFolderPath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1450());
+								sourcePath = archivePath;
+								if (System.IO.File.Exists(sourcePath)){
+									archivePath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1450());
 									System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-									processStartInfo.FileName = zipFilePath;
-									processStartInfo.Arguments = StringTable.GetText1447() + newFolderPath + StringTable.GetText1306() + currentFolderPath + StringTable.GetText1448();
+									processStartInfo.FileName = archiverPath;
+									processStartInfo.Arguments = StringTable.GetText1447() + archivePath + StringTable.GetText1306() + sourcePath + StringTable.GetText1448();
 									processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 									System.Diagnostics.Process.Start(processStartInfo).WaitForExit();
-									System.IO.File.Delete(currentFolderPath);
+									System.IO.File.Delete(sourcePath);
 								}
 							}catch{
 							}
@@ -1094,8 +1094,7 @@ namespace App.Records
                                 statusLinkLabel.Text = StringTable.GetText1451();
                             }
                             try{
-								DirectoryInfo directory = new DirectoryInfo(path);
-								DeleteDirectoryTree(directory);
+								DeleteDirectoryTree(new DirectoryInfo(tempFolder));
 							}catch{
 							}
 							}catch{
