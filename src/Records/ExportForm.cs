@@ -178,7 +178,7 @@ namespace App.Records
 		}
 		private void OnFormMouseMove(object sender, MouseEventArgs e){
 			if(isDragging){
-				var screenPoint = PointToScreen((System.Drawing.Point)e.Location);
+				var screenPoint = PointToScreen(e.Location);
                 Location = new System.Drawing.Point (screenPoint.X - dragOffset.X, screenPoint.Y - dragOffset.Y);
 			}
 		}
@@ -469,7 +469,6 @@ namespace App.Records
 			GetMessageReader().SetPathLabel(statusLinkLabel);
 			
 			if (convertButton.InvokeRequired){
-                System.Windows.Forms.Button invokeTarget = convertButton;
                 MethodInvoker disableControls = new MethodInvoker(delegate
                 {
                     convertButton.Enabled = false;
@@ -480,7 +479,7 @@ namespace App.Records
                     loadingPanel.Visible = true;
                     loadingCircle.Active = true;
                 });
-                invokeTarget.Invoke(disableControls);
+                convertButton.Invoke(disableControls);
 			}else{
 				convertButton.Enabled = false;
 				outputGroupBox.Enabled = false;
@@ -1380,7 +1379,6 @@ namespace App.Records
 		private static string ReadFileText(string path){
 			System.IO.StreamReader reader;
 			string result = StringTable.GetText2();
-			int count = 0;
 			char ch;
 			reader = new System.IO.StreamReader(path, System.Text.Encoding.UTF8, true);
 			do{
@@ -1388,7 +1386,6 @@ namespace App.Records
 				if (System.Convert.ToInt32(ch)!=0){
 					result = result + ch.ToString();
 				}
-				count++;
 			}while (!reader.EndOfStream);
 			reader.Close();
 			reader.Dispose();
@@ -1453,7 +1450,6 @@ namespace App.Records
 			if (value == null){
 				return StringTable.GetText1389();
 			}
-			value.GetType();
 			return ((object[])value)[0].ToString();
 		}
 		public TreeNode FindTreeNode(TreeNodeCollection nodes, string fullPath){
@@ -1775,8 +1771,7 @@ namespace App.Records
 			BuildFolderTree(StringTable.GetText142());
 			folderTreeView.ExpandAll();
 			singleMboxCheckBox.Enabled = false;
-			int selectedIndex = splitSizeComboBox.FindString(StringTable.GetText1102());
-			splitSizeComboBox.SelectedIndex = selectedIndex;
+			splitSizeComboBox.SelectedIndex = splitSizeComboBox.FindString(StringTable.GetText1102());
 			ExportDataOption exportDataOption = new ExportDataOption();
 			exportDataOption.exportcheck = true;
 			exportDataOption.ExportOption = StringTable.GetText1456();
