@@ -15,7 +15,7 @@ namespace App.Records
     public class MailExporter
     {
         private string outputDirectory;
-        public void SetOutputDirectory(string o) => outputDirectory = o;
+        public void SetOutputDirectory(string value) => outputDirectory = value;
         public string GetOutputDirectory() => outputDirectory;
 
         public string GenerateRandomName()
@@ -72,7 +72,7 @@ namespace App.Records
             return result;
         }
 
-        public void ExportMailMessage(MailMessage mailMessage, string openArgument)
+        public void ExportMailMessage(MailMessage mailMessage, string targetPath)
         {
             try
             {
@@ -101,13 +101,13 @@ namespace App.Records
                         if (mailMessage.Attachments != null && mailMessage.Attachments.Count > 0)
                         {
                             mailMessageData += StringTable.GetText1303();
-                            foreach (Attachment attachdata in mailMessage.Attachments)
+                            foreach (Attachment attachment in mailMessage.Attachments)
                             {
-                                mailMessageData += WebUtility.HtmlEncode(attachdata.Name) + StringTable.GetText321();
+                                mailMessageData += WebUtility.HtmlEncode(attachment.Name) + StringTable.GetText321();
                                 try
                                 {
-                                    string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.Name));
-                                    attachdata.Save(path);
+                                    string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachment.Name));
+                                    attachment.Save(path);
                                 }
                                 catch
                                 {
@@ -147,7 +147,7 @@ namespace App.Records
                     start.UseShellExecute = false;
                     start.CreateNoWindow = true;
                     start.WindowStyle = ProcessWindowStyle.Hidden;
-                    start.Arguments = StringTable.GetText338() + tempFilePath + StringTable.GetText1306() + openArgument + StringTable.GetText338();
+                    start.Arguments = StringTable.GetText338() + tempFilePath + StringTable.GetText1306() + targetPath + StringTable.GetText338();
                     using (Process process = Process.Start(start))
                     {
                         process.WaitForExit();
@@ -190,7 +190,7 @@ namespace App.Records
             }
         }
 
-        public void ExportMapiMessage(MapiMessage message, string openArgument)
+        public void ExportMapiMessage(MapiMessage message, string targetPath)
         {
             try
             {
@@ -219,13 +219,13 @@ namespace App.Records
                         if (message.Attachments != null && message.Attachments.Count > 0)
                         {
                             mailMessageData += StringTable.GetText1303();
-                            foreach (MapiAttachment attachdata in message.Attachments)
+                            foreach (MapiAttachment attachment in message.Attachments)
                             {
-                                mailMessageData += WebUtility.HtmlEncode(attachdata.FileName) + StringTable.GetText321();
+                                mailMessageData += WebUtility.HtmlEncode(attachment.FileName) + StringTable.GetText321();
                                 try
                                 {
-                                    string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachdata.FileName));
-                                    attachdata.Save(path);
+                                    string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachment.FileName));
+                                    attachment.Save(path);
                                 }
                                 catch
                                 {
@@ -265,7 +265,7 @@ namespace App.Records
                     start.UseShellExecute = false;
                     start.CreateNoWindow = true;
                     start.WindowStyle = ProcessWindowStyle.Hidden;
-                    start.Arguments = StringTable.GetText338() + tempFilePath + StringTable.GetText1306() + openArgument + StringTable.GetText338();
+                    start.Arguments = StringTable.GetText338() + tempFilePath + StringTable.GetText1306() + targetPath + StringTable.GetText338();
                     using (Process process = Process.Start(start))
                     {
                         process.WaitForExit();
