@@ -81,29 +81,29 @@ namespace App.Records
                     this.SetOutputDirectory(Path.GetTempPath());
                 }
                 string tempFilePath = Path.Combine(this.GetOutputDirectory(), GenerateRandomName() + StringTable.GetText1293());
-                string mailMessageData = StringTable.GetText1294();
+                string headerHtml = StringTable.GetText1294();
                 try
                 {
-                    mailMessageData += StringTable.GetText1295() + WebUtility.HtmlEncode(mailMessage.From.DisplayName) + StringTable.GetText1288() + WebUtility.HtmlEncode(mailMessage.From.Address) + StringTable.GetText1296() + Environment.NewLine;
-                    mailMessageData += StringTable.GetText1297() + mailMessage.Date.ToString() + StringTable.GetText1298() + Environment.NewLine;
-                    mailMessageData += StringTable.GetText1299() + this.FormatAddresses(mailMessage.To) + StringTable.GetText1298() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1295() + WebUtility.HtmlEncode(mailMessage.From.DisplayName) + StringTable.GetText1288() + WebUtility.HtmlEncode(mailMessage.From.Address) + StringTable.GetText1296() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1297() + mailMessage.Date.ToString() + StringTable.GetText1298() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1299() + this.FormatAddresses(mailMessage.To) + StringTable.GetText1298() + Environment.NewLine;
                     if (!string.IsNullOrEmpty(this.FormatAddresses(mailMessage.CC)))
                     {
-                        mailMessageData += StringTable.GetText1300() + this.FormatAddresses(mailMessage.CC) + StringTable.GetText1298() + Environment.NewLine;
+                        headerHtml += StringTable.GetText1300() + this.FormatAddresses(mailMessage.CC) + StringTable.GetText1298() + Environment.NewLine;
                     }
                     if (!string.IsNullOrEmpty(this.FormatAddresses(mailMessage.Bcc)))
                     {
-                        mailMessageData += StringTable.GetText1301() + this.FormatAddresses(mailMessage.Bcc) + StringTable.GetText1298() + Environment.NewLine;
+                        headerHtml += StringTable.GetText1301() + this.FormatAddresses(mailMessage.Bcc) + StringTable.GetText1298() + Environment.NewLine;
                     }
-                    mailMessageData += StringTable.GetText1302() + WebUtility.HtmlEncode(mailMessage.Subject) + StringTable.GetText1298() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1302() + WebUtility.HtmlEncode(mailMessage.Subject) + StringTable.GetText1298() + Environment.NewLine;
                     try
                     {
                         if (mailMessage.Attachments != null && mailMessage.Attachments.Count > 0)
                         {
-                            mailMessageData += StringTable.GetText1303();
+                            headerHtml += StringTable.GetText1303();
                             foreach (Attachment attachment in mailMessage.Attachments)
                             {
-                                mailMessageData += WebUtility.HtmlEncode(attachment.Name) + StringTable.GetText321();
+                                headerHtml += WebUtility.HtmlEncode(attachment.Name) + StringTable.GetText321();
                                 try
                                 {
                                     string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachment.Name));
@@ -114,7 +114,7 @@ namespace App.Records
 
                                 }
                             }
-                            mailMessageData += StringTable.GetText1298() + Environment.NewLine;
+                            headerHtml += StringTable.GetText1298() + Environment.NewLine;
                         }
                     }
                     catch
@@ -126,7 +126,7 @@ namespace App.Records
                 {
 
                 }
-                mailMessageData += StringTable.GetText1304() + Environment.NewLine;
+                headerHtml += StringTable.GetText1304() + Environment.NewLine;
                 try
                 {
                     try
@@ -134,7 +134,7 @@ namespace App.Records
                         mailMessage.Save(tempFilePath, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
                         if (File.Exists(tempFilePath))
                         {
-                            this.PrependBytesToFile(mailMessageData, tempFilePath);
+                            this.PrependBytesToFile(headerHtml, tempFilePath);
                         }
                     }
                     catch
@@ -199,29 +199,29 @@ namespace App.Records
                     this.SetOutputDirectory(Path.GetTempPath());
                 }
                 string tempFilePath = Path.Combine(this.GetOutputDirectory(), GenerateRandomName() + StringTable.GetText1293());
-                string mailMessageData = StringTable.GetText1307();
+                string headerHtml = StringTable.GetText1307();
                 try
                 {
-                    mailMessageData += StringTable.GetText1295() + WebUtility.HtmlEncode(message.SenderName) + StringTable.GetText1288() + WebUtility.HtmlEncode(message.SenderEmailAddress) + StringTable.GetText1296() + Environment.NewLine;
-                    mailMessageData += StringTable.GetText1297() + message.DeliveryTime.ToString() + StringTable.GetText1298() + Environment.NewLine;
-                    mailMessageData += StringTable.GetText1299() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_TO) + StringTable.GetText1298() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1295() + WebUtility.HtmlEncode(message.SenderName) + StringTable.GetText1288() + WebUtility.HtmlEncode(message.SenderEmailAddress) + StringTable.GetText1296() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1297() + message.DeliveryTime.ToString() + StringTable.GetText1298() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1299() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_TO) + StringTable.GetText1298() + Environment.NewLine;
                     if (!string.IsNullOrEmpty(this.FormatMapiRecipients(message, MapiRecipientType.MAPI_CC)))
                     {
-                        mailMessageData += StringTable.GetText1300() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_CC) + StringTable.GetText1298() + Environment.NewLine;
+                        headerHtml += StringTable.GetText1300() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_CC) + StringTable.GetText1298() + Environment.NewLine;
                     }
                     if (!string.IsNullOrEmpty(this.FormatMapiRecipients(message, MapiRecipientType.MAPI_BCC)))
                     {
-                        mailMessageData += StringTable.GetText1301() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_BCC) + StringTable.GetText1298() + Environment.NewLine;
+                        headerHtml += StringTable.GetText1301() + this.FormatMapiRecipients(message, MapiRecipientType.MAPI_BCC) + StringTable.GetText1298() + Environment.NewLine;
                     }
-                    mailMessageData += StringTable.GetText1302() + WebUtility.HtmlEncode(message.Subject) + StringTable.GetText1298() + Environment.NewLine;
+                    headerHtml += StringTable.GetText1302() + WebUtility.HtmlEncode(message.Subject) + StringTable.GetText1298() + Environment.NewLine;
                     try
                     {
                         if (message.Attachments != null && message.Attachments.Count > 0)
                         {
-                            mailMessageData += StringTable.GetText1303();
+                            headerHtml += StringTable.GetText1303();
                             foreach (MapiAttachment attachment in message.Attachments)
                             {
-                                mailMessageData += WebUtility.HtmlEncode(attachment.FileName) + StringTable.GetText321();
+                                headerHtml += WebUtility.HtmlEncode(attachment.FileName) + StringTable.GetText321();
                                 try
                                 {
                                     string path = Path.Combine(this.GetOutputDirectory(), Path.GetFileName(attachment.FileName));
@@ -232,7 +232,7 @@ namespace App.Records
 
                                 }
                             }
-                            mailMessageData += StringTable.GetText1298() + Environment.NewLine;
+                            headerHtml += StringTable.GetText1298() + Environment.NewLine;
                         }
                     }
                     catch
@@ -244,7 +244,7 @@ namespace App.Records
                 {
 
                 }
-                mailMessageData += StringTable.GetText1304() + Environment.NewLine;
+                headerHtml += StringTable.GetText1304() + Environment.NewLine;
                 try
                 {
                     try
@@ -252,7 +252,7 @@ namespace App.Records
                         message.Save(tempFilePath, SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
                         if (File.Exists(tempFilePath))
                         {
-                            this.PrependBytesToFile(mailMessageData, tempFilePath);
+                            this.PrependBytesToFile(headerHtml, tempFilePath);
                         }
                     }
                     catch
