@@ -63,7 +63,7 @@ namespace App.Records
 		private System.Drawing.Point dragOffset;
 		private List<TreeNode> allNodes;
 		private List<ExportDataOption> exportOptions;
-		private string exportFormat;
+		private string exportPath;
 	    private System.ComponentModel.IContainer components;
 		private TextBox outputPathTextBox;
 		private GroupBox outputGroupBox;
@@ -154,11 +154,11 @@ namespace App.Records
 		public ActivationState GetUiStrings(){
 			return uiStrings;
 		}
-		public void SetExportFormat(string value){
-			exportFormat = value;
+		public void SetExportPath(string value){
+			exportPath = value;
 		}
-		public string GetExportFormat(){
-			return exportFormat;
+		public string GetExportPath(){
+			return exportPath;
 		}
 		public ExportForm(){
 			selectedFormat = StringTable.GetText1038();
@@ -178,7 +178,7 @@ namespace App.Records
 		}
 		private void OnFormMouseMove(object sender, MouseEventArgs e){
 			if(isDragging){
-				var screenPoint = PointToScreen((System.Drawing.Point)e.Location);
+				var screenPoint = PointToScreen(e.Location);
                 Location = new System.Drawing.Point (screenPoint.X - dragOffset.X, screenPoint.Y - dragOffset.Y);
 			}
 		}
@@ -469,7 +469,6 @@ namespace App.Records
 			GetMessageReader().SetPathLabel(statusLinkLabel);
 			
 			if (convertButton.InvokeRequired){
-                System.Windows.Forms.Button invokeTarget = convertButton;
                 MethodInvoker disableControls = new MethodInvoker(delegate
                 {
                     convertButton.Enabled = false;
@@ -480,7 +479,7 @@ namespace App.Records
                     loadingPanel.Visible = true;
                     loadingCircle.Active = true;
                 });
-                invokeTarget.Invoke(disableControls);
+                convertButton.Invoke(disableControls);
 			}else{
 				convertButton.Enabled = false;
 				outputGroupBox.Enabled = false;
@@ -648,7 +647,7 @@ namespace App.Records
                             this.CloseStore();
 						}else if (StringTable.GetText1366()==selectedFormat || StringTable.GetText1367()==selectedFormat || StringTable.GetText1441()==selectedFormat || StringTable.GetText1368()==selectedFormat || StringTable.GetText1348()==selectedFormat || StringTable.GetText1369()==selectedFormat || StringTable.GetText1370()==selectedFormat || StringTable.GetText1371()==selectedFormat){
 							MailExporter exporter = new MailExporter();
-							exporter.SetOutputDirectory (GetExportFormat());
+							exporter.SetOutputDirectory (GetExportPath());
 							if (CurrentFolders.Count > 0){
 								foreach(MailboxFolder folder in CurrentFolders){
 									try{
@@ -700,7 +699,7 @@ namespace App.Records
                                                 }
                                                 ShowFolderProgress(folderPath, messageCount);
 												folderPath = CombinePath (outputFolder, folderPath);
-												DeleteDirectory(GetExportFormat(), true);
+												DeleteDirectory(GetExportPath(), true);
 												if (!System.IO.Directory.Exists(folderPath)){
 													System.IO.Directory.CreateDirectory(folderPath);
 												}
@@ -857,7 +856,7 @@ namespace App.Records
 	                                                }
 	                                                ShowFolderProgress(folderPath, messageCount);
 													folderPath = CombinePath(outputFolder, folderPath);
-													DeleteDirectory(GetExportFormat(), true);
+													DeleteDirectory(GetExportPath(), true);
 													if (!System.IO.Directory.Exists(folderPath)){
 														System.IO.Directory.CreateDirectory(folderPath);
 													}
@@ -916,11 +915,11 @@ namespace App.Records
 							}
 						}else if (StringTable.GetText1443()==selectedFormat){
 							try{
-                                string path = CombinePath(System.IO.Path.GetTempPath(), GetCurrentMailboxName());
+                                string tempFolder = CombinePath(System.IO.Path.GetTempPath(), GetCurrentMailboxName());
                                 try
                                 {
-                                    DeleteDirectoryTree(new System.IO.DirectoryInfo(path));
-                                    System.IO.Directory.CreateDirectory(path);
+                                    DeleteDirectoryTree(new System.IO.DirectoryInfo(tempFolder));
+                                    System.IO.Directory.CreateDirectory(tempFolder);
                                 }
                                 catch
                                 {
@@ -944,7 +943,7 @@ namespace App.Records
 												if (!folderPath.StartsWith(GetCurrentMailboxName(), StringComparison.Ordinal)){
 													displayPath = CombinePath(GetCurrentMailboxName(), folderPath);
 												}
-												string messageFolder = CombinePath(path, folderPath);
+												string messageFolder = CombinePath(tempFolder, folderPath);
 												while (messageFolder.Contains(StringTable.GetText190())){
 													messageFolder = messageFolder.Replace(StringTable.GetText190(), StringTable.GetText2());
 												}
@@ -1049,13 +1048,13 @@ namespace App.Records
                             else {
                                 statusLinkLabel.Text = StringTable.GetText1444();
                             }
-                            var currentFolderPath = path;
-							var newFolderPath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1445());
-							var zipFilePath = Application.StartupPath + StringTable.GetText1446();
+                            var sourcePath = tempFolder;
+							var archivePath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1445());
+							var archiverPath = Application.StartupPath + StringTable.GetText1446();
 							try{
 								System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-								processStartInfo.FileName = zipFilePath;
-								processStartInfo.Arguments = StringTable.GetText1447() + newFolderPath + StringTable.GetText1306() + currentFolderPath + StringTable.GetText1448();
+								processStartInfo.FileName = archiverPath;
+								processStartInfo.Arguments = StringTable.GetText1447() + archivePath + StringTable.GetText1306() + sourcePath + StringTable.GetText1448();
 								processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 								System.Diagnostics.Process.Start(processStartInfo).WaitForExit();
 							}catch{
@@ -1071,15 +1070,15 @@ namespace App.Records
                                 statusLinkLabel.Text = StringTable.GetText1449();
                             }
                             try{
-								currentFolderPath = newFolderPath;
-								if (System.IO.File.Exists(currentFolderPath)){
-									newFolderPath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1450());
+								sourcePath = archivePath;
+								if (System.IO.File.Exists(sourcePath)){
+									archivePath = CombinePath(outputFolder, GetCurrentMailboxName() + StringTable.GetText1450());
 									System.Diagnostics.ProcessStartInfo processStartInfo = new System.Diagnostics.ProcessStartInfo();
-									processStartInfo.FileName = zipFilePath;
-									processStartInfo.Arguments = StringTable.GetText1447() + newFolderPath + StringTable.GetText1306() + currentFolderPath + StringTable.GetText1448();
+									processStartInfo.FileName = archiverPath;
+									processStartInfo.Arguments = StringTable.GetText1447() + archivePath + StringTable.GetText1306() + sourcePath + StringTable.GetText1448();
 									processStartInfo.WindowStyle = System.Diagnostics.ProcessWindowStyle.Hidden;
 									System.Diagnostics.Process.Start(processStartInfo).WaitForExit();
-									System.IO.File.Delete(currentFolderPath);
+									System.IO.File.Delete(sourcePath);
 								}
 							}catch{
 							}
@@ -1094,8 +1093,7 @@ namespace App.Records
                                 statusLinkLabel.Text = StringTable.GetText1451();
                             }
                             try{
-								DirectoryInfo directory = new DirectoryInfo(path);
-								DeleteDirectoryTree(directory);
+								DeleteDirectoryTree(new DirectoryInfo(tempFolder));
 							}catch{
 							}
 							}catch{
@@ -1381,7 +1379,6 @@ namespace App.Records
 		private static string ReadFileText(string path){
 			System.IO.StreamReader reader;
 			string result = StringTable.GetText2();
-			int count = 0;
 			char ch;
 			reader = new System.IO.StreamReader(path, System.Text.Encoding.UTF8, true);
 			do{
@@ -1389,7 +1386,6 @@ namespace App.Records
 				if (System.Convert.ToInt32(ch)!=0){
 					result = result + ch.ToString();
 				}
-				count++;
 			}while (!reader.EndOfStream);
 			reader.Close();
 			reader.Dispose();
@@ -1454,7 +1450,6 @@ namespace App.Records
 			if (value == null){
 				return StringTable.GetText1389();
 			}
-			value.GetType();
 			return ((object[])value)[0].ToString();
 		}
 		public TreeNode FindTreeNode(TreeNodeCollection nodes, string fullPath){
@@ -1776,8 +1771,7 @@ namespace App.Records
 			BuildFolderTree(StringTable.GetText142());
 			folderTreeView.ExpandAll();
 			singleMboxCheckBox.Enabled = false;
-			int selectedIndex = splitSizeComboBox.FindString(StringTable.GetText1102());
-			splitSizeComboBox.SelectedIndex = selectedIndex;
+			splitSizeComboBox.SelectedIndex = splitSizeComboBox.FindString(StringTable.GetText1102());
 			ExportDataOption exportDataOption = new ExportDataOption();
 			exportDataOption.exportcheck = true;
 			exportDataOption.ExportOption = StringTable.GetText1456();
