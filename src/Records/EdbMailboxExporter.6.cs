@@ -571,7 +571,7 @@ namespace App.Records
                                     // returned.
                                     try
                                     {
-                                        if (GetOptions() != null && GetOptions().IsActive())
+                                        if (GetOptions() != null && GetOptions().IsCancelled())
                                         {
                                             break;
                                         }

@@ -732,7 +732,7 @@ namespace App.Records
                                     {
                                         if (GetOptions() != null)
                                         {
-                                            if (GetOptions().IsActive())
+                                            if (GetOptions().IsCancelled())
                                             {
                                                 break;
                                             }
@@ -952,7 +952,7 @@ namespace App.Records
                                     {
                                         if (GetOptions() != null)
                                         {
-                                            if (GetOptions().IsActive())
+                                            if (GetOptions().IsCancelled())
                                             {
                                                 break;
                                             }

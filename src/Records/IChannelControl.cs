@@ -1,6 +1,6 @@
 namespace App.Records {
     /// <summary>
-    /// SpecialName flags IsActive in metadata, so compilers and tools may treat it specially.
+    /// SpecialName flags IsCancelled in metadata, so compilers and tools may treat it specially.
     /// </summary>
     public interface IChannelControl {
         void Update(int p0, int p1);
@@ -8,7 +8,7 @@ namespace App.Records {
         void SetMessage(string p0);
 
         [System.Runtime.CompilerServices.SpecialName]
-        bool IsActive();
-        void Reset();
+        bool IsCancelled();
+        void Cancel();
     }
 }

@@ -220,9 +220,9 @@ namespace Ui
             }
         }
 
-        public bool IsActive() => closedEvent.WaitOne(0, false);
+        public bool IsCancelled() => closedEvent.WaitOne(0, false);
 
-        public void Reset()
+        public void Cancel()
         {
             if (isProcessRunning)
             {
@@ -232,7 +232,7 @@ namespace Ui
 
         private void CloseForm() => Close();
 
-        private void buttonCancel_Click(object sender, EventArgs e) => Reset();
+        private void buttonCancel_Click(object sender, EventArgs e) => Cancel();
 
         private void RefreshProgress()
         {

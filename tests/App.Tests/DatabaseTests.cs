@@ -70,7 +70,7 @@ namespace App.Tests
 				using (ProgressForm progress = new ProgressForm())
 				{
 					progress.SetMessage("Opening");
-					Assert.False(progress.IsActive());
+					Assert.False(progress.IsCancelled());
 				}
 			});
 		}
