@@ -3,6 +3,6 @@ namespace App.Records {
 	/// Takes one log line per Write call; failures cannot be reported back.
 	/// </summary>
 	public interface ILogSink {
-        void Write(string p0);
+        void Write(string text);
 	}
 }
