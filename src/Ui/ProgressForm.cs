@@ -38,15 +38,15 @@ namespace Ui
         [DllImport("Gdi32.dll", EntryPoint = "CreateRoundRectRgn")]
         private static extern IntPtr CreateRoundRectRgn
         (
-            int p0,
-            int p1,
-            int p2,
-            int p3,
-            int p4,
-            int p5
+            int left,
+            int top,
+            int right,
+            int bottom,
+            int ellipseWidth,
+            int ellipseHeight
         );
         [DllImport("Gdi32.dll", EntryPoint = "DeleteObject")]
-        private static extern bool DeleteObject(IntPtr p0);
+        private static extern bool DeleteObject(IntPtr objectHandle);
         [DllImport("user32.dll", EntryPoint = "SendMessage")]
         public static extern int SendMessage(IntPtr hWnd, int msg, int wParam, int lParam);
         [DllImport("user32.dll", EntryPoint = "ReleaseCapture")]
@@ -102,12 +102,12 @@ namespace Ui
             }
         }
 
-        public void SetMessage(string labelstr)
+        public void SetMessage(string message)
         {
             try
             {
                 loadedEvent.WaitOne(10, true);
-                Invoke(new SetStatusDelegate(SetMessageCore), labelstr);
+                Invoke(new SetStatusDelegate(SetMessageCore), message);
             }
             catch
             {
@@ -138,13 +138,13 @@ namespace Ui
             }
         }
 
-        private void SetMessageCore(string labelstr)
+        private void SetMessageCore(string message)
         {
             try
             {
                 label1.Text = this.Text;
                 label1.Refresh();
-                label3.Text = labelstr;
+                label3.Text = message;
                 label3.Refresh();
             }
             catch
