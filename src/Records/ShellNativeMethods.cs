@@ -5,8 +5,8 @@ namespace App.Records
 {
 	/// <summary>
 	/// Several constants share a value (256, 4096, 8192, 16384, 32768). They are aliases, not
-	/// separate bits, so adding two of them together gives a different flag. 80 is Flag16 plus
-	/// Flag64.
+	/// separate bits, so adding two of them together gives a different flag. 80 is
+	/// UseFileAttributesFlag plus OverlayIndexFlag.
 	/// </summary>
 	public class ShellNativeMethods
 	{
@@ -38,7 +38,7 @@ namespace App.Records
 
 		public const uint LinkOverlayFlag = 32768;
 
-		public const uint SmallIconSizeFlag = 256;
+		public const uint IconAliasFlag = 256;
 
 		public const uint DisplayNameFlag = 512;
 
@@ -46,7 +46,7 @@ namespace App.Records
 
 		public const uint AttributesFlag = 2048;
 
-		public const uint AttributesOnlyFlag = 4096;
+		public const uint IconLocationAliasFlag = 4096;
 
 		public const uint ExeTypeAliasFlag = 8192;
 
@@ -54,29 +54,29 @@ namespace App.Records
 
 		public const uint LinkOverlayAliasFlag = 32768;
 
-		public const uint ExtendedFlagA = 65536;
+		public const uint SelectedFlag = 65536;
 
-		public const uint ExtendedFlagB = 131072;
+		public const uint AttributesSpecifiedFlag = 131072;
 
 		public const uint NoFlags = 0;
 
-		public const uint FlagBit1 = 1;
+		public const uint SmallIconAliasFlag = 1;
 
-		public const uint FlagBit2 = 2;
+		public const uint OpenIconAliasFlag = 2;
 
-		public const uint FlagBit4 = 4;
+		public const uint ShellIconSizeAliasFlag = 4;
 
-		public const uint FlagBit8 = 8;
+		public const uint PidlAliasFlag = 8;
 
-		public const uint Flag16 = 16;
+		public const uint UseFileAttributesAliasFlag = 16;
 
-		public const uint Flag32 = 32;
+		public const uint AddOverlaysAliasFlag = 32;
 
-		public const uint Flag64 = 64;
+		public const uint OverlayIndexAliasFlag = 64;
 
-		public const uint OverlayFlag16 = 16;
+		public const uint FileAttributeDirectory = 16;
 
-		public const uint Flag128Value = 128;
+		public const uint FileAttributeNormalAlias = 128;
 
 		[StructLayout(LayoutKind.Sequential, CharSet=CharSet.Ansi)]
 		public struct ResourceEntry
@@ -124,7 +124,7 @@ namespace App.Records
 			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=256)]
 			public string DisplayName;
 
-			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=80)]
+			[MarshalAs(UnmanagedType.ByValTStr, SizeConst=TypeNameLength)]
 			public string TypeName;
 		}
 
