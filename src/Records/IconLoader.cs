@@ -7,7 +7,7 @@ namespace App.Records
 	{
 		/// <summary>
 		/// 272 is IconFlag plus UseFileAttributesFlag, so the shell picks the icon from the
-		/// extension and attribute rather than opening the file. 32768 is LinkOverlayFlag.
+		/// extension and attribute rather than opening the file.
 		/// </summary>
 		public static Icon GetFileIcon(string path, IconLoader.IconSize size, bool linkOverlay)
 		{
@@ -15,13 +15,13 @@ namespace App.Records
 			uint flags = 272;
 			if (linkOverlay)
 			{
-				flags += 32768;
+				flags += ShellNativeMethods.LinkOverlayFlag;
 			}
 			if (size == IconLoader.IconSize.Small)
 			{
 				flags++;
 			}
-			ShellNativeMethods.SHGetFileInfo(path, 128, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), flags);
+			ShellNativeMethods.SHGetFileInfo(path, ShellNativeMethods.FileAttributeNormal, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), flags);
 			// Icon.FromHandle does not own the handle, so the icon is cloned before DestroyIcon
 			// releases the native one.
 			Icon icon = (Icon)Icon.FromHandle(fileInfo.IconHandle).Clone();
@@ -29,12 +29,12 @@ namespace App.Records
 			return icon;
 		}
 
-		public static Icon GetFileIcon(IconLoader.IconSize size, IconLoader.IconKind kind)
+		public static Icon GetFolderIcon(IconLoader.IconSize size, IconLoader.IconKind kind)
 		{
 			uint flags = 272;
 			if (kind == IconLoader.IconKind.Plain)
 			{
-				flags += 2;
+				flags += ShellNativeMethods.OpenIconFlag;
 			}
 			if (size == IconLoader.IconSize.Small)
 			{
@@ -43,8 +43,7 @@ namespace App.Records
 			ShellNativeMethods.ShellFileInfo fileInfo = new ShellNativeMethods.ShellFileInfo();
 			// Attribute 16 is the Win32 directory attribute, so a null path yields the generic
 			// folder icon.
-			ShellNativeMethods.SHGetFileInfo(null, 16, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), flags);
-			Icon.FromHandle(fileInfo.IconHandle);
+			ShellNativeMethods.SHGetFileInfo(null, ShellNativeMethods.FileAttributeDirectory, ref fileInfo, (uint)Marshal.SizeOf(fileInfo), flags);
 			Icon icon = (Icon)Icon.FromHandle(fileInfo.IconHandle).Clone();
 			IconNativeMethods.DestroyIcon(fileInfo.IconHandle);
 			return icon;
