@@ -44,7 +44,7 @@ namespace App.Records
 
 		public int GetImageIndex(string path)
 		{
-			int count;
+			int index;
 			// A missing file throws even when its extension is already cached.
 			if (!File.Exists(path))
 			{
@@ -56,12 +56,12 @@ namespace App.Records
 			string extension = (string)parts.GetValue(parts.GetUpperBound(0));
 			if (this.extensionIndexes.ContainsKey(extension.ToUpper()))
 			{
-				count = (int)this.extensionIndexes[extension.ToUpper()];
+				index = (int)this.extensionIndexes[extension.ToUpper()];
 			}
 			else
 			{
 				// The index is the first list's count taken before the add.
-				count = ((ImageList)this.imageLists[0]).Images.Count;
+				index = ((ImageList)this.imageLists[0]).Images.Count;
 				if (!this.hasTwoLists)
 				{
 					((ImageList)this.imageLists[0]).Images.Add(IconLoader.GetFileIcon(path, this.iconSize, false));
@@ -71,9 +71,9 @@ namespace App.Records
 					((ImageList)this.imageLists[0]).Images.Add(IconLoader.GetFileIcon(path, IconLoader.IconSize.Large, false));
 					((ImageList)this.imageLists[1]).Images.Add(IconLoader.GetFileIcon(path, IconLoader.IconSize.Small, false));
 				}
-				this.AddExtension(extension.ToUpper(), count);
+				this.AddExtension(extension.ToUpper(), index);
 			}
-			return count;
+			return index;
 		}
 
 		/// <summary>
