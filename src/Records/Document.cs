@@ -189,8 +189,7 @@ namespace App.Records
 		public Node[] VisibleNodes()
 		{
 			ArrayList arrayList = new ArrayList();
-			Node[] array = this.AllNodes();
-			foreach (Node node in array)
+			foreach (Node node in this.AllNodes())
 			{
 				if (node.GetMode()== ResponseMode.Default || node.GetMode()== ResponseMode.Compact)
 				{
@@ -206,8 +205,7 @@ namespace App.Records
 		/// </summary>
 		public string Summary()
 		{
-			Node[] array = this.AllNodes();
-			foreach (Node node in array)
+			foreach (Node node in this.AllNodes())
 			{
 				if (node.GetFeature() == FeatureFlags.Setting3)
 				{
@@ -223,8 +221,7 @@ namespace App.Records
 		/// </summary>
 		public string Description()
 		{
-			Node[] array = this.AllNodes();
-			foreach (Node node in array)
+			foreach (Node node in this.AllNodes())
 			{
 				if (node.GetFeature() == FeatureFlags.Setting5)
 				{
