@@ -5,36 +5,36 @@ namespace App.Records
 	/// </summary>
 	public class LabelSet
 	{
-		private string label1;
+		private string value1;
 
-		private string label2;
+		private string value2;
 
-		private string label3;
+		private string body;
 
-		private string label4;
+		private string subject;
 
 		public string Value1
 		{
-			get { return label1; }
-			set { label1 = value; }
+			get { return value1; }
+			set { value1 = value; }
 		}
 
 		public string Value2
 		{
-			get { return label2; }
-			set { label2 = value; }
+			get { return value2; }
+			set { value2 = value; }
 		}
 
 		public string Body
 		{
-			get { return label3; }
-			set { label3 = value; }
+			get { return body; }
+			set { body = value; }
 		}
 
 		public string Subject
 		{
-			get { return label4; }
-			set { label4 = value; }
+			get { return subject; }
+			set { subject = value; }
 		}
 	}
 }

@@ -6,71 +6,71 @@ namespace App.Records
 	/// </summary>
 	public class TextRecord
 	{
-		private string text1;
+		private string startDate;
 
-		private string text2;
+		private string value2;
 
-		private string text3;
+		private string value3;
 
-		private string text4;
+		private string title;
 
-		private string text5;
+		private string subject;
 
-		private string text6;
+		private string body;
 
-		private string text7;
+		private string value7;
 
-		private string text8;
+		private string dueDate;
 
 		/// <summary>
 		/// Setters store the value as given, including null or empty strings.
 		/// </summary>
 		public string StartDate
 		{
-			get { return text1; }
-			set { text1 = value; }
+			get { return startDate; }
+			set { startDate = value; }
 		}
 
 		public string Value2
 		{
-			get { return text2; }
-			set { text2 = value; }
+			get { return value2; }
+			set { value2 = value; }
 		}
 
 		public string Value3
 		{
-			get { return text3; }
-			set { text3 = value; }
+			get { return value3; }
+			set { value3 = value; }
 		}
 
 		public string Title
 		{
-			get { return text4; }
-			set { text4 = value; }
+			get { return title; }
+			set { title = value; }
 		}
 
 		public string Subject
 		{
-			get { return text5; }
-			set { text5 = value; }
+			get { return subject; }
+			set { subject = value; }
 		}
 
 		public string Body
 		{
-			get { return text6; }
-			set { text6 = value; }
+			get { return body; }
+			set { body = value; }
 		}
 
 		public string Value7
 		{
-			get { return text7; }
-			set { text7 = value; }
+			get { return value7; }
+			set { value7 = value; }
 		}
 
 		public string DueDate
 		{
-			get { return text8; }
-			set { text8 = value; }
+			get { return dueDate; }
+			set { dueDate = value; }
 		}
 	}
 }
