@@ -23,8 +23,8 @@ namespace App.Records
         private string productId;
         private string registryPath;
         private IContainer components;
-        private Label companyLabel;
-        private Label licenseLabel;
+        private Label licenseKeyLabel;
+        private Label userCredentialLabel;
         private TextBox licenseKeyTextBox;
         private TextBox userCredentialTextBox;
         private Button registerButton;
@@ -339,8 +339,8 @@ namespace App.Records
         private void InitializeComponent()
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(ActivationForm));
-            this.companyLabel = new System.Windows.Forms.Label();
-            this.licenseLabel = new System.Windows.Forms.Label();
+            this.licenseKeyLabel = new System.Windows.Forms.Label();
+            this.userCredentialLabel = new System.Windows.Forms.Label();
             this.licenseKeyTextBox = new System.Windows.Forms.TextBox();
             this.userCredentialTextBox = new System.Windows.Forms.TextBox();
             this.registerButton = new System.Windows.Forms.Button();
@@ -348,21 +348,21 @@ namespace App.Records
             this.getKeyNameLinkLabel = new System.Windows.Forms.LinkLabel();
             this.SuspendLayout();
 
-            this.companyLabel.AutoSize = true;
-            this.companyLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.companyLabel.Location = new System.Drawing.Point(14, 27);
-            this.companyLabel.Name = StringTable.GetText19();
-            this.companyLabel.Size = new System.Drawing.Size(110, 17);
-            this.companyLabel.TabIndex = 0;
-            this.companyLabel.Text = StringTable.GetText1341();
+            this.licenseKeyLabel.AutoSize = true;
+            this.licenseKeyLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.licenseKeyLabel.Location = new System.Drawing.Point(14, 27);
+            this.licenseKeyLabel.Name = StringTable.GetText19();
+            this.licenseKeyLabel.Size = new System.Drawing.Size(110, 17);
+            this.licenseKeyLabel.TabIndex = 0;
+            this.licenseKeyLabel.Text = StringTable.GetText1341();
 
-            this.licenseLabel.AutoSize = true;
-            this.licenseLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            this.licenseLabel.Location = new System.Drawing.Point(14, 69);
-            this.licenseLabel.Name = StringTable.GetText30();
-            this.licenseLabel.Size = new System.Drawing.Size(93, 17);
-            this.licenseLabel.TabIndex = 1;
-            this.licenseLabel.Text = StringTable.GetText1342();
+            this.userCredentialLabel.AutoSize = true;
+            this.userCredentialLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            this.userCredentialLabel.Location = new System.Drawing.Point(14, 69);
+            this.userCredentialLabel.Name = StringTable.GetText30();
+            this.userCredentialLabel.Size = new System.Drawing.Size(93, 17);
+            this.userCredentialLabel.TabIndex = 1;
+            this.userCredentialLabel.Text = StringTable.GetText1342();
 
             this.licenseKeyTextBox.Location = new System.Drawing.Point(120, 27);
             this.licenseKeyTextBox.Name = StringTable.GetText22();
@@ -419,8 +419,8 @@ namespace App.Records
             this.Controls.Add(this.registerButton);
             this.Controls.Add(this.userCredentialTextBox);
             this.Controls.Add(this.licenseKeyTextBox);
-            this.Controls.Add(this.licenseLabel);
-            this.Controls.Add(this.companyLabel);
+            this.Controls.Add(this.userCredentialLabel);
+            this.Controls.Add(this.licenseKeyLabel);
 
             this.Icon = ((System.Drawing.Icon)(resources.GetObject(StringTable.GetText23())));
             this.MaximizeBox = false;
