@@ -96,9 +96,9 @@ namespace App.Records
         public BrightIdeasSoftware.FastObjectListView GetEntryList() { return entryList; }
         public void SetEntryList(BrightIdeasSoftware.FastObjectListView value) { entryList = value; }
 
-        private ActivationState translator;
-        public ActivationState GetTranslator() { return translator; }
-        public void SetTranslator(ActivationState value) { translator = value; }
+        private ActivationState activationState;
+        public ActivationState GetActivationState() { return activationState; }
+        public void SetActivationState(ActivationState value) { activationState = value; }
 
         private List<ArchiveNodeData> sourceItems;
         public List<ArchiveNodeData> GetSourceItems() { return sourceItems; }
@@ -152,14 +152,14 @@ namespace App.Records
                     // sets it to the empty text.
                     if (outputFolder == StringTable.GetText2())
                     {
-                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1350(), this.GetTranslator().GetCaption());
+                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1350(), this.GetActivationState().GetCaption());
                         return;
                     }
                     // This only shows a message; the export still starts, and the trial limit is
                     // applied later inside RunExport.
                     if (GetTrialFlag() != StringTable.GetText1351())
                     {
-                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1352(), this.GetTranslator().GetCaption());
+                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1352(), this.GetActivationState().GetCaption());
                     }
 
                     try
@@ -184,7 +184,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, this.GetTranslator().GetCaption());
+                System.Windows.Forms.MessageBox.Show(ex.Message, this.GetActivationState().GetCaption());
             }
 
         }
@@ -961,7 +961,7 @@ namespace App.Records
                             waitPanel.Visible = false;
                             loadingCircle.Active = false;
                             itemStatusLabel.Text = StringTable.GetText1381();
-                            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetTranslator().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
+                            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetActivationState().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
                              } 
 
                 }
@@ -974,7 +974,7 @@ namespace App.Records
                         convertButton.Enabled = true;
                         waitPanel.Visible = false;
                         loadingCircle.Active = false;
-                        System.Windows.Forms.MessageBox.Show(ex.Message, this.GetTranslator().GetCaption());
+                        System.Windows.Forms.MessageBox.Show(ex.Message, this.GetActivationState().GetCaption());
                     }));
                 }
             }
@@ -1944,7 +1944,7 @@ namespace App.Records
             waitPanel.Visible = false;
             loadingCircle.Active = false;
             itemStatusLabel.Text = StringTable.GetText1381();
-            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetTranslator().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
+            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetActivationState().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
         }
 
         /// <summary>

@@ -564,7 +564,7 @@ namespace Ui
 			form.SetWorkingFolder(this.ScratchFolder(Path.Combine("archive", Guid.NewGuid().ToString("N"))));
 			form.SetExtractor(this.extractor);
 			form.SetEntryList(this.archiveList);
-			form.SetTranslator(new ActivationState());
+			form.SetActivationState(new ActivationState());
 			form.SetTrialFlag(this.LicenceFlag);
 			return form;
 		}

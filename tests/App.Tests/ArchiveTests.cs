@@ -145,7 +145,7 @@ namespace App.Tests
 				{
 					// An archive file with no entry list: the run fails at its first step.
 					form.SetArchiveFile(TestFiles.Find("stubs/SevenZip/sample-archive.zip"));
-					form.SetTranslator(new ActivationState());
+					form.SetActivationState(new ActivationState());
 					form.Show();
 					Button run = new Button();
 					run.Click += delegate { form.RunExport(null, null); };
