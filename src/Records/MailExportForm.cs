@@ -82,15 +82,15 @@ namespace App.Records
 
         private List<PstFolderNode> folderEntries;
         public List<PstFolderNode> GetFolderEntries() { return folderEntries; }
-        public void SetArchiveEntries(List<PstFolderNode> value) { folderEntries = value; }
+        public void SetFolderEntries(List<PstFolderNode> value) { folderEntries = value; }
 
         private List<Aspose.Email.Mapi.MapiMessage> messages;
         public List<Aspose.Email.Mapi.MapiMessage> GetMessages() { return messages; }
-        public void SetArchiveEntries(List<Aspose.Email.Mapi.MapiMessage> value) { messages = value; }
+        public void SetMessages(List<Aspose.Email.Mapi.MapiMessage> value) { messages = value; }
 
         private List<int> selectedIndices;
         public List<int> GetSelectedIndices() { return selectedIndices; }
-        public void SetArchiveEntries(List<int> value) { selectedIndices = value; }
+        public void SetSelectedIndices(List<int> value) { selectedIndices = value; }
 
         private BrightIdeasSoftware.FastObjectListView entryList;
         public BrightIdeasSoftware.FastObjectListView GetEntryList() { return entryList; }
@@ -102,11 +102,11 @@ namespace App.Records
 
         private List<ArchiveNodeData> sourceItems;
         public List<ArchiveNodeData> GetSourceItems() { return sourceItems; }
-        public void SetArchiveEntries(List<ArchiveNodeData> value) { sourceItems = value; }
+        public void SetSourceItems(List<ArchiveNodeData> value) { sourceItems = value; }
 
-        private List<ArchiveEntryInfo> extraRecords;
-        public List<ArchiveEntryInfo> GetExtraRecords() { return extraRecords; }
-        public void SetArchiveEntries(List<ArchiveEntryInfo> value) { extraRecords = value; }
+        private List<ArchiveEntryInfo> archiveIndex;
+        public List<ArchiveEntryInfo> GetArchiveIndex() { return archiveIndex; }
+        public void SetArchiveIndex(List<ArchiveEntryInfo> value) { archiveIndex = value; }
 
         private SevenZipExtractor extractor;
         public SevenZipExtractor GetExtractor() { return extractor; }
@@ -1480,8 +1480,8 @@ namespace App.Records
 
 
         /// <summary>
-        /// Selects every entry by index, 0 to Count-1. The SetArchiveEntries overload is chosen by
-        /// argument type, so a List&lt;int&gt; replaces selectedIndices.
+        /// Selects every entry by index, 0 to Count-1. The list replaces selectedIndices through
+        /// SetSelectedIndices.
         /// </summary>
         private void SelectAllRadioButton_CheckedChanged(Object sender, EventArgs e)
         {
@@ -1491,7 +1491,7 @@ namespace App.Records
                 indices.Add(index);
                 index++;
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
         }
 
         private void ManualSelectionRadioButton_CheckedChanged(Object sender, EventArgs e)
@@ -1505,7 +1505,7 @@ namespace App.Records
                 int index = int.Parse(selected.ToString());
                 indices.Add(index);
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
         }
 
         /// <summary>
@@ -1524,11 +1524,11 @@ namespace App.Records
                     index++;
                 }
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
             converter = new MailImport.MailConverter();
             this.converter.SetOutputFolder(this.GetWorkingFolder());
             // The archive's other files go to SetAttachments, the source items to SetExtraItems.
-            this.converter.SetAttachments(this.GetExtraRecords());
+            this.converter.SetAttachments(this.GetArchiveIndex());
             this.converter.SetExtraItems(this.GetSourceItems());
             this.converter.SetExtractor(this.GetExtractor());
         }
@@ -1541,7 +1541,7 @@ namespace App.Records
                 int index = int.Parse(item.Index().ToString());
                 indices.Add(index);
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
         }
 
         protected override void Dispose(bool disposing)

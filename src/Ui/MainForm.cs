@@ -556,7 +556,7 @@ namespace Ui
 			MailExportForm form = new MailExportForm();
 			form.SetArchiveFile(this.archivePath);
 			form.SetArchiveEntries((List<ArchiveFileInfo>)node.Tag);
-			form.SetArchiveEntries(this.archiveIndex);
+			form.SetArchiveIndex(this.archiveIndex);
 			form.SetOutputName(Path.GetFileNameWithoutExtension(this.archivePath));
 			// The folder's path in the archive (the root: the archive's name), split by the form on the system separator.
 			form.SetInputPath(node.Parent == null ? form.GetOutputName() : node.FullPath.Substring(node.FullPath.IndexOf(this.archiveTree.PathSeparator) + 1));

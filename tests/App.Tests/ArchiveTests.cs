@@ -66,7 +66,7 @@ namespace App.Tests
 					// The converter as the form's Load sets it up.
 					MailConverter converter = new MailConverter();
 					converter.SetOutputFolder(exportForm.GetWorkingFolder());
-					converter.SetAttachments(exportForm.GetExtraRecords());
+					converter.SetAttachments(exportForm.GetArchiveIndex());
 					converter.SetExtractor(exportForm.GetExtractor());
 					string extracted = Path.Combine(exportForm.GetWorkingFolder(), "Mailbox", "Inbox", "Files", "report.txt");
 					Assert.Equal(exportForm.GetWorkingFolder(), converter.ExtractAttachment("report.txt", Path.Combine("Mailbox", "Files", "report.txt"), converter.GetAttachments()));
