@@ -23,7 +23,7 @@ namespace MailImport
 
         private List<ArchiveNodeData> extraItems;
 
-        private List<ArchiveEntryInfo> attachments;
+        private List<ArchiveEntryInfo> archiveIndex;
 
         private static string timePattern;
 
@@ -59,14 +59,14 @@ namespace MailImport
             extraItems = value;
         }
 
-        public List<ArchiveEntryInfo> GetAttachments()
+        public List<ArchiveEntryInfo> GetArchiveIndex()
         {
-            return attachments;
+            return archiveIndex;
         }
 
-        public void SetAttachments(List<ArchiveEntryInfo> value)
+        public void SetArchiveIndex(List<ArchiveEntryInfo> value)
         {
-            attachments = value;
+            archiveIndex = value;
         }
 
         public MapiNote ToMapiNote(LabelSet note)
@@ -681,7 +681,7 @@ namespace MailImport
                                 sourceName = DecodeText(attribute.Value.ToString());
                             }
                         }
-                        extractedPath = ExtractAttachment(attachmentName, sourceName, GetAttachments());
+                        extractedPath = ExtractAttachment(attachmentName, sourceName, GetArchiveIndex());
                         if (!File.Exists(extractedPath))
                         {
                             continue;
@@ -2258,7 +2258,7 @@ namespace MailImport
                                 sourceName = DecodeText(attribute.Value.ToString());
                             }
                         }
-                        attachmentPath = ExtractAttachment(attachmentName, sourceName, GetAttachments());
+                        attachmentPath = ExtractAttachment(attachmentName, sourceName, GetArchiveIndex());
                         group.SetFilePath(attachmentPath);
                         group.SetFileName(attachmentName);
                     }

@@ -1527,8 +1527,8 @@ namespace App.Records
             SetSelectedIndices(indices);
             converter = new MailImport.MailConverter();
             this.converter.SetOutputFolder(this.GetWorkingFolder());
-            // The archive's other files go to SetAttachments, the source items to SetExtraItems.
-            this.converter.SetAttachments(this.GetArchiveIndex());
+            // The archive's index goes to SetArchiveIndex, the source items to SetExtraItems.
+            this.converter.SetArchiveIndex(this.GetArchiveIndex());
             this.converter.SetExtraItems(this.GetSourceItems());
             this.converter.SetExtractor(this.GetExtractor());
         }

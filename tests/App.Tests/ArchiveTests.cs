@@ -66,12 +66,12 @@ namespace App.Tests
 					// The converter as the form's Load sets it up.
 					MailConverter converter = new MailConverter();
 					converter.SetOutputFolder(exportForm.GetWorkingFolder());
-					converter.SetAttachments(exportForm.GetArchiveIndex());
+					converter.SetArchiveIndex(exportForm.GetArchiveIndex());
 					converter.SetExtractor(exportForm.GetExtractor());
 					string extracted = Path.Combine(exportForm.GetWorkingFolder(), "Mailbox", "Inbox", "Files", "report.txt");
-					Assert.Equal(exportForm.GetWorkingFolder(), converter.ExtractAttachment("report.txt", Path.Combine("Mailbox", "Files", "report.txt"), converter.GetAttachments()));
+					Assert.Equal(exportForm.GetWorkingFolder(), converter.ExtractAttachment("report.txt", Path.Combine("Mailbox", "Files", "report.txt"), converter.GetArchiveIndex()));
 					Assert.False(File.Exists(extracted));
-					converter.ExtractAttachment("report.txt", Path.Combine("Mailbox", "Inbox", "Files", "report.txt"), converter.GetAttachments());
+					converter.ExtractAttachment("report.txt", Path.Combine("Mailbox", "Inbox", "Files", "report.txt"), converter.GetArchiveIndex());
 					Assert.StartsWith("Quarterly report", File.ReadAllText(extracted));
 					Directory.Delete(exportForm.GetWorkingFolder(), true);
 				}
