@@ -493,18 +493,18 @@ namespace MailImport
             return mapiContact;
         }
 
-        private string BuildMessageFile(string path, List<AddressRecord> firstAddresses, List<AddressRecord> secondAddresses, List<AddressRecord> thirdAddresses, List<AddressRecord> fourthAddresses, string dateText, string subject)
+        private string BuildMessageFile(string path, List<AddressRecord> fromAddresses, List<AddressRecord> toAddresses, List<AddressRecord> bccAddresses, List<AddressRecord> ccAddresses, string dateText, string subject)
         {
             try
             {
                 Document document = new Document();
                 Node builder = document.Root();
                 builder.From = new AddressList();
-                if (firstAddresses != null)
+                if (fromAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in firstAddresses)
+                        foreach (AddressRecord address in fromAddresses)
                         {
                             if (address != null)
                             {
@@ -517,11 +517,11 @@ namespace MailImport
                     }
                 }
                 builder.To = new AddressList();
-                if (secondAddresses != null)
+                if (toAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in secondAddresses)
+                        foreach (AddressRecord address in toAddresses)
                         {
                             if (address != null)
                             {
@@ -534,11 +534,11 @@ namespace MailImport
                     }
                 }
                 builder.Bcc = new AddressList();
-                if (thirdAddresses != null)
+                if (bccAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in thirdAddresses)
+                        foreach (AddressRecord address in bccAddresses)
                         {
                             if (address != null)
                             {
@@ -551,11 +551,11 @@ namespace MailImport
                     }
                 }
                 builder.Cc = new AddressList();
-                if (fourthAddresses != null)
+                if (ccAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in fourthAddresses)
+                        foreach (AddressRecord address in ccAddresses)
                         {
                             if (address != null)
                             {
