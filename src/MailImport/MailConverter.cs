@@ -623,7 +623,7 @@ namespace MailImport
                         {
                             try
                             {
-                                _ = DeleteDirectory(directory, recursive);
+                                DeleteDirectory(directory, recursive);
                             }
                             catch
                             {
@@ -659,7 +659,7 @@ namespace MailImport
         public MapiMessage ToMapiMessage(MessageRecord message)
         {
             string messagePath = GetOutputFolder() + StringTable.GetText185() + CreateRandomName() + StringTable.GetText182();
-            _ = BuildMessageFile(messagePath, message.GetProperties().GetAddresses1(), message.GetProperties().GetAddresses2(), message.GetProperties().GetAddresses4(), message.GetProperties().GetAddresses3(), message.GetProperties().GetDateText(), message.GetProperties().GetSubject());
+            BuildMessageFile(messagePath, message.GetProperties().GetAddresses1(), message.GetProperties().GetAddresses2(), message.GetProperties().GetAddresses4(), message.GetProperties().GetAddresses3(), message.GetProperties().GetDateText(), message.GetProperties().GetSubject());
             MailMessage mailMessage = MailMessage.Load(messagePath);
             if (message.GetProperties().GetAttachments() != null && message.GetProperties().GetAttachments().Count > 0)
             {
@@ -695,7 +695,7 @@ namespace MailImport
                     }
                     catch (Exception ex)
                     {
-                        _ = MessageBox.Show(ex.Message);
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -2207,7 +2207,7 @@ namespace MailImport
                 try
                 {
                     string directoryName = GetOutputFolder() + StringTable.GetText1289();
-                    _ = Directory.CreateDirectory(directoryName);
+                    Directory.CreateDirectory(directoryName);
                     string filePath = directoryName + Path.GetFileName(entryPath);
                     if (!File.Exists(filePath))
                     {
@@ -2264,7 +2264,7 @@ namespace MailImport
                     }
                     catch (Exception ex)
                     {
-                        _ = MessageBox.Show(ex.Message);
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
