@@ -672,11 +672,11 @@ namespace MailImport
                         string extractedPath = StringTable.GetText2();
                         foreach (AttributeRecord attribute in group.GetAttributes())
                         {
-                            if (attribute.Name.ToLower().ToString() == StringTable.GetText1104())
+                            if (attribute.Name.ToLower() == StringTable.GetText1104())
                             {
                                 attachmentName = attribute.Value.ToString();
                             }
-                            else if (attribute.Name.ToLower().ToString() == StringTable.GetText1105())
+                            else if (attribute.Name.ToLower() == StringTable.GetText1105())
                             {
                                 sourceName = DecodeText(attribute.Value.ToString());
                             }
@@ -2249,11 +2249,11 @@ namespace MailImport
                         string attachmentPath = StringTable.GetText2();
                         foreach (AttributeRecord attribute in group.GetAttributes())
                         {
-                            if (attribute.Name.ToLower().ToString() == StringTable.GetText1104())
+                            if (attribute.Name.ToLower() == StringTable.GetText1104())
                             {
                                 attachmentName = attribute.Value.ToString();
                             }
-                            else if (attribute.Name.ToLower().ToString() == StringTable.GetText1105())
+                            else if (attribute.Name.ToLower() == StringTable.GetText1105())
                             {
                                 sourceName = DecodeText(attribute.Value.ToString());
                             }
