@@ -241,7 +241,7 @@ namespace App.Records
                                     // that does FindOrCreateFolder locate the same path in the PST
                                     // file.
                                     ResolveFolderPath(status.Path, StringTable.GetText2());
-                                    currentFolder = FindOrCreateFolder(status.Path.ToString());
+                                    currentFolder = FindOrCreateFolder(status.Path);
                                     try
                                     {
                                         ProgressState progress = new ProgressState();
@@ -1325,7 +1325,7 @@ namespace App.Records
                 return StringTable.GetText1389();
             else
             {
-                Object[] values = (Object[])value; value.GetType();
+                Object[] values = (Object[])value;
                 return values[0].ToString(); 
             }
         }
@@ -1500,7 +1500,7 @@ namespace App.Records
 
             // Indices come from the list view's selection at the moment this radio button changes.
             // Selecting rows afterwards does not update the list.
-            foreach (Object selected in ((System.Windows.Forms.ListView) GetEntryList()).SelectedIndices)
+            foreach (Object selected in GetEntryList().SelectedIndices)
             {
                 int index = int.Parse(selected.ToString());
                 indices.Add(index);
@@ -1536,9 +1536,9 @@ namespace App.Records
         private void CheckedSelectionRadioButton_CheckedChanged(Object sender, EventArgs e)
         {
             List<int> indices = new List<int>();
-            foreach (ArchiveItem item in ((BrightIdeasSoftware.ObjectListView)GetEntryList()).CheckedObjects)
+            foreach (ArchiveItem item in GetEntryList().CheckedObjects)
             {
-                int index = int.Parse(item.Index().ToString());
+                int index = item.Index();
                 indices.Add(index);
             }
             SetSelectedIndices(indices);
