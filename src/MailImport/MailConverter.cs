@@ -498,8 +498,8 @@ namespace MailImport
             try
             {
                 Document document = new Document();
-                Node builder = document.Root();
-                builder.From = new AddressList();
+                Node root = document.Root();
+                root.From = new AddressList();
                 if (fromAddresses != null)
                 {
                     try
@@ -508,7 +508,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.From.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.From.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -516,7 +516,7 @@ namespace MailImport
                     {
                     }
                 }
-                builder.To = new AddressList();
+                root.To = new AddressList();
                 if (toAddresses != null)
                 {
                     try
@@ -525,7 +525,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.To.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.To.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -533,7 +533,7 @@ namespace MailImport
                     {
                     }
                 }
-                builder.Bcc = new AddressList();
+                root.Bcc = new AddressList();
                 if (bccAddresses != null)
                 {
                     try
@@ -542,7 +542,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.Bcc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.Bcc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -550,7 +550,7 @@ namespace MailImport
                     {
                     }
                 }
-                builder.Cc = new AddressList();
+                root.Cc = new AddressList();
                 if (ccAddresses != null)
                 {
                     try
@@ -559,7 +559,7 @@ namespace MailImport
                         {
                             if (address != null)
                             {
-                                builder.Cc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.Cc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -571,7 +571,7 @@ namespace MailImport
                 {
                     try
                     {
-                        builder.Date = DateTime.Parse(dateText);
+                        root.Date = DateTime.Parse(dateText);
                     }
                     catch
                     {
@@ -579,7 +579,7 @@ namespace MailImport
                 }
                 if (subject != null)
                 {
-                    builder.Subject = subject;
+                    root.Subject = subject;
                 }
                 document.SaveToFile(path);
             }
