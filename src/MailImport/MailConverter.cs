@@ -23,7 +23,7 @@ namespace MailImport
 
         private List<ArchiveNodeData> extraItems;
 
-        private List<ArchiveEntryInfo> attachments;
+        private List<ArchiveEntryInfo> archiveIndex;
 
         private static string timePattern;
 
@@ -59,14 +59,14 @@ namespace MailImport
             extraItems = value;
         }
 
-        public List<ArchiveEntryInfo> GetAttachments()
+        public List<ArchiveEntryInfo> GetArchiveIndex()
         {
-            return attachments;
+            return archiveIndex;
         }
 
-        public void SetAttachments(List<ArchiveEntryInfo> value)
+        public void SetArchiveIndex(List<ArchiveEntryInfo> value)
         {
-            attachments = value;
+            archiveIndex = value;
         }
 
         public MapiNote ToMapiNote(LabelSet note)
@@ -493,22 +493,22 @@ namespace MailImport
             return mapiContact;
         }
 
-        private string BuildMessageFile(string path, List<AddressRecord> firstAddresses, List<AddressRecord> secondAddresses, List<AddressRecord> thirdAddresses, List<AddressRecord> fourthAddresses, string dateText, string subject)
+        private string BuildMessageFile(string path, List<AddressRecord> fromAddresses, List<AddressRecord> toAddresses, List<AddressRecord> bccAddresses, List<AddressRecord> ccAddresses, string dateText, string subject)
         {
             try
             {
                 Document document = new Document();
-                Node builder = document.Root();
-                builder.From = new AddressList();
-                if (firstAddresses != null)
+                Node root = document.Root();
+                root.From = new AddressList();
+                if (fromAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in firstAddresses)
+                        foreach (AddressRecord address in fromAddresses)
                         {
                             if (address != null)
                             {
-                                builder.From.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.From.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -516,16 +516,16 @@ namespace MailImport
                     {
                     }
                 }
-                builder.To = new AddressList();
-                if (secondAddresses != null)
+                root.To = new AddressList();
+                if (toAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in secondAddresses)
+                        foreach (AddressRecord address in toAddresses)
                         {
                             if (address != null)
                             {
-                                builder.To.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.To.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -533,16 +533,16 @@ namespace MailImport
                     {
                     }
                 }
-                builder.Bcc = new AddressList();
-                if (thirdAddresses != null)
+                root.Bcc = new AddressList();
+                if (bccAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in thirdAddresses)
+                        foreach (AddressRecord address in bccAddresses)
                         {
                             if (address != null)
                             {
-                                builder.Bcc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.Bcc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -550,16 +550,16 @@ namespace MailImport
                     {
                     }
                 }
-                builder.Cc = new AddressList();
-                if (fourthAddresses != null)
+                root.Cc = new AddressList();
+                if (ccAddresses != null)
                 {
                     try
                     {
-                        foreach (AddressRecord address in fourthAddresses)
+                        foreach (AddressRecord address in ccAddresses)
                         {
                             if (address != null)
                             {
-                                builder.Cc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
+                                root.Cc.Add(new MailboxAddress(address.DisplayName, address.EmailAddress));
                             }
                         }
                     }
@@ -571,7 +571,7 @@ namespace MailImport
                 {
                     try
                     {
-                        builder.Date = DateTime.Parse(dateText);
+                        root.Date = DateTime.Parse(dateText);
                     }
                     catch
                     {
@@ -579,7 +579,7 @@ namespace MailImport
                 }
                 if (subject != null)
                 {
-                    builder.Subject = subject;
+                    root.Subject = subject;
                 }
                 document.SaveToFile(path);
             }
@@ -623,7 +623,7 @@ namespace MailImport
                         {
                             try
                             {
-                                _ = DeleteDirectory(directory, recursive);
+                                DeleteDirectory(directory, recursive);
                             }
                             catch
                             {
@@ -659,7 +659,7 @@ namespace MailImport
         public MapiMessage ToMapiMessage(MessageRecord message)
         {
             string messagePath = GetOutputFolder() + StringTable.GetText185() + CreateRandomName() + StringTable.GetText182();
-            _ = BuildMessageFile(messagePath, message.GetProperties().GetAddresses1(), message.GetProperties().GetAddresses2(), message.GetProperties().GetAddresses4(), message.GetProperties().GetAddresses3(), message.GetProperties().GetDateText(), message.GetProperties().GetSubject());
+            BuildMessageFile(messagePath, message.GetProperties().GetAddresses1(), message.GetProperties().GetAddresses2(), message.GetProperties().GetAddresses4(), message.GetProperties().GetAddresses3(), message.GetProperties().GetDateText(), message.GetProperties().GetSubject());
             MailMessage mailMessage = MailMessage.Load(messagePath);
             if (message.GetProperties().GetAttachments() != null && message.GetProperties().GetAttachments().Count > 0)
             {
@@ -672,16 +672,16 @@ namespace MailImport
                         string extractedPath = StringTable.GetText2();
                         foreach (AttributeRecord attribute in group.GetAttributes())
                         {
-                            if (attribute.Name.ToLower().ToString() == StringTable.GetText1104())
+                            if (attribute.Name.ToLower() == StringTable.GetText1104())
                             {
                                 attachmentName = attribute.Value.ToString();
                             }
-                            else if (attribute.Name.ToLower().ToString() == StringTable.GetText1105())
+                            else if (attribute.Name.ToLower() == StringTable.GetText1105())
                             {
                                 sourceName = DecodeText(attribute.Value.ToString());
                             }
                         }
-                        extractedPath = ExtractAttachment(attachmentName, sourceName, GetAttachments());
+                        extractedPath = ExtractAttachment(attachmentName, sourceName, GetArchiveIndex());
                         if (!File.Exists(extractedPath))
                         {
                             continue;
@@ -695,7 +695,7 @@ namespace MailImport
                     }
                     catch (Exception ex)
                     {
-                        _ = MessageBox.Show(ex.Message);
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }
@@ -2207,7 +2207,7 @@ namespace MailImport
                 try
                 {
                     string directoryName = GetOutputFolder() + StringTable.GetText1289();
-                    _ = Directory.CreateDirectory(directoryName);
+                    Directory.CreateDirectory(directoryName);
                     string filePath = directoryName + Path.GetFileName(entryPath);
                     if (!File.Exists(filePath))
                     {
@@ -2249,22 +2249,22 @@ namespace MailImport
                         string attachmentPath = StringTable.GetText2();
                         foreach (AttributeRecord attribute in group.GetAttributes())
                         {
-                            if (attribute.Name.ToLower().ToString() == StringTable.GetText1104())
+                            if (attribute.Name.ToLower() == StringTable.GetText1104())
                             {
                                 attachmentName = attribute.Value.ToString();
                             }
-                            else if (attribute.Name.ToLower().ToString() == StringTable.GetText1105())
+                            else if (attribute.Name.ToLower() == StringTable.GetText1105())
                             {
                                 sourceName = DecodeText(attribute.Value.ToString());
                             }
                         }
-                        attachmentPath = ExtractAttachment(attachmentName, sourceName, GetAttachments());
+                        attachmentPath = ExtractAttachment(attachmentName, sourceName, GetArchiveIndex());
                         group.SetFilePath(attachmentPath);
                         group.SetFileName(attachmentName);
                     }
                     catch (Exception ex)
                     {
-                        _ = MessageBox.Show(ex.Message);
+                        MessageBox.Show(ex.Message);
                     }
                 }
             }

@@ -82,31 +82,31 @@ namespace App.Records
 
         private List<PstFolderNode> folderEntries;
         public List<PstFolderNode> GetFolderEntries() { return folderEntries; }
-        public void SetArchiveEntries(List<PstFolderNode> value) { folderEntries = value; }
+        public void SetFolderEntries(List<PstFolderNode> value) { folderEntries = value; }
 
         private List<Aspose.Email.Mapi.MapiMessage> messages;
         public List<Aspose.Email.Mapi.MapiMessage> GetMessages() { return messages; }
-        public void SetArchiveEntries(List<Aspose.Email.Mapi.MapiMessage> value) { messages = value; }
+        public void SetMessages(List<Aspose.Email.Mapi.MapiMessage> value) { messages = value; }
 
         private List<int> selectedIndices;
         public List<int> GetSelectedIndices() { return selectedIndices; }
-        public void SetArchiveEntries(List<int> value) { selectedIndices = value; }
+        public void SetSelectedIndices(List<int> value) { selectedIndices = value; }
 
         private BrightIdeasSoftware.FastObjectListView entryList;
         public BrightIdeasSoftware.FastObjectListView GetEntryList() { return entryList; }
         public void SetEntryList(BrightIdeasSoftware.FastObjectListView value) { entryList = value; }
 
-        private ActivationState translator;
-        public ActivationState GetTranslator() { return translator; }
-        public void SetTranslator(ActivationState value) { translator = value; }
+        private ActivationState activationState;
+        public ActivationState GetActivationState() { return activationState; }
+        public void SetActivationState(ActivationState value) { activationState = value; }
 
         private List<ArchiveNodeData> sourceItems;
         public List<ArchiveNodeData> GetSourceItems() { return sourceItems; }
-        public void SetArchiveEntries(List<ArchiveNodeData> value) { sourceItems = value; }
+        public void SetSourceItems(List<ArchiveNodeData> value) { sourceItems = value; }
 
-        private List<ArchiveEntryInfo> extraRecords;
-        public List<ArchiveEntryInfo> GetExtraRecords() { return extraRecords; }
-        public void SetArchiveEntries(List<ArchiveEntryInfo> value) { extraRecords = value; }
+        private List<ArchiveEntryInfo> archiveIndex;
+        public List<ArchiveEntryInfo> GetArchiveIndex() { return archiveIndex; }
+        public void SetArchiveIndex(List<ArchiveEntryInfo> value) { archiveIndex = value; }
 
         private SevenZipExtractor extractor;
         public SevenZipExtractor GetExtractor() { return extractor; }
@@ -152,14 +152,14 @@ namespace App.Records
                     // sets it to the empty text.
                     if (outputFolder == StringTable.GetText2())
                     {
-                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1350(), this.GetTranslator().GetCaption());
+                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1350(), this.GetActivationState().GetCaption());
                         return;
                     }
                     // This only shows a message; the export still starts, and the trial limit is
                     // applied later inside RunExport.
                     if (GetTrialFlag() != StringTable.GetText1351())
                     {
-                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1352(), this.GetTranslator().GetCaption());
+                        System.Windows.Forms.MessageBox.Show(StringTable.GetText1352(), this.GetActivationState().GetCaption());
                     }
 
                     try
@@ -184,7 +184,7 @@ namespace App.Records
             }
             catch (Exception ex)
             {
-                System.Windows.Forms.MessageBox.Show(ex.Message, this.GetTranslator().GetCaption());
+                System.Windows.Forms.MessageBox.Show(ex.Message, this.GetActivationState().GetCaption());
             }
 
         }
@@ -241,7 +241,7 @@ namespace App.Records
                                     // that does FindOrCreateFolder locate the same path in the PST
                                     // file.
                                     ResolveFolderPath(status.Path, StringTable.GetText2());
-                                    currentFolder = FindOrCreateFolder(status.Path.ToString());
+                                    currentFolder = FindOrCreateFolder(status.Path);
                                     try
                                     {
                                         ProgressState progress = new ProgressState();
@@ -961,7 +961,7 @@ namespace App.Records
                             waitPanel.Visible = false;
                             loadingCircle.Active = false;
                             itemStatusLabel.Text = StringTable.GetText1381();
-                            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetTranslator().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
+                            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetActivationState().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
                              } 
 
                 }
@@ -974,7 +974,7 @@ namespace App.Records
                         convertButton.Enabled = true;
                         waitPanel.Visible = false;
                         loadingCircle.Active = false;
-                        System.Windows.Forms.MessageBox.Show(ex.Message, this.GetTranslator().GetCaption());
+                        System.Windows.Forms.MessageBox.Show(ex.Message, this.GetActivationState().GetCaption());
                     }));
                 }
             }
@@ -1325,7 +1325,7 @@ namespace App.Records
                 return StringTable.GetText1389();
             else
             {
-                Object[] values = (Object[])value; value.GetType();
+                Object[] values = (Object[])value;
                 return values[0].ToString(); 
             }
         }
@@ -1480,8 +1480,8 @@ namespace App.Records
 
 
         /// <summary>
-        /// Selects every entry by index, 0 to Count-1. The SetArchiveEntries overload is chosen by
-        /// argument type, so a List&lt;int&gt; replaces selectedIndices.
+        /// Selects every entry by index, 0 to Count-1. The list replaces selectedIndices through
+        /// SetSelectedIndices.
         /// </summary>
         private void SelectAllRadioButton_CheckedChanged(Object sender, EventArgs e)
         {
@@ -1491,7 +1491,7 @@ namespace App.Records
                 indices.Add(index);
                 index++;
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
         }
 
         private void ManualSelectionRadioButton_CheckedChanged(Object sender, EventArgs e)
@@ -1500,12 +1500,12 @@ namespace App.Records
 
             // Indices come from the list view's selection at the moment this radio button changes.
             // Selecting rows afterwards does not update the list.
-            foreach (Object selected in ((System.Windows.Forms.ListView) GetEntryList()).SelectedIndices)
+            foreach (Object selected in GetEntryList().SelectedIndices)
             {
                 int index = int.Parse(selected.ToString());
                 indices.Add(index);
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
         }
 
         /// <summary>
@@ -1524,11 +1524,11 @@ namespace App.Records
                     index++;
                 }
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
             converter = new MailImport.MailConverter();
             this.converter.SetOutputFolder(this.GetWorkingFolder());
-            // The archive's other files go to SetAttachments, the source items to SetExtraItems.
-            this.converter.SetAttachments(this.GetExtraRecords());
+            // The archive's index goes to SetArchiveIndex, the source items to SetExtraItems.
+            this.converter.SetArchiveIndex(this.GetArchiveIndex());
             this.converter.SetExtraItems(this.GetSourceItems());
             this.converter.SetExtractor(this.GetExtractor());
         }
@@ -1536,12 +1536,12 @@ namespace App.Records
         private void CheckedSelectionRadioButton_CheckedChanged(Object sender, EventArgs e)
         {
             List<int> indices = new List<int>();
-            foreach (ArchiveItem item in ((BrightIdeasSoftware.ObjectListView)GetEntryList()).CheckedObjects)
+            foreach (ArchiveItem item in GetEntryList().CheckedObjects)
             {
-                int index = int.Parse(item.Index().ToString());
+                int index = item.Index();
                 indices.Add(index);
             }
-            SetArchiveEntries(indices);
+            SetSelectedIndices(indices);
         }
 
         protected override void Dispose(bool disposing)
@@ -1944,7 +1944,7 @@ namespace App.Records
             waitPanel.Visible = false;
             loadingCircle.Active = false;
             itemStatusLabel.Text = StringTable.GetText1381();
-            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetTranslator().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
+            System.Windows.Forms.MessageBox.Show(StringTable.GetText1381(), this.GetActivationState().GetCaption()); System.Diagnostics.Process.Start(outputFolder);
         }
 
         /// <summary>
