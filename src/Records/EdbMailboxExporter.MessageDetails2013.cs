@@ -23,9 +23,9 @@ namespace App.Records
             string body = null;
             // These locals start empty and are filled one at a time. Each extraction below runs
             // only while its target is still empty, so the first match found wins.
-            string arr_clndStart = StringTable.GetText2();
-            string arr_clndEnd = StringTable.GetText2();
-            string task_subject = StringTable.GetText2();
+            string attachmentData = StringTable.GetText2();
+            string fullName = StringTable.GetText2();
+            string appointmentSubject = StringTable.GetText2();
             string timezone = StringTable.GetText2();
             string clnd_location = StringTable.GetText2();
             string created = StringTable.GetText2();
@@ -36,22 +36,22 @@ namespace App.Records
 
             if (header != null)
             {
-                List<ColumnInfo> MESSAGE_2013_2016_2019_COLUMN = null;
+                List<ColumnInfo> columns = null;
                 // The table name is a fixed prefix plus the folder's own table name, so every
                 // folder has its own message table.
-                string tbl = StringTable.GetText546() + folder.table_name;
+                string tableName = StringTable.GetText546() + folder.table_name;
                 // Checks that the table exists before reading its columns. A folder without a
                 // table leaves message_info empty instead of throwing.
-                if (FindTableInfo(tbl, StringTable.GetText2()) != null)
+                if (FindTableInfo(tableName, StringTable.GetText2()) != null)
                 {
                     // The column list is one comma-separated constant. Adding or renaming a column
                     // there changes which keys ReadRowValue can find below.
-                    MESSAGE_2013_2016_2019_COLUMN = GetTableColumns(tbl, dramezo.DatabaseHeaderInfo.MESSAGE_2013_2016_2019_COLUMN.Split(','));
-                    if (MESSAGE_2013_2016_2019_COLUMN != null)
+                    columns = GetTableColumns(tableName, dramezo.DatabaseHeaderInfo.MESSAGE_2013_2016_2019_COLUMN.Split(','));
+                    if (columns != null)
                     {
                         // Seeks rows by the header's message id, so only that message's row is
                         // read.
-                        Esedb_Data_Rows rows = SeekRows(tbl, MESSAGE_2013_2016_2019_COLUMN, true, StringTable.GetText547(), header.message_header_id);
+                        Esedb_Data_Rows rows = SeekRows(tableName, columns, true, StringTable.GetText547(), header.message_header_id);
                         if (rows != null)
                         {
                             List<Hashtable> row = rows.Rows;
@@ -84,10 +84,8 @@ namespace App.Records
                                 // as none.
                                 if (header.message_hasattachment != null && header.message_hasattachment.ToLower() == StringTable.GetText552())
                                 {
-                                    // The attachment column is read into arr_clndStart, a variable
-                                    // that is reused. Its name does not describe this value.
-                                    arr_clndStart = ReadRowValue(StringTable.GetText553(), row);
-                                    if (!string.IsNullOrEmpty(arr_clndStart))
+                                    attachmentData = ReadRowValue(StringTable.GetText553(), row);
+                                    if (!string.IsNullOrEmpty(attachmentData))
                                     {
                                         List<clsAttachment> attachments = new List<clsAttachment>();
                                         // The message_attachments check is always true on a
@@ -101,16 +99,16 @@ namespace App.Records
                                             // follow from offset 6. Values of 10 characters or
                                             // fewer are skipped, so the substrings below stay
                                             // within bounds.
-                                            if (arr_clndStart.Length > 10)
+                                            if (attachmentData.Length > 10)
                                             {
-                                                string attCount = arr_clndStart.Substring(4, 2);
+                                                string attCount = attachmentData.Substring(4, 2);
                                                 if(!string.IsNullOrEmpty(attCount))
                                                 {
                                                     // The two characters are the count's byte in hex.
                                                     int attCnt = int.Parse(attCount, NumberStyles.HexNumber);
                                                     if (attCnt > 0)
                                                     {
-                                                        string attachment_id = arr_clndStart.Substring(6);
+                                                        string attachment_id = attachmentData.Substring(6);
                                                         // The id region is split into attCnt blocks of equal
                                                         // width. For example, 60 characters and a count of 3
                                                         // give r = 20. Any remainder at the end is dropped.
@@ -320,14 +318,14 @@ namespace App.Records
                                         modified = header.message_date;
                                     }
 
-                                    task_subject = header.message_subject;                                    
+                                    appointmentSubject = header.message_subject;                                    
                                     clsAppointment appointment_info = new clsAppointment();
 
                                     appointment_info.appointment_timezone = timezone;                                    
                                     appointment_info.appointment_location = clnd_location;
                                     appointment_info.appointment_start = created;
                                     appointment_info.appointment_end = modified;                                    
-                                    appointment_info.appointment_subject = task_subject;
+                                    appointment_info.appointment_subject = appointmentSubject;
                                     message_info.calendar = appointment_info;
                                 }
 
@@ -452,10 +450,10 @@ namespace App.Records
                                     // Contact parsing works on the binary blob. Three hex
                                     // sequences are first rewritten to one common value, before
                                     // decoding, so that they all split or match alike.
-                                    string Cont_Bina = ReadRowValue(StringTable.GetText555(), row);
-                                    Cont_Bina = Cont_Bina.Replace(StringTable.GetText566(), StringTable.GetText567()).Replace(StringTable.GetText568(), StringTable.GetText567()).Replace(StringTable.GetText569(), StringTable.GetText567());
+                                    string contactBinary = ReadRowValue(StringTable.GetText555(), row);
+                                    contactBinary = contactBinary.Replace(StringTable.GetText566(), StringTable.GetText567()).Replace(StringTable.GetText568(), StringTable.GetText567()).Replace(StringTable.GetText569(), StringTable.GetText567());
                                     int dbl_count = 0;
-                                    string[] strArr = HexToUtf8(Cont_Bina).Replace(StringTable.GetText399(), StringTable.GetText2()).Split(new string[]
+                                    string[] strArr = HexToUtf8(contactBinary).Replace(StringTable.GetText399(), StringTable.GetText2()).Split(new string[]
                                     {
                                         StringTable.GetText570(),
                                         StringTable.GetText557()
@@ -520,21 +518,21 @@ namespace App.Records
                                                     else if (email.Contains(StringTable.GetText326()))
                                                     {                                                        
                                                         // Later pieces carry the full name. It is kept in
-                                                        // arr_clndEnd, which ends up in fullname and
+                                                        // fullName, which ends up in fullname and
                                                         // display_as, and a later piece overwrites an
                                                         // earlier one.
-                                                        arr_clndEnd = ExtractBetween2(email, StringTable.GetText573(), StringTable.GetText2());
-                                                        if (string.IsNullOrEmpty(arr_clndEnd))
+                                                        fullName = ExtractBetween2(email, StringTable.GetText573(), StringTable.GetText2());
+                                                        if (string.IsNullOrEmpty(fullName))
                                                         {
-                                                            arr_clndEnd = ExtractBetween2(email, StringTable.GetText326(), StringTable.GetText2());
+                                                            fullName = ExtractBetween2(email, StringTable.GetText326(), StringTable.GetText2());
                                                         }
-                                                        if (!string.IsNullOrEmpty(arr_clndEnd))
+                                                        if (!string.IsNullOrEmpty(fullName))
                                                         {
-                                                            arr_clndEnd = arr_clndEnd.Replace(StringTable.GetText574(), StringTable.GetText2());
-                                                            arr_clndEnd = arr_clndEnd.Replace(StringTable.GetText575(), StringTable.GetText2());
+                                                            fullName = fullName.Replace(StringTable.GetText574(), StringTable.GetText2());
+                                                            fullName = fullName.Replace(StringTable.GetText575(), StringTable.GetText2());
                                                             // Trailing 'Q' characters are trimmed from the name
                                                             // as they stand in the text.
-                                                            arr_clndEnd = arr_clndEnd.TrimEnd('Q');
+                                                            fullName = fullName.TrimEnd('Q');
                                                         }
                                                     }
                                                 }
@@ -961,7 +959,7 @@ namespace App.Records
                                                     for (int j = 1; j < strEmail2.Count(); j++)
                                                     {
                                                         string email = strEmail2[j];
-                                                        arr_clndEnd = ExtractBetween2(email, StringTable.GetText326(), StringTable.GetText2());
+                                                        fullName = ExtractBetween2(email, StringTable.GetText326(), StringTable.GetText2());
                                                         ExtractBetween2(email, StringTable.GetText350(), StringTable.GetText372());
                                                         ExtractBetween2(email, StringTable.GetText372(), StringTable.GetText581());
                                                     }
@@ -1438,13 +1436,13 @@ namespace App.Records
                                         }
                                     }
 
-                                    // The final cleanup of arr_clndEnd requires it to be non-null.
+                                    // The final cleanup of fullName requires it to be non-null.
                                     // It starts from the empty initial value and is only
                                     // reassigned by ExtractBetween2.
-                                    arr_clndEnd = arr_clndEnd.Replace(StringTable.GetText625(), StringTable.GetText2());
-                                    arr_clndEnd = arr_clndEnd.Replace(StringTable.GetText626(), StringTable.GetText2());
-                                    arr_clndEnd = arr_clndEnd.Replace(StringTable.GetText627(), StringTable.GetText2());
-                                    arr_clndEnd = arr_clndEnd.Replace(StringTable.GetText628(), StringTable.GetText2());
+                                    fullName = fullName.Replace(StringTable.GetText625(), StringTable.GetText2());
+                                    fullName = fullName.Replace(StringTable.GetText626(), StringTable.GetText2());
+                                    fullName = fullName.Replace(StringTable.GetText627(), StringTable.GetText2());
+                                    fullName = fullName.Replace(StringTable.GetText628(), StringTable.GetText2());
 
                                     // Both street checks run once more after all fragments,
                                     // because a later fragment may have set a phone to the
@@ -1461,16 +1459,16 @@ namespace App.Records
                                     // fullname and display_as are always overwritten with the
                                     // parsed name, replacing any display_as set from the email
                                     // list above.
-                                    contact_info.fullname = arr_clndEnd;
+                                    contact_info.fullname = fullName;
                                     contact_info.subject = header.message_subject;
-                                    contact_info.display_as = arr_clndEnd;
+                                    contact_info.display_as = fullName;
                                     // Names are split on single spaces. With more than 3 parts,
                                     // only the first three are used and the rest are dropped. A
                                     // single word leaves the earlier first and last names as they
                                     // are.
-                                    if (arr_clndEnd.Contains(StringTable.GetText296()))
+                                    if (fullName.Contains(StringTable.GetText296()))
                                     {
-                                        string[] arrFullname = arr_clndEnd.Split(' ');
+                                        string[] arrFullname = fullName.Split(' ');
                                         if (arrFullname.Count() > 3)
                                         {
                                             contact_info.first_name = arrFullname[0];
