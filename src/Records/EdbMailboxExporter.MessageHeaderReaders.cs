@@ -525,8 +525,8 @@ namespace App.Records
             List<MailBoxMessageHeader> messageHeaders = new List<MailBoxMessageHeader>();
             if (folder != null)
             {
-                string tablePath = StringTable.GetText546() + folder.table_name;
-                Esedb_table_info tableInfo = FindTableInfo(tablePath, StringTable.GetText2());
+                string tableName = StringTable.GetText546() + folder.table_name;
+                Esedb_table_info tableInfo = FindTableInfo(tableName, StringTable.GetText2());
 
                 if (tableInfo != null)
                 {
@@ -760,20 +760,20 @@ namespace App.Records
             List<MailBoxMessageHeader> messageHeaders = new List<MailBoxMessageHeader>();
             if (folder != null)
             {
-                string tablePath = StringTable.GetText2();
+                string tableName = StringTable.GetText2();
                 Esedb_table_info tableInfo = null;
 
                 // The table lookup depends on the temp path setting: either the table name is
-                // appended to the path, or it is passed as a separate lookup key.
+                // appended to the prefix, or it is passed as a separate lookup key.
                 if (GetTempPath() == StringTable.GetText286())
                 {
-                    tablePath = StringTable.GetText813() + folder.table_name;
-                    tableInfo = FindTableInfo(tablePath, StringTable.GetText2());
+                    tableName = StringTable.GetText813() + folder.table_name;
+                    tableInfo = FindTableInfo(tableName, StringTable.GetText2());
                 }
                 else
                 {
-                    tablePath = StringTable.GetText813();
-                    tableInfo = FindTableInfo(tablePath, folder.table_name);
+                    tableName = StringTable.GetText813();
+                    tableInfo = FindTableInfo(tableName, folder.table_name);
                 }
 
                 if (tableInfo != null)
