@@ -80,7 +80,7 @@ namespace App.Records
             var endTime = StringTable.GetText2();
             // This stays null unless the stored message text is present and parsed. In that case
             // it is also handed on through messageInfo.MimeMessage.
-            Document OMimeMessage = null;
+            Document mimeMessage = null;
             // Recipients collected from the fallback columns, in the order found. The contact
             // branch later reuses the first three entries as contact email addresses.
             List<string> LstemailAddress = new List<string>();
@@ -160,8 +160,8 @@ namespace App.Records
                                 // The stored message text decides the path. When present,
                                 // recipients come from the parsed message. When empty, recipients
                                 // are rebuilt from three columns, tried one after another.
-                                string email = ReadRowValue(StringTable.GetText390(), table_rows);
-                                if (string.IsNullOrEmpty(email))
+                                string mimeText = ReadRowValue(StringTable.GetText390(), table_rows);
+                                if (string.IsNullOrEmpty(mimeText))
                                 {
                                     // First fallback column. Its value is hex text and is decoded
                                     // with HexToUtf8 before it is split.
@@ -414,31 +414,31 @@ namespace App.Records
 
                                     // WriteAllText uses the default UTF-8 encoding, and Document.FromFile
                                     // reads the text back from this path.
-                                    File.WriteAllText(emailSavedPath, email);
+                                    File.WriteAllText(emailSavedPath, mimeText);
 
-                                    OMimeMessage = Document.FromFile(emailSavedPath);
+                                    mimeMessage = Document.FromFile(emailSavedPath);
                                     // The parsed message supplies To, Cc and Bcc. Each header
                                     // field is set only when that list exists, so missing lists
                                     // leave the header's earlier values in place.
-                                    if (OMimeMessage != null)
+                                    if (mimeMessage != null)
                                     {
                                         // message_emlPath is set only when parsing gives a result.
                                         header.message_emlPath = emailSavedPath;
-                                        messageInfo.MimeMessage = OMimeMessage;
+                                        messageInfo.MimeMessage = mimeMessage;
 
-                                        if (OMimeMessage.Root().To != null)
+                                        if (mimeMessage.Root().To != null)
                                         {
-                                            header.message_to = OMimeMessage.Root().To.ToAddressListString();
+                                            header.message_to = mimeMessage.Root().To.ToAddressListString();
                                         }
 
-                                        if (OMimeMessage.Root().Cc != null)
+                                        if (mimeMessage.Root().Cc != null)
                                         {
-                                            header.message_cc = OMimeMessage.Root().Cc.ToAddressListString();
+                                            header.message_cc = mimeMessage.Root().Cc.ToAddressListString();
                                         }
 
-                                        if (OMimeMessage.Root().Bcc != null)
+                                        if (mimeMessage.Root().Bcc != null)
                                         {
-                                            header.message_bcc = OMimeMessage.Root().Bcc.ToAddressListString();
+                                            header.message_bcc = mimeMessage.Root().Bcc.ToAddressListString();
                                         }
                                     }
                                 }
@@ -487,25 +487,25 @@ namespace App.Records
 
                                     // Splits on commas only. Pieces are not trimmed, so any
                                     // leftover leading character becomes part of an id.
-                                    string[] AllattachmentIdsFinal = attachmentIds.Split(',');
-                                    List<clsAttachment> AllAttachmentCLS = new List<clsAttachment>();
-                                    foreach (string attachmentIvalue in AllattachmentIdsFinal)
+                                    string[] attachmentIdParts = attachmentIds.Split(',');
+                                    List<clsAttachment> attachments = new List<clsAttachment>();
+                                    foreach (string idPart in attachmentIdParts)
                                     {
                                         // A piece is kept only when it has at least 16 characters,
                                         // and only its first 16 are used. For example, a
                                         // 20-character piece becomes an id of its first 16
                                         // characters, and a 10-character piece is dropped.
-                                        if (!string.IsNullOrEmpty(attachmentIvalue) && attachmentIvalue.Length >= 16)
+                                        if (!string.IsNullOrEmpty(idPart) && idPart.Length >= 16)
                                         {
-                                            clsAttachment attachmentNew = new clsAttachment();
-                                            attachmentNew.attachment_id = attachmentIvalue.Substring(0, 16);
-                                            AllAttachmentCLS.Add(attachmentNew);
+                                            clsAttachment attachment = new clsAttachment();
+                                            attachment.attachment_id = idPart.Substring(0, 16);
+                                            attachments.Add(attachment);
                                         }
                                     }
                                     // The list is assigned even when no piece qualified. An empty
                                     // list is still not null, so SaveAttachmentsByTable below
                                     // still runs, with nothing to save.
-                                    messageInfo.message_attachments = AllAttachmentCLS;
+                                    messageInfo.message_attachments = attachments;
                                 }
 
 
