@@ -29,52 +29,18 @@ namespace App.Records
             string pFullName = StringTable.GetText2();
             string pDisplay_as = StringTable.GetText2();
             string pFile_as_str1 = StringTable.GetText2();
-            string pFile_as_str2 = StringTable.GetText2();
             string pEmail1 = StringTable.GetText2();
             string pEmail2 = StringTable.GetText2();
             string pDisplay_as2 = StringTable.GetText2();
-            string pBizState = StringTable.GetText2();
-            string pBizCity = StringTable.GetText2();
-            string pBizCountry = StringTable.GetText2();
-            string pTitle = StringTable.GetText2();
             string pMobile_phone = StringTable.GetText2();
             string pHome_address = StringTable.GetText2();
-            string pBusnes_street_two = StringTable.GetText2();
             string pCountry_2 = StringTable.GetText2();
             string pBusns_postal_code_two = StringTable.GetText2();
-            string pBusns_fax_number_two = StringTable.GetText2();
             string pHome_phone = StringTable.GetText2();
-            string pPersonal_homepage_two = StringTable.GetText2();
-            string pBusns_homepage_two = StringTable.GetText2();
-            string pCompany_name = StringTable.GetText2();
-            string pBusnes_address_two = StringTable.GetText2();
-            string pMiddle_name = StringTable.GetText2();
-            string pLastname = StringTable.GetText2();
-            string pFirstname = StringTable.GetText2();
-            string pBusns_phone_two = StringTable.GetText2();
             string pBusnes_state_one = StringTable.GetText2();
             string pBusnes_city_two = StringTable.GetText2();
-            string pInitials = StringTable.GetText2();
             string pHome_address_street = StringTable.GetText2();
-            string pStateovince_2 = StringTable.GetText2();
-            string pCity_3 = StringTable.GetText2();
-            string pPostal_code_3 = StringTable.GetText2();
-            string pCountry_3 = StringTable.GetText2();
-            string pBusns_phone2_two = StringTable.GetText2();
-            string pApp_category = StringTable.GetText2();
-            string pTitlenickname = StringTable.GetText2();
-            string pOffce_loc = StringTable.GetText2();
-            string pNickname = StringTable.GetText2();
-            string pDprtment = StringTable.GetText2();
-            string pSufx_name = StringTable.GetText2();
-            string pProfssion = StringTable.GetText2();
-            string pOther_phn_num = StringTable.GetText2();
-            string pOther_fax_num = StringTable.GetText2();
-            string pHome_phone_2 = StringTable.GetText2();
-            string pFllow_up_flag = StringTable.GetText2();
             string pEmail3 = StringTable.GetText2();
-            string pDisplay_as3 = StringTable.GetText2();
-            string pSubject = StringTable.GetText2();
             string pShowAs = StringTable.GetText2();
             string pTIMEZONE = StringTable.GetText2();
             string pLocation = StringTable.GetText2();
@@ -589,7 +555,7 @@ namespace App.Records
                                     appointment.appointment_location = pLocation = ReadRowValue(StringTable.GetText422(), messageHashtable);
                                 }
 
-                                appointment.appointment_subject = pSubject = ReadRowValue(StringTable.GetText423(), messageHashtable);
+                                appointment.appointment_subject = ReadRowValue(StringTable.GetText423(), messageHashtable);
                                 appointment.appointment_showas = pShowAs = ReadRowValue(StringTable.GetText424(), messageHashtable);
                                 if (String.IsNullOrEmpty(pShowAs))
                                 {
@@ -790,7 +756,7 @@ namespace App.Records
                                     contact.fullname = pFullName = ReadRowValue(StringTable.GetText456(), messageHashtable);
                                 }
 
-                                contact.subject = pSubject = ReadRowValue(StringTable.GetText423(), messageHashtable);
+                                contact.subject = ReadRowValue(StringTable.GetText423(), messageHashtable);
                                 contact.display_as = pDisplay_as = ReadRowValue(StringTable.GetText457(), messageHashtable);
                                 if (String.IsNullOrEmpty(pDisplay_as))
                                 {
@@ -813,7 +779,7 @@ namespace App.Records
                                 // empty, so at most one of the two is set from this row.
                                 if (String.IsNullOrEmpty(pFile_as_str1))
                                 {
-                                    contact.file_as2 = pFile_as_str2 = ReadRowValue(StringTable.GetText423(), messageHashtable);
+                                    contact.file_as2 = ReadRowValue(StringTable.GetText423(), messageHashtable);
                                 }
 
                                 contact.email1 = pEmail1 = ReadRowValue(StringTable.GetText462(), messageHashtable);
@@ -937,11 +903,11 @@ namespace App.Records
                                     contact.email3 = pEmail3 = ReadRowValue(StringTable.GetText480(), messageHashtable);
                                 }
 
-                                contact.displayas3 = pDisplay_as3 = ReadRowValue(StringTable.GetText481(), messageHashtable);
-                                contact.state = pBizState = ReadRowValue(StringTable.GetText482(), messageHashtable);
-                                contact.city = pBizCity = ReadRowValue(StringTable.GetText483(), messageHashtable);
-                                contact.country = pBizCountry = ReadRowValue(StringTable.GetText484(), messageHashtable);
-                                contact.job_title = pTitle = ReadRowValue(StringTable.GetText485(), messageHashtable);
+                                contact.displayas3 = ReadRowValue(StringTable.GetText481(), messageHashtable);
+                                contact.state = ReadRowValue(StringTable.GetText482(), messageHashtable);
+                                contact.city = ReadRowValue(StringTable.GetText483(), messageHashtable);
+                                contact.country = ReadRowValue(StringTable.GetText484(), messageHashtable);
+                                contact.job_title = ReadRowValue(StringTable.GetText485(), messageHashtable);
                                 contact.mobile_no = pMobile_phone = ReadRowValue(StringTable.GetText486(), messageHashtable);
                                 // The retry reads the same column again, so mobile_no cannot
                                 // change.
@@ -969,10 +935,10 @@ namespace App.Records
                                     contact.home_address_street = pHome_address_street = ReadRowValue(StringTable.GetText491(), messageHashtable);
                                 }
 
-                                contact.home_address_state = pStateovince_2 = ReadRowValue(StringTable.GetText492(), messageHashtable);
-                                contact.home_address_city = pCity_3 = ReadRowValue(StringTable.GetText493(), messageHashtable);
-                                contact.home_address_postal_code = pPostal_code_3 = ReadRowValue(StringTable.GetText494(), messageHashtable);
-                                contact.home_address_country = pCountry_3 = ReadRowValue(StringTable.GetText495(), messageHashtable);
+                                contact.home_address_state = ReadRowValue(StringTable.GetText492(), messageHashtable);
+                                contact.home_address_city = ReadRowValue(StringTable.GetText493(), messageHashtable);
+                                contact.home_address_postal_code = ReadRowValue(StringTable.GetText494(), messageHashtable);
+                                contact.home_address_country = ReadRowValue(StringTable.GetText495(), messageHashtable);
                                 contact.home_phone = pHome_phone = ReadRowValue(StringTable.GetText496(), messageHashtable);
 
                                 if (String.IsNullOrEmpty(pHome_phone))
@@ -980,8 +946,8 @@ namespace App.Records
                                     contact.home_phone = pHome_phone = ReadRowValue(StringTable.GetText497(), messageHashtable);
                                 }
 
-                                contact.business_address = pBusnes_address_two = ReadRowValue(StringTable.GetText498(), messageHashtable);
-                                contact.business_street = pBusnes_street_two = ReadRowValue(StringTable.GetText499(), messageHashtable);
+                                contact.business_address = ReadRowValue(StringTable.GetText498(), messageHashtable);
+                                contact.business_street = ReadRowValue(StringTable.GetText499(), messageHashtable);
                                 contact.business_city = pBusnes_city_two = ReadRowValue(StringTable.GetText500(), messageHashtable);
 
                                 if (String.IsNullOrEmpty(pBusnes_city_two))
@@ -1017,27 +983,27 @@ namespace App.Records
                                     contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText508(), messageHashtable);
                                 }
 
-                                contact.business_phone = pBusns_phone_two = ReadRowValue(StringTable.GetText509(), messageHashtable);
-                                contact.business_phone2 = pBusns_phone2_two = ReadRowValue(StringTable.GetText510(), messageHashtable);
-                                contact.business_fax_number = pBusns_fax_number_two = ReadRowValue(StringTable.GetText511(), messageHashtable);
-                                contact.personal_homepage = pPersonal_homepage_two = ReadRowValue(StringTable.GetText512(), messageHashtable);
-                                contact.business_homepage = pBusns_homepage_two = ReadRowValue(StringTable.GetText513(), messageHashtable);
-                                contact.company_name = pCompany_name = ReadRowValue(StringTable.GetText514(), messageHashtable);
-                                contact.title_nick_name = pTitlenickname = ReadRowValue(StringTable.GetText515(), messageHashtable);
-                                contact.nickname = pNickname = ReadRowValue(StringTable.GetText516(), messageHashtable);
-                                contact.initials = pInitials = ReadRowValue(StringTable.GetText517(), messageHashtable);
-                                contact.middle_name = pMiddle_name = ReadRowValue(StringTable.GetText518(), messageHashtable);
-                                contact.last_name = pLastname = ReadRowValue(StringTable.GetText519(), messageHashtable);
-                                contact.first_name = pFirstname = ReadRowValue(StringTable.GetText520(), messageHashtable);
-                                contact.suffix = pSufx_name = ReadRowValue(StringTable.GetText521(), messageHashtable);
-                                contact.categories = pApp_category = ReadRowValue(StringTable.GetText449(), messageHashtable);
-                                contact.office_location = pOffce_loc = ReadRowValue(StringTable.GetText522(), messageHashtable);
-                                contact.department = pDprtment = ReadRowValue(StringTable.GetText523(), messageHashtable);
-                                contact.profession = pProfssion = ReadRowValue(StringTable.GetText524(), messageHashtable);
-                                contact.otherphoneno = pOther_phn_num = ReadRowValue(StringTable.GetText525(), messageHashtable);
-                                contact.otherfaxno = pOther_fax_num = ReadRowValue(StringTable.GetText526(), messageHashtable);
-                                contact.homephone2 = pHome_phone_2 = ReadRowValue(StringTable.GetText527(), messageHashtable);
-                                contact.fallowupflag = pFllow_up_flag = ReadRowValue(StringTable.GetText528(), messageHashtable);
+                                contact.business_phone = ReadRowValue(StringTable.GetText509(), messageHashtable);
+                                contact.business_phone2 = ReadRowValue(StringTable.GetText510(), messageHashtable);
+                                contact.business_fax_number = ReadRowValue(StringTable.GetText511(), messageHashtable);
+                                contact.personal_homepage = ReadRowValue(StringTable.GetText512(), messageHashtable);
+                                contact.business_homepage = ReadRowValue(StringTable.GetText513(), messageHashtable);
+                                contact.company_name = ReadRowValue(StringTable.GetText514(), messageHashtable);
+                                contact.title_nick_name = ReadRowValue(StringTable.GetText515(), messageHashtable);
+                                contact.nickname = ReadRowValue(StringTable.GetText516(), messageHashtable);
+                                contact.initials = ReadRowValue(StringTable.GetText517(), messageHashtable);
+                                contact.middle_name = ReadRowValue(StringTable.GetText518(), messageHashtable);
+                                contact.last_name = ReadRowValue(StringTable.GetText519(), messageHashtable);
+                                contact.first_name = ReadRowValue(StringTable.GetText520(), messageHashtable);
+                                contact.suffix = ReadRowValue(StringTable.GetText521(), messageHashtable);
+                                contact.categories = ReadRowValue(StringTable.GetText449(), messageHashtable);
+                                contact.office_location = ReadRowValue(StringTable.GetText522(), messageHashtable);
+                                contact.department = ReadRowValue(StringTable.GetText523(), messageHashtable);
+                                contact.profession = ReadRowValue(StringTable.GetText524(), messageHashtable);
+                                contact.otherphoneno = ReadRowValue(StringTable.GetText525(), messageHashtable);
+                                contact.otherfaxno = ReadRowValue(StringTable.GetText526(), messageHashtable);
+                                contact.homephone2 = ReadRowValue(StringTable.GetText527(), messageHashtable);
+                                contact.fallowupflag = ReadRowValue(StringTable.GetText528(), messageHashtable);
 
                                 // Empty email slots are filled from the recovered recipient
                                 // addresses in order: index 0 for email1, 1 for email2, 2 for
