@@ -25,7 +25,7 @@ namespace App.Records
             string pHTML_BODY = null;
             string pRTF_BODY = null;
             string pTEXT_BODY = null;
-            string pMSG_HEADER = StringTable.GetText2();
+            string pAttachment_ids = StringTable.GetText2();
             string pFullName = StringTable.GetText2();
             string pDisplay_as = StringTable.GetText2();
             string pFile_as_str1 = StringTable.GetText2();
@@ -34,11 +34,11 @@ namespace App.Records
             string pDisplay_as2 = StringTable.GetText2();
             string pMobile_phone = StringTable.GetText2();
             string pHome_address = StringTable.GetText2();
-            string pCountry_2 = StringTable.GetText2();
-            string pBusns_postal_code_two = StringTable.GetText2();
+            string pBusiness_country = StringTable.GetText2();
+            string pBusiness_postal_code = StringTable.GetText2();
             string pHome_phone = StringTable.GetText2();
-            string pBusnes_state_one = StringTable.GetText2();
-            string pBusnes_city_two = StringTable.GetText2();
+            string pBusiness_state = StringTable.GetText2();
+            string pBusiness_city = StringTable.GetText2();
             string pHome_address_street = StringTable.GetText2();
             string pEmail3 = StringTable.GetText2();
             string pShowAs = StringTable.GetText2();
@@ -101,27 +101,27 @@ namespace App.Records
                 {
                     // Looks up the row whose key column equals message_header_id. Every later
                     // ReadRowValue call reads from the rows returned here.
-                    Esedb_Data_Rows columns = SeekRows(StringTable.GetText386(),
+                    Esedb_Data_Rows messageRows = SeekRows(StringTable.GetText386(),
                     msgProperties, true,
                     StringTable.GetText389(),
                     mailmessageheader.message_header_id);
 
-                    if (columns != null)
+                    if (messageRows != null)
                     {
-                        List<Hashtable> messageHashtable = columns.Rows;
+                        List<Hashtable> messageHashtable = messageRows.Rows;
 
                         if (messageHashtable != null)
                         {
                             // This column holds either raw MIME text or nothing. When it is
                             // filled, the else branch parses it as a whole message; when it is
                             // empty, recipients are rebuilt from the address columns below.
-                            String mailToAddress = ReadRowValue(StringTable.GetText390(), messageHashtable);
+                            String mimeText = ReadRowValue(StringTable.GetText390(), messageHashtable);
 
                             // Four address columns are tried in a fixed order, and each later one
                             // is read only while addressList is still empty. The first column that
                             // yields any address therefore decides the whole recipient list, and
                             // later columns are never merged in.
-                            if (String.IsNullOrEmpty(mailToAddress))
+                            if (String.IsNullOrEmpty(mimeText))
                             {
                                 // The column value is hex-encoded, so it is turned into UTF-8 text
                                 // first and then split on four separators. StringSplitOptions.None
@@ -364,29 +364,29 @@ namespace App.Records
                                     File.Delete(tempMimePath);
                                 }
 
-                                File.WriteAllText(tempMimePath, mailToAddress);
+                                File.WriteAllText(tempMimePath, mimeText);
 
                                 // If parsing returns null, the header's recipient fields and
                                 // emlPath are left untouched.
-                                var parsedMessge = Document.FromFile(tempMimePath);
+                                var parsedMessage = Document.FromFile(tempMimePath);
 
-                                if (parsedMessge != null)
+                                if (parsedMessage != null)
                                 {
                                     mailmessageheader.message_emlPath = tempMimePath;
-                                    msgInfo.MimeMessage = parsedMessge;
+                                    msgInfo.MimeMessage = parsedMessage;
 
                                     // Recipients with an empty display name get their email
                                     // address as the display name before the list is turned into a
                                     // string, so no entry is written without a name. Errors while
                                     // walking the mailboxes are ignored, but the address list
                                     // string is still taken afterwards.
-                                    if (parsedMessge.Root().To != null)
+                                    if (parsedMessage.Root().To != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.Root().To.Mailboxes != null)
+                                            if (parsedMessage.Root().To.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.Root().To.Mailboxes)
+                                                foreach (var m in parsedMessage.Root().To.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -398,16 +398,16 @@ namespace App.Records
                                         catch
                                         { }
 
-                                        mailmessageheader.message_to = parsedMessge.Root().To.ToAddressListString();
+                                        mailmessageheader.message_to = parsedMessage.Root().To.ToAddressListString();
                                     }
                                     // Cc is handled in the same way as To.
-                                    if (parsedMessge.Root().Cc != null)
+                                    if (parsedMessage.Root().Cc != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.Root().Cc.Mailboxes != null)
+                                            if (parsedMessage.Root().Cc.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.Root().Cc.Mailboxes)
+                                                foreach (var m in parsedMessage.Root().Cc.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -418,17 +418,17 @@ namespace App.Records
                                         }
                                         catch
                                         { }
-                                        mailmessageheader.message_cc = parsedMessge.Root().Cc.ToAddressListString();
+                                        mailmessageheader.message_cc = parsedMessage.Root().Cc.ToAddressListString();
                                     }
 
                                     // Bcc is handled in the same way as To.
-                                    if (parsedMessge.Root().Bcc != null)
+                                    if (parsedMessage.Root().Bcc != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.Root().Bcc.Mailboxes != null)
+                                            if (parsedMessage.Root().Bcc.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.Root().Bcc.Mailboxes)
+                                                foreach (var m in parsedMessage.Root().Bcc.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -440,7 +440,7 @@ namespace App.Records
                                         catch
                                         { }
 
-                                        mailmessageheader.message_bcc = parsedMessge.Root().Bcc.ToAddressListString();
+                                        mailmessageheader.message_bcc = parsedMessage.Root().Bcc.ToAddressListString();
                                     }
                                 }
 
@@ -483,17 +483,17 @@ namespace App.Records
                             // at least 16 characters gives one attachment id made of its first 16
                             // characters. For example, a piece of 20 characters keeps characters 0
                             // to 15, and a piece of 15 characters is dropped.
-                            pMSG_HEADER = ReadRowValue(StringTable.GetText408(), messageHashtable);
+                            pAttachment_ids = ReadRowValue(StringTable.GetText408(), messageHashtable);
 
                             // message_attachments is null here on a new msgInfo, so the list is
                             // built at most once, and only when the column is not empty.
-                            if (!String.IsNullOrEmpty(pMSG_HEADER) && msgInfo.message_attachments == null)
+                            if (!String.IsNullOrEmpty(pAttachment_ids) && msgInfo.message_attachments == null)
                             {
-                                pMSG_HEADER = pMSG_HEADER.Replace(StringTable.GetText409(), StringTable.GetText410());
-                                pMSG_HEADER = pMSG_HEADER.Replace(StringTable.GetText411(), StringTable.GetText295());
-                                pMSG_HEADER = pMSG_HEADER.Replace(StringTable.GetText412(), StringTable.GetText413());
+                                pAttachment_ids = pAttachment_ids.Replace(StringTable.GetText409(), StringTable.GetText410());
+                                pAttachment_ids = pAttachment_ids.Replace(StringTable.GetText411(), StringTable.GetText295());
+                                pAttachment_ids = pAttachment_ids.Replace(StringTable.GetText412(), StringTable.GetText413());
 
-                                string[] strArray = pMSG_HEADER.Split(',');
+                                string[] strArray = pAttachment_ids.Split(',');
 
                                 List<clsAttachment> msgAttList = new List<clsAttachment>();
                                 foreach (string att in strArray)
@@ -948,39 +948,39 @@ namespace App.Records
 
                                 contact.business_address = ReadRowValue(StringTable.GetText498(), messageHashtable);
                                 contact.business_street = ReadRowValue(StringTable.GetText499(), messageHashtable);
-                                contact.business_city = pBusnes_city_two = ReadRowValue(StringTable.GetText500(), messageHashtable);
+                                contact.business_city = pBusiness_city = ReadRowValue(StringTable.GetText500(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pBusnes_city_two))
+                                if (String.IsNullOrEmpty(pBusiness_city))
                                 {
-                                    contact.business_city = pBusnes_city_two = ReadRowValue(StringTable.GetText501(), messageHashtable);
+                                    contact.business_city = pBusiness_city = ReadRowValue(StringTable.GetText501(), messageHashtable);
                                 }
 
-                                contact.business_state = pBusnes_state_one = ReadRowValue(StringTable.GetText502(), messageHashtable);
+                                contact.business_state = pBusiness_state = ReadRowValue(StringTable.GetText502(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pBusnes_state_one))
+                                if (String.IsNullOrEmpty(pBusiness_state))
                                 {
-                                    contact.business_state = pBusnes_state_one = ReadRowValue(StringTable.GetText503(), messageHashtable);
+                                    contact.business_state = pBusiness_state = ReadRowValue(StringTable.GetText503(), messageHashtable);
                                 }
 
-                                contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText504(), messageHashtable);
+                                contact.business_postal_code = pBusiness_postal_code = ReadRowValue(StringTable.GetText504(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pBusns_postal_code_two))
+                                if (String.IsNullOrEmpty(pBusiness_postal_code))
                                 {
-                                    contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText505(), messageHashtable);
+                                    contact.business_postal_code = pBusiness_postal_code = ReadRowValue(StringTable.GetText505(), messageHashtable);
                                 }
 
-                                contact.business_country = pCountry_2 = ReadRowValue(StringTable.GetText506(), messageHashtable);
+                                contact.business_country = pBusiness_country = ReadRowValue(StringTable.GetText506(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pCountry_2))
+                                if (String.IsNullOrEmpty(pBusiness_country))
                                 {
-                                    contact.business_country = pCountry_2 = ReadRowValue(StringTable.GetText507(), messageHashtable);
+                                    contact.business_country = pBusiness_country = ReadRowValue(StringTable.GetText507(), messageHashtable);
                                 }
 
                                 // A third column for business_postal_code, read only when the
                                 // two above are empty.
-                                if (String.IsNullOrEmpty(pBusns_postal_code_two))
+                                if (String.IsNullOrEmpty(pBusiness_postal_code))
                                 {
-                                    contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText508(), messageHashtable);
+                                    contact.business_postal_code = pBusiness_postal_code = ReadRowValue(StringTable.GetText508(), messageHashtable);
                                 }
 
                                 contact.business_phone = ReadRowValue(StringTable.GetText509(), messageHashtable);
