@@ -204,25 +204,25 @@ namespace App.Records
 
                                                         // ExtractMatches may return null or an empty list.
                                                         // Both cases add nothing.
-                                                        List<string> lstemails = ExtractMatches(exchangeAdd);
-                                                        if (lstemails != null && lstemails.Count > 0)
+                                                        List<string> addresses = ExtractMatches(exchangeAdd);
+                                                        if (addresses != null && addresses.Count > 0)
                                                         {
-                                                            foreach (string emails in lstemails)
+                                                            foreach (string address in addresses)
                                                             {
-                                                                if (!string.IsNullOrEmpty(emails))
+                                                                if (!string.IsNullOrEmpty(address))
                                                                 {
                                                                     // Duplicate check against everything collected so
                                                                     // far, across all pieces. The same address in two
                                                                     // pieces is kept once.
-                                                                    if (!ContainsColumnName(LstemailAddress, emails))
+                                                                    if (!ContainsColumnName(LstemailAddress, address))
                                                                     {
                                                                         // Addresses containing this marker, compared in
                                                                         // lower case, are rewritten. Two replacements are
                                                                         // applied, and a closing string is appended when the
                                                                         // last character is not the expected one.
-                                                                        if (emails.ToLower().Contains(StringTable.GetText400()))
+                                                                        if (address.ToLower().Contains(StringTable.GetText400()))
                                                                         {
-                                                                            var convertE = emails.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                                            var convertE = address.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                                             convertE = convertE.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                                             // Looks only at the last character, so an address
                                                                             // that already ends with it is not given a second
@@ -239,7 +239,7 @@ namespace App.Records
                                                                         }
                                                                         else
                                                                         {
-                                                                            LstemailAddress.Add(emails);
+                                                                            LstemailAddress.Add(address);
                                                                         }
                                                                     }
                                                                 }
@@ -282,18 +282,18 @@ namespace App.Records
 
                                                         if (!string.IsNullOrEmpty(exchangeAdd))
                                                         {
-                                                            List<string> lstemails = ExtractMatches(exchangeAdd);
-                                                            if (lstemails != null && lstemails.Count > 0)
+                                                            List<string> addresses = ExtractMatches(exchangeAdd);
+                                                            if (addresses != null && addresses.Count > 0)
                                                             {
-                                                                foreach (string emails in lstemails)
+                                                                foreach (string address in addresses)
                                                                 {
-                                                                    if (!string.IsNullOrEmpty(emails))
+                                                                    if (!string.IsNullOrEmpty(address))
                                                                     {
-                                                                        if (!ContainsColumnName(LstemailAddress, emails))
+                                                                        if (!ContainsColumnName(LstemailAddress, address))
                                                                         {
-                                                                            if (emails.ToLower().Contains(StringTable.GetText400()))
+                                                                            if (address.ToLower().Contains(StringTable.GetText400()))
                                                                             {
-                                                                                var convertE = emails.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                                                var convertE = address.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                                                 convertE = convertE.Replace(StringTable.GetText400(), StringTable.GetText291());
 
                                                                                 if (convertE.Substring(convertE.Length - 1, 1) != StringTable.GetText294())
@@ -305,7 +305,7 @@ namespace App.Records
                                                                             }
                                                                             else
                                                                             {
-                                                                                LstemailAddress.Add(emails);
+                                                                                LstemailAddress.Add(address);
                                                                             }
                                                                         }
                                                                     }
@@ -347,18 +347,18 @@ namespace App.Records
 
                                                         if (!string.IsNullOrEmpty(exchangeAdd))
                                                         {
-                                                            List<string> lstemails = ExtractMatches(exchangeAdd);
-                                                            if (lstemails != null && lstemails.Count > 0)
+                                                            List<string> addresses = ExtractMatches(exchangeAdd);
+                                                            if (addresses != null && addresses.Count > 0)
                                                             {
-                                                                foreach (string emails in lstemails)
+                                                                foreach (string address in addresses)
                                                                 {
-                                                                    if (!string.IsNullOrEmpty(emails))
+                                                                    if (!string.IsNullOrEmpty(address))
                                                                     {
-                                                                        if (!ContainsColumnName(LstemailAddress, emails))
+                                                                        if (!ContainsColumnName(LstemailAddress, address))
                                                                         {
-                                                                            if (emails.ToLower().Contains(StringTable.GetText400()))
+                                                                            if (address.ToLower().Contains(StringTable.GetText400()))
                                                                             {
-                                                                                var convertE = emails.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                                                var convertE = address.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                                                 convertE = convertE.Replace(StringTable.GetText400(), StringTable.GetText291());
 
                                                                                 if (convertE.Substring(convertE.Length - 1, 1) != StringTable.GetText294())
@@ -370,7 +370,7 @@ namespace App.Records
                                                                             }
                                                                             else
                                                                             {
-                                                                                LstemailAddress.Add(emails);
+                                                                                LstemailAddress.Add(address);
                                                                             }
                                                                         }
                                                                     }
