@@ -269,7 +269,7 @@ namespace App.Records
                                                 // of range throw and are skipped by the catch.
                                                 if (result.Length >= 16)
                                                 {
-                                                    byte[] dtarr = HexToBytes(result.Substring(0, 16).ToString());
+                                                    byte[] dtarr = HexToBytes(result.Substring(0, 16));
                                                     if (dtarr.Length == 8)
                                                     {
                                                         DateTime t = DateTime.FromFileTimeUtc(BitConverter.ToInt64(dtarr, 0));
@@ -408,7 +408,7 @@ namespace App.Records
                                             {
                                                 if (result.Length >= 16)
                                                 {
-                                                    byte[] dtarr = HexToBytes(result.Substring(0, 16).ToString());
+                                                    byte[] dtarr = HexToBytes(result.Substring(0, 16));
                                                     if (dtarr.Length == 8)
                                                     {
                                                         DateTime t = DateTime.FromFileTimeUtc(BitConverter.ToInt64(dtarr, 0));
