@@ -128,13 +128,13 @@ namespace App.Records
                                 // keeps empty pieces, which the IsNullOrEmpty check below skips.
                                 var addresses = HexToUtf8(ReadRowValue(StringTable.GetText391(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394(), StringTable.GetText395() }, StringSplitOptions.None);
 
-                                foreach (var itemaddres in addresses)
+                                foreach (var piece in addresses)
                                 {
                                     // Each piece is normalised before matching. One marker
                                     // substring decides whether a second substring is removed or
                                     // swapped for another, so pieces with and without the marker
                                     // come out in the same shape for ExtractMatches.
-                                    string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                    string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                     
                                     if (address.Contains(StringTable.GetText398()))
                                     {
@@ -153,12 +153,12 @@ namespace App.Records
 
                                         if (validArray != null && validArray.Count != 0)
                                         {
-                                            foreach (var addressvalidte in validArray)
+                                            foreach (var match in validArray)
                                             {
                                                 // ContainsColumnName is used as a duplicate check,
                                                 // so an address found twice across pieces is added
                                                 // only once.
-                                                if (!ContainsColumnName(addressList, addressvalidte))
+                                                if (!ContainsColumnName(addressList, match))
                                                 {
                                                     // Matches that contain a given marker, compared in
                                                     // lowercase, are rewritten. Two substrings are
@@ -166,9 +166,9 @@ namespace App.Records
                                                     // last one differs. A match that becomes empty after
                                                     // the replacements would make Substring(Length - 1)
                                                     // throw.
-                                                    if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                    if (match.ToLower().Contains(StringTable.GetText400()))
                                                     {
-                                                        string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                        string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                         sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                         if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                         {
@@ -178,7 +178,7 @@ namespace App.Records
                                                     }
                                                     else
                                                     {
-                                                        addressList.Add(addressvalidte);
+                                                        addressList.Add(match);
                                                     }
                                                 }
                                             }
@@ -193,9 +193,9 @@ namespace App.Records
                                 {
                                     addresses = HexToUtf8(ReadRowValue(StringTable.GetText401(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394(), StringTable.GetText395() }, StringSplitOptions.None);
 
-                                    foreach (var itemaddres in addresses)
+                                    foreach (var piece in addresses)
                                     {
-                                        string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                        string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                         
                                         if (address.Contains(StringTable.GetText398()))
                                         {
@@ -212,13 +212,13 @@ namespace App.Records
 
                                             if (validArray != null && validArray.Count != 0)
                                             {
-                                                foreach (var addressvalidte in validArray)
+                                                foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsColumnName(addressList, match))
                                                     {
-                                                        if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                        if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
-                                                            string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                            string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                             sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                             if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                             {
@@ -228,7 +228,7 @@ namespace App.Records
                                                         }
                                                         else
                                                         {
-                                                            addressList.Add(addressvalidte);
+                                                            addressList.Add(match);
                                                         }
                                                     }
                                                 }
@@ -243,9 +243,9 @@ namespace App.Records
                                 {
                                     addresses = HexToUtf8(ReadRowValue(StringTable.GetText402(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394(), StringTable.GetText395() }, StringSplitOptions.None);
 
-                                    foreach (var itemaddres in addresses)
+                                    foreach (var piece in addresses)
                                     {
-                                        string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                        string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                         
                                         if (address.Contains(StringTable.GetText398()))
                                         {
@@ -262,13 +262,13 @@ namespace App.Records
 
                                             if (validArray != null && validArray.Count != 0)
                                             {
-                                                foreach (var addressvalidte in validArray)
+                                                foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsColumnName(addressList, match))
                                                     {
-                                                        if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                        if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
-                                                            string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                            string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                             sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                             if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                             {
@@ -278,7 +278,7 @@ namespace App.Records
                                                         }
                                                         else
                                                         {
-                                                            addressList.Add(addressvalidte);
+                                                            addressList.Add(match);
                                                         }
                                                     }
                                                 }
@@ -295,9 +295,9 @@ namespace App.Records
                                 {
                                     addresses = HexToUtf8(ReadRowValue(StringTable.GetText403(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394() }, StringSplitOptions.None);
 
-                                    foreach (var itemaddres in addresses)
+                                    foreach (var piece in addresses)
                                     {
-                                        string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                        string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                      
                                         if (address.Contains(StringTable.GetText398()))
                                         {
@@ -314,13 +314,13 @@ namespace App.Records
 
                                             if (validArray != null && validArray.Count != 0)
                                             {
-                                                foreach (var addressvalidte in validArray)
+                                                foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsColumnName(addressList, match))
                                                     {
-                                                        if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                        if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
-                                                            string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                            string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                             sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                             if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                             {
@@ -330,7 +330,7 @@ namespace App.Records
                                                         }
                                                         else
                                                         {
-                                                            addressList.Add(addressvalidte);
+                                                            addressList.Add(match);
                                                         }
                                                     }
                                                 }
