@@ -1132,12 +1132,12 @@ namespace App.Records
 
                                                     if (string.IsNullOrEmpty(contact_info.email1))
                                                     {
-                                                        string str6 = str;
-                                                        str6 = str6.Replace(StringTable.GetText300(), StringTable.GetText578());
-                                                        str6 = str6.Replace(StringTable.GetText581(), StringTable.GetText578());
+                                                        string normalizedFragment = str;
+                                                        normalizedFragment = normalizedFragment.Replace(StringTable.GetText300(), StringTable.GetText578());
+                                                        normalizedFragment = normalizedFragment.Replace(StringTable.GetText581(), StringTable.GetText578());
                                                         email1_combination = HexStringToBytes(StringTable.GetText607());
                                                         email1_combination_next = HexStringToBytes(StringTable.GetText622());
-                                                        contact_info.email1 = ExtractBetweenFrom(str6, System.Text.Encoding.Default.GetString(email1_combination), System.Text.Encoding.Default.GetString(email1_combination_next), 0, out dbl_count);
+                                                        contact_info.email1 = ExtractBetweenFrom(normalizedFragment, System.Text.Encoding.Default.GetString(email1_combination), System.Text.Encoding.Default.GetString(email1_combination_next), 0, out dbl_count);
                                                     }
 
                                                     if (!MatchesPattern(contact_info.email1))
@@ -1233,12 +1233,12 @@ namespace App.Records
 
                                                     if (string.IsNullOrEmpty(contact_info.email2))
                                                     {
-                                                        string str6 = str;
-                                                        str6 = str6.Replace(StringTable.GetText300(), StringTable.GetText578());
-                                                        str6 = str6.Replace(StringTable.GetText581(), StringTable.GetText578());
+                                                        string normalizedFragment = str;
+                                                        normalizedFragment = normalizedFragment.Replace(StringTable.GetText300(), StringTable.GetText578());
+                                                        normalizedFragment = normalizedFragment.Replace(StringTable.GetText581(), StringTable.GetText578());
                                                         email1_combination = HexStringToBytes(StringTable.GetText607());
                                                         email1_combination_next = HexStringToBytes(StringTable.GetText622());
-                                                        contact_info.email2 = ExtractBetweenFrom(str6, System.Text.Encoding.Default.GetString(email1_combination), System.Text.Encoding.Default.GetString(email1_combination_next), 0, out dbl_count);
+                                                        contact_info.email2 = ExtractBetweenFrom(normalizedFragment, System.Text.Encoding.Default.GetString(email1_combination), System.Text.Encoding.Default.GetString(email1_combination_next), 0, out dbl_count);
                                                     }
 
                                                     if (!MatchesPattern(contact_info.email2))
@@ -1367,12 +1367,12 @@ namespace App.Records
 
                                                     if (string.IsNullOrEmpty(contact_info.email3))
                                                     {
-                                                        string str6 = str;
-                                                        str6 = str6.Replace(StringTable.GetText300(), StringTable.GetText578());
-                                                        str6 = str6.Replace(StringTable.GetText581(), StringTable.GetText578());
+                                                        string normalizedFragment = str;
+                                                        normalizedFragment = normalizedFragment.Replace(StringTable.GetText300(), StringTable.GetText578());
+                                                        normalizedFragment = normalizedFragment.Replace(StringTable.GetText581(), StringTable.GetText578());
                                                         email1_combination = HexStringToBytes(StringTable.GetText607());
                                                         email1_combination_next = HexStringToBytes(StringTable.GetText622());
-                                                        contact_info.email3 = ExtractBetweenFrom(str6, System.Text.Encoding.Default.GetString(email1_combination), System.Text.Encoding.Default.GetString(email1_combination_next), 0, out dbl_count);
+                                                        contact_info.email3 = ExtractBetweenFrom(normalizedFragment, System.Text.Encoding.Default.GetString(email1_combination), System.Text.Encoding.Default.GetString(email1_combination_next), 0, out dbl_count);
                                                     }
 
                                                     if (!MatchesPattern(contact_info.email3))
