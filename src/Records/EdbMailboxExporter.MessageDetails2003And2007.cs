@@ -25,56 +25,22 @@ namespace App.Records
             string pHTML_BODY = null;
             string pRTF_BODY = null;
             string pTEXT_BODY = null;
-            string pMSG_HEADER = StringTable.GetText2();
+            string pAttachment_ids = StringTable.GetText2();
             string pFullName = StringTable.GetText2();
             string pDisplay_as = StringTable.GetText2();
             string pFile_as_str1 = StringTable.GetText2();
-            string pFile_as_str2 = StringTable.GetText2();
             string pEmail1 = StringTable.GetText2();
             string pEmail2 = StringTable.GetText2();
             string pDisplay_as2 = StringTable.GetText2();
-            string pBizState = StringTable.GetText2();
-            string pBizCity = StringTable.GetText2();
-            string pBizCountry = StringTable.GetText2();
-            string pTitle = StringTable.GetText2();
             string pMobile_phone = StringTable.GetText2();
             string pHome_address = StringTable.GetText2();
-            string pBusnes_street_two = StringTable.GetText2();
-            string pCountry_2 = StringTable.GetText2();
-            string pBusns_postal_code_two = StringTable.GetText2();
-            string pBusns_fax_number_two = StringTable.GetText2();
+            string pBusiness_country = StringTable.GetText2();
+            string pBusiness_postal_code = StringTable.GetText2();
             string pHome_phone = StringTable.GetText2();
-            string pPersonal_homepage_two = StringTable.GetText2();
-            string pBusns_homepage_two = StringTable.GetText2();
-            string pCompany_name = StringTable.GetText2();
-            string pBusnes_address_two = StringTable.GetText2();
-            string pMiddle_name = StringTable.GetText2();
-            string pLastname = StringTable.GetText2();
-            string pFirstname = StringTable.GetText2();
-            string pBusns_phone_two = StringTable.GetText2();
-            string pBusnes_state_one = StringTable.GetText2();
-            string pBusnes_city_two = StringTable.GetText2();
-            string pInitials = StringTable.GetText2();
+            string pBusiness_state = StringTable.GetText2();
+            string pBusiness_city = StringTable.GetText2();
             string pHome_address_street = StringTable.GetText2();
-            string pStateovince_2 = StringTable.GetText2();
-            string pCity_3 = StringTable.GetText2();
-            string pPostal_code_3 = StringTable.GetText2();
-            string pCountry_3 = StringTable.GetText2();
-            string pBusns_phone2_two = StringTable.GetText2();
-            string pApp_category = StringTable.GetText2();
-            string pTitlenickname = StringTable.GetText2();
-            string pOffce_loc = StringTable.GetText2();
-            string pNickname = StringTable.GetText2();
-            string pDprtment = StringTable.GetText2();
-            string pSufx_name = StringTable.GetText2();
-            string pProfssion = StringTable.GetText2();
-            string pOther_phn_num = StringTable.GetText2();
-            string pOther_fax_num = StringTable.GetText2();
-            string pHome_phone_2 = StringTable.GetText2();
-            string pFllow_up_flag = StringTable.GetText2();
             string pEmail3 = StringTable.GetText2();
-            string pDisplay_as3 = StringTable.GetText2();
-            string pSubject = StringTable.GetText2();
             string pShowAs = StringTable.GetText2();
             string pTIMEZONE = StringTable.GetText2();
             string pLocation = StringTable.GetText2();
@@ -135,40 +101,40 @@ namespace App.Records
                 {
                     // Looks up the row whose key column equals message_header_id. Every later
                     // ReadRowValue call reads from the rows returned here.
-                    Esedb_Data_Rows columns = SeekRows(StringTable.GetText386(),
+                    Esedb_Data_Rows messageRows = SeekRows(StringTable.GetText386(),
                     msgProperties, true,
                     StringTable.GetText389(),
                     mailmessageheader.message_header_id);
 
-                    if (columns != null)
+                    if (messageRows != null)
                     {
-                        List<Hashtable> messageHashtable = columns.Rows;
+                        List<Hashtable> messageHashtable = messageRows.Rows;
 
                         if (messageHashtable != null)
                         {
                             // This column holds either raw MIME text or nothing. When it is
                             // filled, the else branch parses it as a whole message; when it is
                             // empty, recipients are rebuilt from the address columns below.
-                            String mailToAddress = ReadRowValue(StringTable.GetText390(), messageHashtable);
+                            String mimeText = ReadRowValue(StringTable.GetText390(), messageHashtable);
 
                             // Four address columns are tried in a fixed order, and each later one
                             // is read only while addressList is still empty. The first column that
                             // yields any address therefore decides the whole recipient list, and
                             // later columns are never merged in.
-                            if (String.IsNullOrEmpty(mailToAddress))
+                            if (String.IsNullOrEmpty(mimeText))
                             {
                                 // The column value is hex-encoded, so it is turned into UTF-8 text
                                 // first and then split on four separators. StringSplitOptions.None
                                 // keeps empty pieces, which the IsNullOrEmpty check below skips.
                                 var addresses = HexToUtf8(ReadRowValue(StringTable.GetText391(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394(), StringTable.GetText395() }, StringSplitOptions.None);
 
-                                foreach (var itemaddres in addresses)
+                                foreach (var piece in addresses)
                                 {
                                     // Each piece is normalised before matching. One marker
                                     // substring decides whether a second substring is removed or
                                     // swapped for another, so pieces with and without the marker
                                     // come out in the same shape for ExtractMatches.
-                                    string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                    string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                     
                                     if (address.Contains(StringTable.GetText398()))
                                     {
@@ -187,12 +153,12 @@ namespace App.Records
 
                                         if (validArray != null && validArray.Count != 0)
                                         {
-                                            foreach (var addressvalidte in validArray)
+                                            foreach (var match in validArray)
                                             {
                                                 // ContainsColumnName is used as a duplicate check,
                                                 // so an address found twice across pieces is added
                                                 // only once.
-                                                if (!ContainsColumnName(addressList, addressvalidte))
+                                                if (!ContainsColumnName(addressList, match))
                                                 {
                                                     // Matches that contain a given marker, compared in
                                                     // lowercase, are rewritten. Two substrings are
@@ -200,9 +166,9 @@ namespace App.Records
                                                     // last one differs. A match that becomes empty after
                                                     // the replacements would make Substring(Length - 1)
                                                     // throw.
-                                                    if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                    if (match.ToLower().Contains(StringTable.GetText400()))
                                                     {
-                                                        string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                        string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                         sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                         if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                         {
@@ -212,7 +178,7 @@ namespace App.Records
                                                     }
                                                     else
                                                     {
-                                                        addressList.Add(addressvalidte);
+                                                        addressList.Add(match);
                                                     }
                                                 }
                                             }
@@ -227,9 +193,9 @@ namespace App.Records
                                 {
                                     addresses = HexToUtf8(ReadRowValue(StringTable.GetText401(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394(), StringTable.GetText395() }, StringSplitOptions.None);
 
-                                    foreach (var itemaddres in addresses)
+                                    foreach (var piece in addresses)
                                     {
-                                        string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                        string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                         
                                         if (address.Contains(StringTable.GetText398()))
                                         {
@@ -246,13 +212,13 @@ namespace App.Records
 
                                             if (validArray != null && validArray.Count != 0)
                                             {
-                                                foreach (var addressvalidte in validArray)
+                                                foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsColumnName(addressList, match))
                                                     {
-                                                        if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                        if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
-                                                            string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                            string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                             sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                             if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                             {
@@ -262,7 +228,7 @@ namespace App.Records
                                                         }
                                                         else
                                                         {
-                                                            addressList.Add(addressvalidte);
+                                                            addressList.Add(match);
                                                         }
                                                     }
                                                 }
@@ -277,9 +243,9 @@ namespace App.Records
                                 {
                                     addresses = HexToUtf8(ReadRowValue(StringTable.GetText402(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394(), StringTable.GetText395() }, StringSplitOptions.None);
 
-                                    foreach (var itemaddres in addresses)
+                                    foreach (var piece in addresses)
                                     {
-                                        string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                        string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                         
                                         if (address.Contains(StringTable.GetText398()))
                                         {
@@ -296,13 +262,13 @@ namespace App.Records
 
                                             if (validArray != null && validArray.Count != 0)
                                             {
-                                                foreach (var addressvalidte in validArray)
+                                                foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsColumnName(addressList, match))
                                                     {
-                                                        if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                        if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
-                                                            string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                            string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                             sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                             if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                             {
@@ -312,7 +278,7 @@ namespace App.Records
                                                         }
                                                         else
                                                         {
-                                                            addressList.Add(addressvalidte);
+                                                            addressList.Add(match);
                                                         }
                                                     }
                                                 }
@@ -329,9 +295,9 @@ namespace App.Records
                                 {
                                     addresses = HexToUtf8(ReadRowValue(StringTable.GetText403(), messageHashtable)).Split(new string[] { StringTable.GetText392(), StringTable.GetText393(), StringTable.GetText394() }, StringSplitOptions.None);
 
-                                    foreach (var itemaddres in addresses)
+                                    foreach (var piece in addresses)
                                     {
-                                        string address = itemaddres.Replace(StringTable.GetText396(), StringTable.GetText397());
+                                        string address = piece.Replace(StringTable.GetText396(), StringTable.GetText397());
                                      
                                         if (address.Contains(StringTable.GetText398()))
                                         {
@@ -348,13 +314,13 @@ namespace App.Records
 
                                             if (validArray != null && validArray.Count != 0)
                                             {
-                                                foreach (var addressvalidte in validArray)
+                                                foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsColumnName(addressList, match))
                                                     {
-                                                        if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
+                                                        if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
-                                                            string sf = addressvalidte.Replace(StringTable.GetText397(), StringTable.GetText291());
+                                                            string sf = match.Replace(StringTable.GetText397(), StringTable.GetText291());
                                                             sf = sf.Replace(StringTable.GetText400(), StringTable.GetText291());
                                                             if (sf.Substring(sf.Length - 1, 1) != StringTable.GetText294())
                                                             {
@@ -364,7 +330,7 @@ namespace App.Records
                                                         }
                                                         else
                                                         {
-                                                            addressList.Add(addressvalidte);
+                                                            addressList.Add(match);
                                                         }
                                                     }
                                                 }
@@ -398,29 +364,29 @@ namespace App.Records
                                     File.Delete(tempMimePath);
                                 }
 
-                                File.WriteAllText(tempMimePath, mailToAddress);
+                                File.WriteAllText(tempMimePath, mimeText);
 
                                 // If parsing returns null, the header's recipient fields and
                                 // emlPath are left untouched.
-                                var parsedMessge = Document.FromFile(tempMimePath);
+                                var parsedMessage = Document.FromFile(tempMimePath);
 
-                                if (parsedMessge != null)
+                                if (parsedMessage != null)
                                 {
                                     mailmessageheader.message_emlPath = tempMimePath;
-                                    msgInfo.MimeMessage = parsedMessge;
+                                    msgInfo.MimeMessage = parsedMessage;
 
                                     // Recipients with an empty display name get their email
                                     // address as the display name before the list is turned into a
                                     // string, so no entry is written without a name. Errors while
                                     // walking the mailboxes are ignored, but the address list
                                     // string is still taken afterwards.
-                                    if (parsedMessge.Root().To != null)
+                                    if (parsedMessage.Root().To != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.Root().To.Mailboxes != null)
+                                            if (parsedMessage.Root().To.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.Root().To.Mailboxes)
+                                                foreach (var m in parsedMessage.Root().To.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -432,16 +398,16 @@ namespace App.Records
                                         catch
                                         { }
 
-                                        mailmessageheader.message_to = parsedMessge.Root().To.ToAddressListString();
+                                        mailmessageheader.message_to = parsedMessage.Root().To.ToAddressListString();
                                     }
                                     // Cc is handled in the same way as To.
-                                    if (parsedMessge.Root().Cc != null)
+                                    if (parsedMessage.Root().Cc != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.Root().Cc.Mailboxes != null)
+                                            if (parsedMessage.Root().Cc.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.Root().Cc.Mailboxes)
+                                                foreach (var m in parsedMessage.Root().Cc.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -452,17 +418,17 @@ namespace App.Records
                                         }
                                         catch
                                         { }
-                                        mailmessageheader.message_cc = parsedMessge.Root().Cc.ToAddressListString();
+                                        mailmessageheader.message_cc = parsedMessage.Root().Cc.ToAddressListString();
                                     }
 
                                     // Bcc is handled in the same way as To.
-                                    if (parsedMessge.Root().Bcc != null)
+                                    if (parsedMessage.Root().Bcc != null)
                                     {
                                         try
                                         {
-                                            if (parsedMessge.Root().Bcc.Mailboxes != null)
+                                            if (parsedMessage.Root().Bcc.Mailboxes != null)
                                             {
-                                                foreach (var m in parsedMessge.Root().Bcc.Mailboxes)
+                                                foreach (var m in parsedMessage.Root().Bcc.Mailboxes)
                                                 {
                                                     if (m != null && String.IsNullOrEmpty(m.DisplayName))
                                                     {
@@ -474,7 +440,7 @@ namespace App.Records
                                         catch
                                         { }
 
-                                        mailmessageheader.message_bcc = parsedMessge.Root().Bcc.ToAddressListString();
+                                        mailmessageheader.message_bcc = parsedMessage.Root().Bcc.ToAddressListString();
                                     }
                                 }
 
@@ -517,17 +483,17 @@ namespace App.Records
                             // at least 16 characters gives one attachment id made of its first 16
                             // characters. For example, a piece of 20 characters keeps characters 0
                             // to 15, and a piece of 15 characters is dropped.
-                            pMSG_HEADER = ReadRowValue(StringTable.GetText408(), messageHashtable);
+                            pAttachment_ids = ReadRowValue(StringTable.GetText408(), messageHashtable);
 
                             // message_attachments is null here on a new msgInfo, so the list is
                             // built at most once, and only when the column is not empty.
-                            if (!String.IsNullOrEmpty(pMSG_HEADER) && msgInfo.message_attachments == null)
+                            if (!String.IsNullOrEmpty(pAttachment_ids) && msgInfo.message_attachments == null)
                             {
-                                pMSG_HEADER = pMSG_HEADER.Replace(StringTable.GetText409(), StringTable.GetText410());
-                                pMSG_HEADER = pMSG_HEADER.Replace(StringTable.GetText411(), StringTable.GetText295());
-                                pMSG_HEADER = pMSG_HEADER.Replace(StringTable.GetText412(), StringTable.GetText413());
+                                pAttachment_ids = pAttachment_ids.Replace(StringTable.GetText409(), StringTable.GetText410());
+                                pAttachment_ids = pAttachment_ids.Replace(StringTable.GetText411(), StringTable.GetText295());
+                                pAttachment_ids = pAttachment_ids.Replace(StringTable.GetText412(), StringTable.GetText413());
 
-                                string[] strArray = pMSG_HEADER.Split(',');
+                                string[] strArray = pAttachment_ids.Split(',');
 
                                 List<clsAttachment> msgAttList = new List<clsAttachment>();
                                 foreach (string att in strArray)
@@ -589,7 +555,7 @@ namespace App.Records
                                     appointment.appointment_location = pLocation = ReadRowValue(StringTable.GetText422(), messageHashtable);
                                 }
 
-                                appointment.appointment_subject = pSubject = ReadRowValue(StringTable.GetText423(), messageHashtable);
+                                appointment.appointment_subject = ReadRowValue(StringTable.GetText423(), messageHashtable);
                                 appointment.appointment_showas = pShowAs = ReadRowValue(StringTable.GetText424(), messageHashtable);
                                 if (String.IsNullOrEmpty(pShowAs))
                                 {
@@ -790,7 +756,7 @@ namespace App.Records
                                     contact.fullname = pFullName = ReadRowValue(StringTable.GetText456(), messageHashtable);
                                 }
 
-                                contact.subject = pSubject = ReadRowValue(StringTable.GetText423(), messageHashtable);
+                                contact.subject = ReadRowValue(StringTable.GetText423(), messageHashtable);
                                 contact.display_as = pDisplay_as = ReadRowValue(StringTable.GetText457(), messageHashtable);
                                 if (String.IsNullOrEmpty(pDisplay_as))
                                 {
@@ -813,7 +779,7 @@ namespace App.Records
                                 // empty, so at most one of the two is set from this row.
                                 if (String.IsNullOrEmpty(pFile_as_str1))
                                 {
-                                    contact.file_as2 = pFile_as_str2 = ReadRowValue(StringTable.GetText423(), messageHashtable);
+                                    contact.file_as2 = ReadRowValue(StringTable.GetText423(), messageHashtable);
                                 }
 
                                 contact.email1 = pEmail1 = ReadRowValue(StringTable.GetText462(), messageHashtable);
@@ -937,11 +903,11 @@ namespace App.Records
                                     contact.email3 = pEmail3 = ReadRowValue(StringTable.GetText480(), messageHashtable);
                                 }
 
-                                contact.displayas3 = pDisplay_as3 = ReadRowValue(StringTable.GetText481(), messageHashtable);
-                                contact.state = pBizState = ReadRowValue(StringTable.GetText482(), messageHashtable);
-                                contact.city = pBizCity = ReadRowValue(StringTable.GetText483(), messageHashtable);
-                                contact.country = pBizCountry = ReadRowValue(StringTable.GetText484(), messageHashtable);
-                                contact.job_title = pTitle = ReadRowValue(StringTable.GetText485(), messageHashtable);
+                                contact.displayas3 = ReadRowValue(StringTable.GetText481(), messageHashtable);
+                                contact.state = ReadRowValue(StringTable.GetText482(), messageHashtable);
+                                contact.city = ReadRowValue(StringTable.GetText483(), messageHashtable);
+                                contact.country = ReadRowValue(StringTable.GetText484(), messageHashtable);
+                                contact.job_title = ReadRowValue(StringTable.GetText485(), messageHashtable);
                                 contact.mobile_no = pMobile_phone = ReadRowValue(StringTable.GetText486(), messageHashtable);
                                 // The retry reads the same column again, so mobile_no cannot
                                 // change.
@@ -969,10 +935,10 @@ namespace App.Records
                                     contact.home_address_street = pHome_address_street = ReadRowValue(StringTable.GetText491(), messageHashtable);
                                 }
 
-                                contact.home_address_state = pStateovince_2 = ReadRowValue(StringTable.GetText492(), messageHashtable);
-                                contact.home_address_city = pCity_3 = ReadRowValue(StringTable.GetText493(), messageHashtable);
-                                contact.home_address_postal_code = pPostal_code_3 = ReadRowValue(StringTable.GetText494(), messageHashtable);
-                                contact.home_address_country = pCountry_3 = ReadRowValue(StringTable.GetText495(), messageHashtable);
+                                contact.home_address_state = ReadRowValue(StringTable.GetText492(), messageHashtable);
+                                contact.home_address_city = ReadRowValue(StringTable.GetText493(), messageHashtable);
+                                contact.home_address_postal_code = ReadRowValue(StringTable.GetText494(), messageHashtable);
+                                contact.home_address_country = ReadRowValue(StringTable.GetText495(), messageHashtable);
                                 contact.home_phone = pHome_phone = ReadRowValue(StringTable.GetText496(), messageHashtable);
 
                                 if (String.IsNullOrEmpty(pHome_phone))
@@ -980,64 +946,64 @@ namespace App.Records
                                     contact.home_phone = pHome_phone = ReadRowValue(StringTable.GetText497(), messageHashtable);
                                 }
 
-                                contact.business_address = pBusnes_address_two = ReadRowValue(StringTable.GetText498(), messageHashtable);
-                                contact.business_street = pBusnes_street_two = ReadRowValue(StringTable.GetText499(), messageHashtable);
-                                contact.business_city = pBusnes_city_two = ReadRowValue(StringTable.GetText500(), messageHashtable);
+                                contact.business_address = ReadRowValue(StringTable.GetText498(), messageHashtable);
+                                contact.business_street = ReadRowValue(StringTable.GetText499(), messageHashtable);
+                                contact.business_city = pBusiness_city = ReadRowValue(StringTable.GetText500(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pBusnes_city_two))
+                                if (String.IsNullOrEmpty(pBusiness_city))
                                 {
-                                    contact.business_city = pBusnes_city_two = ReadRowValue(StringTable.GetText501(), messageHashtable);
+                                    contact.business_city = pBusiness_city = ReadRowValue(StringTable.GetText501(), messageHashtable);
                                 }
 
-                                contact.business_state = pBusnes_state_one = ReadRowValue(StringTable.GetText502(), messageHashtable);
+                                contact.business_state = pBusiness_state = ReadRowValue(StringTable.GetText502(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pBusnes_state_one))
+                                if (String.IsNullOrEmpty(pBusiness_state))
                                 {
-                                    contact.business_state = pBusnes_state_one = ReadRowValue(StringTable.GetText503(), messageHashtable);
+                                    contact.business_state = pBusiness_state = ReadRowValue(StringTable.GetText503(), messageHashtable);
                                 }
 
-                                contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText504(), messageHashtable);
+                                contact.business_postal_code = pBusiness_postal_code = ReadRowValue(StringTable.GetText504(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pBusns_postal_code_two))
+                                if (String.IsNullOrEmpty(pBusiness_postal_code))
                                 {
-                                    contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText505(), messageHashtable);
+                                    contact.business_postal_code = pBusiness_postal_code = ReadRowValue(StringTable.GetText505(), messageHashtable);
                                 }
 
-                                contact.business_country = pCountry_2 = ReadRowValue(StringTable.GetText506(), messageHashtable);
+                                contact.business_country = pBusiness_country = ReadRowValue(StringTable.GetText506(), messageHashtable);
 
-                                if (String.IsNullOrEmpty(pCountry_2))
+                                if (String.IsNullOrEmpty(pBusiness_country))
                                 {
-                                    contact.business_country = pCountry_2 = ReadRowValue(StringTable.GetText507(), messageHashtable);
+                                    contact.business_country = pBusiness_country = ReadRowValue(StringTable.GetText507(), messageHashtable);
                                 }
 
                                 // A third column for business_postal_code, read only when the
                                 // two above are empty.
-                                if (String.IsNullOrEmpty(pBusns_postal_code_two))
+                                if (String.IsNullOrEmpty(pBusiness_postal_code))
                                 {
-                                    contact.business_postal_code = pBusns_postal_code_two = ReadRowValue(StringTable.GetText508(), messageHashtable);
+                                    contact.business_postal_code = pBusiness_postal_code = ReadRowValue(StringTable.GetText508(), messageHashtable);
                                 }
 
-                                contact.business_phone = pBusns_phone_two = ReadRowValue(StringTable.GetText509(), messageHashtable);
-                                contact.business_phone2 = pBusns_phone2_two = ReadRowValue(StringTable.GetText510(), messageHashtable);
-                                contact.business_fax_number = pBusns_fax_number_two = ReadRowValue(StringTable.GetText511(), messageHashtable);
-                                contact.personal_homepage = pPersonal_homepage_two = ReadRowValue(StringTable.GetText512(), messageHashtable);
-                                contact.business_homepage = pBusns_homepage_two = ReadRowValue(StringTable.GetText513(), messageHashtable);
-                                contact.company_name = pCompany_name = ReadRowValue(StringTable.GetText514(), messageHashtable);
-                                contact.title_nick_name = pTitlenickname = ReadRowValue(StringTable.GetText515(), messageHashtable);
-                                contact.nickname = pNickname = ReadRowValue(StringTable.GetText516(), messageHashtable);
-                                contact.initials = pInitials = ReadRowValue(StringTable.GetText517(), messageHashtable);
-                                contact.middle_name = pMiddle_name = ReadRowValue(StringTable.GetText518(), messageHashtable);
-                                contact.last_name = pLastname = ReadRowValue(StringTable.GetText519(), messageHashtable);
-                                contact.first_name = pFirstname = ReadRowValue(StringTable.GetText520(), messageHashtable);
-                                contact.suffix = pSufx_name = ReadRowValue(StringTable.GetText521(), messageHashtable);
-                                contact.categories = pApp_category = ReadRowValue(StringTable.GetText449(), messageHashtable);
-                                contact.office_location = pOffce_loc = ReadRowValue(StringTable.GetText522(), messageHashtable);
-                                contact.department = pDprtment = ReadRowValue(StringTable.GetText523(), messageHashtable);
-                                contact.profession = pProfssion = ReadRowValue(StringTable.GetText524(), messageHashtable);
-                                contact.otherphoneno = pOther_phn_num = ReadRowValue(StringTable.GetText525(), messageHashtable);
-                                contact.otherfaxno = pOther_fax_num = ReadRowValue(StringTable.GetText526(), messageHashtable);
-                                contact.homephone2 = pHome_phone_2 = ReadRowValue(StringTable.GetText527(), messageHashtable);
-                                contact.fallowupflag = pFllow_up_flag = ReadRowValue(StringTable.GetText528(), messageHashtable);
+                                contact.business_phone = ReadRowValue(StringTable.GetText509(), messageHashtable);
+                                contact.business_phone2 = ReadRowValue(StringTable.GetText510(), messageHashtable);
+                                contact.business_fax_number = ReadRowValue(StringTable.GetText511(), messageHashtable);
+                                contact.personal_homepage = ReadRowValue(StringTable.GetText512(), messageHashtable);
+                                contact.business_homepage = ReadRowValue(StringTable.GetText513(), messageHashtable);
+                                contact.company_name = ReadRowValue(StringTable.GetText514(), messageHashtable);
+                                contact.title_nick_name = ReadRowValue(StringTable.GetText515(), messageHashtable);
+                                contact.nickname = ReadRowValue(StringTable.GetText516(), messageHashtable);
+                                contact.initials = ReadRowValue(StringTable.GetText517(), messageHashtable);
+                                contact.middle_name = ReadRowValue(StringTable.GetText518(), messageHashtable);
+                                contact.last_name = ReadRowValue(StringTable.GetText519(), messageHashtable);
+                                contact.first_name = ReadRowValue(StringTable.GetText520(), messageHashtable);
+                                contact.suffix = ReadRowValue(StringTable.GetText521(), messageHashtable);
+                                contact.categories = ReadRowValue(StringTable.GetText449(), messageHashtable);
+                                contact.office_location = ReadRowValue(StringTable.GetText522(), messageHashtable);
+                                contact.department = ReadRowValue(StringTable.GetText523(), messageHashtable);
+                                contact.profession = ReadRowValue(StringTable.GetText524(), messageHashtable);
+                                contact.otherphoneno = ReadRowValue(StringTable.GetText525(), messageHashtable);
+                                contact.otherfaxno = ReadRowValue(StringTable.GetText526(), messageHashtable);
+                                contact.homephone2 = ReadRowValue(StringTable.GetText527(), messageHashtable);
+                                contact.fallowupflag = ReadRowValue(StringTable.GetText528(), messageHashtable);
 
                                 // Empty email slots are filled from the recovered recipient
                                 // addresses in order: index 0 for email1, 1 for email2, 2 for
