@@ -146,12 +146,12 @@ namespace App.Records
         }
 
         /// <summary>
-        /// Same steps again, with the table name taken from GetSearchFilter for both the column
+        /// Same steps again, with the table name taken from GetAttachmentTableName for both the column
         /// lookup and each seek.
         /// </summary>
         private void SaveAttachments(List<clsAttachment> attachments)
         {
-            var columns = GetTableColumns(GetSearchFilter(), DatabaseHeaderInfo.ATTACHMENT_20032007_COLUMN.Split(new char[] {
+            var columns = GetTableColumns(GetAttachmentTableName(), DatabaseHeaderInfo.ATTACHMENT_20032007_COLUMN.Split(new char[] {
                 ','
             }));
             if (columns != null)
@@ -160,7 +160,7 @@ namespace App.Records
                 {
                     try
                     {
-                        var data = SeekRows(GetSearchFilter(), columns, true, StringTable.GetText636(), attachment.attachment_id);
+                        var data = SeekRows(GetAttachmentTableName(), columns, true, StringTable.GetText636(), attachment.attachment_id);
                         if (data != null)
                         {
                             try

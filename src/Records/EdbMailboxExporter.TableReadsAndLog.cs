@@ -236,18 +236,18 @@ namespace App.Records {
         /// still shown.
         /// </summary>
         public void WriteLog(string folder_name) {
-            if (string.IsNullOrEmpty(GetOutputFolder())) SetOutputFolder(VariableNames.EDBTOPSTLOGFILE);
+            if (string.IsNullOrEmpty(GetLogFilePath())) SetLogFilePath(VariableNames.EDBTOPSTLOGFILE);
 
             try {
                 if (GetLogWriter() == null) {
 
-                    if (File.Exists(GetOutputFolder()))
-                        File.Delete(GetOutputFolder());
+                    if (File.Exists(GetLogFilePath()))
+                        File.Delete(GetLogFilePath());
 
                     // The writer stays open for later calls and is never closed here, so the file
                     // stays locked while the exporter lives.
-                    FileStream objFilestream = new FileStream(GetOutputFolder(), FileMode.OpenOrCreate);
-                    SetLogWriter(new StreamWriter((Stream)objFilestream));
+                    FileStream objFilestream = new FileStream(GetLogFilePath(), FileMode.OpenOrCreate);
+                    SetLogWriter(new StreamWriter(objFilestream));
                     GetLogWriter().WriteLine(DateTime.Now.ToString());
                 }
                 WriteLogEntry(folder_name, GetLogWriter());

@@ -52,11 +52,11 @@ namespace App.Records
 	  private string tempPath;
 
 
-	  private string outputFolder;
+	  private string logFilePath;
 
 
 
-	  private string searchFilter;
+	  private string attachmentTableName;
 
 
 
@@ -202,14 +202,14 @@ namespace App.Records
 		 return this.tempPath;
 	  }
 
-	  public void SetOutputFolder(string o)
+	  public void SetLogFilePath(string o)
 	  {
-		 this.outputFolder = o;
+		 this.logFilePath = o;
 	  }
 
-	  public string GetOutputFolder()
+	  public string GetLogFilePath()
 	  {
-		 return this.outputFolder;
+		 return this.logFilePath;
 	  }
 
 	  public void SetDatabaseOpen(bool o)
@@ -222,14 +222,14 @@ namespace App.Records
 		 return this.databaseOpen;
 	  }
 
-	  public void SetSearchFilter(string o)
+	  public void SetAttachmentTableName(string o)
 	  {
-		 this.searchFilter = o;
+		 this.attachmentTableName = o;
 	  }
 
-	  public string GetSearchFilter()
+	  public string GetAttachmentTableName()
 	  {
-		 return this.searchFilter;
+		 return this.attachmentTableName;
 	  }
 
 	  public void SetMessageListView(ListView o)
@@ -471,7 +471,7 @@ namespace App.Records
 	  /// table by name directly and builds an entry from it. Returns null when both attempts fail
 	  /// or the list is null.
 	  /// </summary>
-	  private Esedb_table_info FindTableInfo(string o, string o2)
+	  private Esedb_table_info FindTableInfo(string tableName, string tableId)
 	  {
 		 Esedb_table_info result = null;
 		 try
@@ -480,17 +480,17 @@ namespace App.Records
 			{
 			   try
 			   {
-				  if (!string.IsNullOrEmpty(o2))
+				  if (!string.IsNullOrEmpty(tableId))
 				  {
 					 // The null check on the id comes first, because the call that lowercases it
 					 // would throw on null.
-					 if (esedb_table_info.table_id != null && esedb_table_info.table_id.ToLower() == o2.ToLower() && esedb_table_info.Table_Name.Contains(o))
+					 if (esedb_table_info.table_id != null && esedb_table_info.table_id.ToLower() == tableId.ToLower() && esedb_table_info.Table_Name.Contains(tableName))
 					 {
 						result = esedb_table_info;
 						break;
 					 }
 				  }
-				  else if (esedb_table_info.Table_Name.ToLower() == o.ToLower())
+				  else if (esedb_table_info.Table_Name.ToLower() == tableName.ToLower())
 				  {
 					 result = esedb_table_info;
 					 break;
@@ -506,7 +506,7 @@ namespace App.Records
 			   {
 				  // The table is opened only to read its name and id and is closed right away. The
 				  // stored id is the handle from this short-lived open, not a lasting identifier.
-				  using (Microsoft.Isam.Esent.Interop.Table table = new Microsoft.Isam.Esent.Interop.Table(this.GetSession(), this.GetDatabaseId(), o, Microsoft.Isam.Esent.Interop.OpenTableGrbit.ReadOnly))
+				  using (Microsoft.Isam.Esent.Interop.Table table = new Microsoft.Isam.Esent.Interop.Table(this.GetSession(), this.GetDatabaseId(), tableName, Microsoft.Isam.Esent.Interop.OpenTableGrbit.ReadOnly))
 				  {
 					 result = new Esedb_table_info
 					 {

@@ -229,7 +229,7 @@ namespace Ui
 			this.reader.SetDatabasePath(path);
 			this.reader.SetFolderTree(this.folderTree);
 			this.reader.SetExportPath(this.ScratchFolder("export"));
-			this.reader.SetOutputFolder(this.ScratchFolder("log"));
+			this.reader.SetLogFilePath(this.ScratchFolder("log"));
 			this.reader.SetStatusLabel(this.statusLabel);
 			this.reader.SetPathLabel(this.pathLabel);
 			this.reader.SetMessageListView(this.logList);
