@@ -421,22 +421,21 @@ namespace App.Records {
         /// failure stores the empty default text (the false text for Bit columns) instead of
         /// throwing. A null column or cursor, or a column without a name, gives an empty table.
         /// </summary>
-        public Hashtable ReadColumnValue(ColumnInfo Column, Table TAbleCursor) {
+        public Hashtable ReadColumnValue(ColumnInfo column, Table tableCursor) {
             Hashtable Data_Pair = new Hashtable();
 
-            if (Column != null && TAbleCursor != null) {
-                JET_COLUMNID columnid = Column.Columnid;
-                string column_name = Column.Name;
+            if (column != null && tableCursor != null) {
+                JET_COLUMNID columnid = column.Columnid;
+                string column_name = column.Name;
 
                 if (column_name != null) {
-                    switch (Column.Coltyp) {
+                    switch (column.Coltyp) {
                         case JET_coltyp.Bit:
                             bool bBoolean;
                             try {
-                                bool? retVal107 = Api.RetrieveColumnAsBoolean(GetSession(), TAbleCursor, columnid);
                                 // GetValueOrDefault turns a NULL column into false or 0, so NULL
                                 // and zero cannot be told apart in the result.
-                                bBoolean = retVal107.GetValueOrDefault();
+                                bBoolean = Api.RetrieveColumnAsBoolean(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 bBoolean));
                             } catch {
@@ -448,8 +447,7 @@ namespace App.Records {
                         case VistaColtyp.LongLong:
                             long lInt64;
                             try {
-                                long? retVal108 = Api.RetrieveColumnAsInt64(GetSession(), TAbleCursor, columnid);
-                                lInt64 = retVal108.GetValueOrDefault();
+                                lInt64 = Api.RetrieveColumnAsInt64(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                lInt64));
                             } catch {
@@ -459,12 +457,11 @@ namespace App.Records {
 
                             break;
                         case JET_coltyp.IEEEDouble:
-                            double retrieveColumnAsString;
+                            double doubleValue;
                             try {
-                                double? retVal109 = Api.RetrieveColumnAsDouble(GetSession(), TAbleCursor, columnid);
-                                retrieveColumnAsString = retVal109.GetValueOrDefault();
+                                doubleValue = Api.RetrieveColumnAsDouble(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
-                                                 retrieveColumnAsString));
+                                                 doubleValue));
                             } catch {
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 StringTable.GetText2()));
@@ -472,12 +469,11 @@ namespace App.Records {
 
                             break;
                         case JET_coltyp.IEEESingle:
-                            float retrieveColumnAsFloat;
+                            float floatValue;
                             try {
-                                float? retVal110 = Api.RetrieveColumnAsFloat(GetSession(), TAbleCursor, columnid);
-                                retrieveColumnAsFloat = retVal110.GetValueOrDefault();
+                                floatValue = Api.RetrieveColumnAsFloat(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
-                                                     retrieveColumnAsFloat));
+                                                     floatValue));
                             } catch {
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 StringTable.GetText2()));
@@ -487,8 +483,7 @@ namespace App.Records {
                         case JET_coltyp.Long:
                             int lInt32;
                             try {
-                                int? retVal111 = Api.RetrieveColumnAsInt32(GetSession(), TAbleCursor, columnid);
-                                lInt32 = retVal111.GetValueOrDefault();
+                                lInt32 = Api.RetrieveColumnAsInt32(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     lInt32));
                             } catch {
@@ -500,17 +495,17 @@ namespace App.Records {
                             string colLLStr;
                             try {
                                 Encoding colEncoding;
-                                switch ((int)Column.Cp) {
+                                switch (column.Cp) {
                                     // Code page 1200 is UTF-16 little-endian. Any other code page
                                     // is read as Windows-1252, the engine's other text code page.
-                                    case 1200:
+                                    case JET_CP.Unicode:
                                         colEncoding = Encoding.Unicode;
                                         break;
                                     default:
                                         colEncoding = Encoding.GetEncoding(1252);
                                         break;
                                 }
-                                colLLStr = Api.RetrieveColumnAsString(GetSession(), TAbleCursor, columnid, colEncoding) ?? StringTable.GetText2();
+                                colLLStr = Api.RetrieveColumnAsString(GetSession(), tableCursor, columnid, colEncoding) ?? StringTable.GetText2();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     colLLStr));
                             } catch {
@@ -524,8 +519,8 @@ namespace App.Records {
                             string colLTStr;
                             try {
                                 Encoding colEncoding;
-                                switch ((int)Column.Cp) {
-                                    case 1200:
+                                switch (column.Cp) {
+                                    case JET_CP.Unicode:
                                         colEncoding = Encoding.Unicode;
                                         break;
                                     default:
@@ -533,7 +528,7 @@ namespace App.Records {
                                         break;
                                 }
 
-                                colLTStr = Api.RetrieveColumnAsString(GetSession(), TAbleCursor, columnid, colEncoding) ?? StringTable.GetText2();
+                                colLTStr = Api.RetrieveColumnAsString(GetSession(), tableCursor, columnid, colEncoding) ?? StringTable.GetText2();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     colLTStr));
                             } catch {
@@ -544,8 +539,7 @@ namespace App.Records {
                         case JET_coltyp.Short:
                             short nShort;
                             try {
-                                short? retVal114 = Api.RetrieveColumnAsInt16(GetSession(), TAbleCursor, columnid);
-                                nShort = retVal114.GetValueOrDefault();
+                                nShort = Api.RetrieveColumnAsInt16(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     nShort));
                             } catch {
@@ -556,7 +550,7 @@ namespace App.Records {
                         case JET_coltyp.UnsignedByte:
                             byte? byteValue;
                             try {
-                                byteValue = Api.RetrieveColumnAsByte(GetSession(), TAbleCursor, columnid);
+                                byteValue = Api.RetrieveColumnAsByte(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                byteValue));
                             } catch {
@@ -571,11 +565,11 @@ namespace App.Records {
                                 // In this system-path mode the raw date bytes are stored as hex
                                 // instead of a converted DateTime.
                                 if (GetSystemPath() == StringTable.GetText287()) {
-                                    bDT = Api.RetrieveColumn(GetSession(), TAbleCursor, columnid);
+                                    bDT = Api.RetrieveColumn(GetSession(), tableCursor, columnid);
                                     Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                         BytesToHex(bDT)));
                                 } else {
-                                    bDTValue = Api.RetrieveColumnAsDateTime(GetSession(), TAbleCursor, columnid);
+                                    bDTValue = Api.RetrieveColumnAsDateTime(GetSession(), tableCursor, columnid);
                                     Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                                                         bDTValue));
                                 }
@@ -587,7 +581,7 @@ namespace App.Records {
                         case VistaColtyp.UnsignedShort:
                             ushort? usIntValue;
                             try {
-                                usIntValue = Api.RetrieveColumnAsUInt16(GetSession(), TAbleCursor, columnid);
+                                usIntValue = Api.RetrieveColumnAsUInt16(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                             usIntValue));
                             } catch {
@@ -598,7 +592,7 @@ namespace App.Records {
                         case VistaColtyp.UnsignedLong:
                             uint? luIntValue;
                             try {
-                                luIntValue = Api.RetrieveColumnAsUInt32(GetSession(), TAbleCursor, columnid);
+                                luIntValue = Api.RetrieveColumnAsUInt32(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                         luIntValue));
                             } catch {
@@ -607,11 +601,11 @@ namespace App.Records {
                             }
                             break;
                         case VistaColtyp.GUID:
-                            Guid? guideValue;
+                            Guid? guidValue;
                             try {
-                                guideValue = Api.RetrieveColumnAsGuid(GetSession(), TAbleCursor, columnid);
+                                guidValue = Api.RetrieveColumnAsGuid(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
-                                                        guideValue));
+                                                        guidValue));
                             } catch {
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 StringTable.GetText2()));
@@ -621,7 +615,7 @@ namespace App.Records {
                             // Binary and any other column type are stored as hex text of the raw
                             // bytes.
                             try {
-                                byte[] data = Api.RetrieveColumn(GetSession(), TAbleCursor, columnid);
+                                byte[] data = Api.RetrieveColumn(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                        BytesToHex(data)));
                             } catch {
