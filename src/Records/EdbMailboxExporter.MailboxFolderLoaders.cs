@@ -12,21 +12,21 @@ namespace App.Records
     public partial class EdbMailboxExporter
     {
 
-        public void BuildMailboxTree(System.Windows.Forms.TreeNode o)
+        public void BuildMailboxTree(System.Windows.Forms.TreeNode parentNode)
         {
-            ParentNodeHolder uiarg = new ParentNodeHolder();
-            uiarg.node = o;
+            ParentNodeHolder holder = new ParentNodeHolder();
+            holder.node = parentNode;
             if (Folders == null)
             {
                 Folders = new List<dramezo.MailboxFolder>();
 
-                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
-                if (ceabout != null)
+                dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
+                if (tableInfo != null)
                 {
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
@@ -54,8 +54,8 @@ namespace App.Records
 
                                     if (folder_id != null)
                                     {
-                                        string empty = StringTable.GetText2();
-                                        string empty2 = StringTable.GetText2();
+                                        string tablePrefix = StringTable.GetText2();
+                                        string tableSuffix = StringTable.GetText2();
                                         if (folder_id.Length >= 8)
                                         {
                                             if (folder_id.Length >= 8)
@@ -67,11 +67,11 @@ namespace App.Records
                                                 // prefix that trims to "1A" becomes "26". If the
                                                 // whole prefix is zeros, it stays empty and is not
                                                 // parsed.
-                                                empty = folder_id.Substring(0, 8);
-                                                empty = empty.TrimEnd(new char[1] { '0' });
-                                                if (!string.IsNullOrEmpty(empty))
+                                                tablePrefix = folder_id.Substring(0, 8);
+                                                tablePrefix = tablePrefix.TrimEnd(new char[1] { '0' });
+                                                if (!string.IsNullOrEmpty(tablePrefix))
                                                 {
-                                                    empty = int.Parse(empty, System.Globalization.NumberStyles.HexNumber).ToString();
+                                                    tablePrefix = int.Parse(tablePrefix, System.Globalization.NumberStyles.HexNumber).ToString();
                                                 }
                                             }
                                             if (folder_id.Length >= 16)
@@ -81,18 +81,18 @@ namespace App.Records
                                                 // "C3". This part is not converted to decimal,
                                                 // unlike the first one. Ids shorter than 16
                                                 // characters leave this part empty.
-                                                empty2 = folder_id.Substring(8, 8);
-                                                empty2 = empty2.TrimStart(new char[1] { '0' });
+                                                tableSuffix = folder_id.Substring(8, 8);
+                                                tableSuffix = tableSuffix.TrimStart(new char[1] { '0' });
                                             }
-                                            table_name = empty + StringTable.GetText728() + empty2;
+                                            table_name = tablePrefix + StringTable.GetText728() + tableSuffix;
                                             // The table name built above is only a candidate. If
                                             // no table is found for it, table_name is set back to
                                             // empty, and later code cannot rely on a folder always
                                             // having a table.
-                                            dramezo.Esedb_table_info ceabout2 = FindTableInfo(table_name, folder_id);
-                                            if (ceabout2 != null)
+                                            dramezo.Esedb_table_info folderTableInfo = FindTableInfo(table_name, folder_id);
+                                            if (folderTableInfo != null)
                                             {
-                                                table_name = ceabout2.Table_Name;
+                                                table_name = folderTableInfo.Table_Name;
                                             }
                                             else
                                             {
@@ -136,16 +136,16 @@ namespace App.Records
             }
             // Folders is built only once, while it is null. Later calls reuse the cached list and
             // only run AddMailbox again for each entry.
-            foreach (dramezo.MailboxFolder objchildMailboxfolder in Folders)
+            foreach (dramezo.MailboxFolder folder in Folders)
             {
-                AddMailbox(objchildMailboxfolder.mailbox_id, objchildMailboxfolder.parent_folder_id, objchildMailboxfolder.folder_name);
+                AddMailbox(folder.mailbox_id, folder.parent_folder_id, folder.folder_name);
             }
             if (Mailboxes != null)
             {
                 foreach (dramezo.Mailbox objMS in Mailboxes)
                 {
                     MailboxLoadState loadState = new MailboxLoadState();
-                    loadState.holder = uiarg;
+                    loadState.holder = holder;
                     loadState.mailbox = objMS;
                     string selectedMailboxID = loadState.mailbox.mailbox_id;
                     ShowStatus(StringTable.GetText722());
@@ -154,7 +154,7 @@ namespace App.Records
                     // UI thread it is done directly.
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.EnsureMailboxRoot));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.EnsureMailboxRoot));
                     }
                     else
                     {
@@ -184,7 +184,7 @@ namespace App.Records
                     loadState.mailbox.xFolderList = collectedFolders;
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.ExpandMailboxRoot));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.ExpandMailboxRoot));
                         continue;
                     }
                     try
@@ -211,13 +211,13 @@ namespace App.Records
             if (Folders == null)
             {
                 Folders = new List<dramezo.MailboxFolder>();
-                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
-                if (ceabout != null)
+                dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
+                if (tableInfo != null)
                 {
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
@@ -245,29 +245,29 @@ namespace App.Records
 
                                     if (folder_id != null)
                                     {
-                                        string empty = StringTable.GetText2();
-                                        string empty2 = StringTable.GetText2();
+                                        string tablePrefix = StringTable.GetText2();
+                                        string tableSuffix = StringTable.GetText2();
                                         if (folder_id.Length >= 8)
                                         {
                                             if (folder_id.Length >= 8)
                                             {
-                                                empty = folder_id.Substring(0, 8);
-                                                empty = empty.TrimEnd(new char[1] { '0' });
-                                                if (!string.IsNullOrEmpty(empty))
+                                                tablePrefix = folder_id.Substring(0, 8);
+                                                tablePrefix = tablePrefix.TrimEnd(new char[1] { '0' });
+                                                if (!string.IsNullOrEmpty(tablePrefix))
                                                 {
-                                                    empty = int.Parse(empty, System.Globalization.NumberStyles.HexNumber).ToString();
+                                                    tablePrefix = int.Parse(tablePrefix, System.Globalization.NumberStyles.HexNumber).ToString();
                                                 }
                                             }
                                             if (folder_id.Length >= 16)
                                             {
-                                                empty2 = folder_id.Substring(8, 8);
-                                                empty2 = empty2.TrimStart(new char[1] { '0' });
+                                                tableSuffix = folder_id.Substring(8, 8);
+                                                tableSuffix = tableSuffix.TrimStart(new char[1] { '0' });
                                             }
-                                            table_name = empty + StringTable.GetText728() + empty2;
-                                            dramezo.Esedb_table_info ceabout2 = FindTableInfo(table_name, folder_id);
-                                            if (ceabout2 != null)
+                                            table_name = tablePrefix + StringTable.GetText728() + tableSuffix;
+                                            dramezo.Esedb_table_info folderTableInfo = FindTableInfo(table_name, folder_id);
+                                            if (folderTableInfo != null)
                                             {
-                                                table_name = ceabout2.Table_Name;
+                                                table_name = folderTableInfo.Table_Name;
                                             }
                                             else
                                             {
@@ -313,7 +313,7 @@ namespace App.Records
                     ShowStatus(StringTable.GetText722());
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeState.EnsureMailboxRootNode));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeState.EnsureMailboxRootNode));
                     }
                     else
                     {
@@ -340,7 +340,7 @@ namespace App.Records
                     }
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeState.ExpandMailboxRootNode));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeState.ExpandMailboxRootNode));
                         continue;
                     }
                     try
@@ -372,13 +372,13 @@ namespace App.Records
                     loadState.owner = this;
                     loadState.mailbox = objMS;
                     Folders = new List<dramezo.MailboxFolder>();
-                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText729(), loadState.mailbox.mailbox_id);
-                    if (ceabout != null)
+                    dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText729(), loadState.mailbox.mailbox_id);
+                    if (tableInfo != null)
                     {
-                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
+                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
                         if (lstColInfo != null)
                         {
-                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                             if (lstRows != null)
                             {
                                 foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
@@ -431,7 +431,7 @@ namespace App.Records
                     loadState.mailbox.FolderList = Folders;
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.EnsureRootNodeForMailbox));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.EnsureRootNodeForMailbox));
                     }
                     else
                     {
@@ -455,7 +455,7 @@ namespace App.Records
                     }
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.ExpandRootNodeForMailbox));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.ExpandRootNodeForMailbox));
                         continue;
                     }
                     try
@@ -485,13 +485,13 @@ namespace App.Records
                     nodeLoader.owner = this;
                     nodeLoader.mailbox = objMS;
                     Folders = new List<dramezo.MailboxFolder>();
-                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText730() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
-                    if (ceabout != null)
+                    dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText730() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
+                    if (tableInfo != null)
                     {
-                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_2013_2016_2019_COLUMN.Split(','));
+                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_2013_2016_2019_COLUMN.Split(','));
                         if (lstColInfo != null)
                         {
-                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                             if (lstRows != null)
                             {
                                 foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
@@ -544,7 +544,7 @@ namespace App.Records
                     nodeLoader.mailbox.FolderList = Folders;
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeLoader.EnsureMailboxNodeForLoad));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeLoader.EnsureMailboxNodeForLoad));
                     }
                     else
                     {
@@ -568,7 +568,7 @@ namespace App.Records
                     }
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeLoader.ExpandMailboxNodeForLoad));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeLoader.ExpandMailboxNodeForLoad));
                         continue;
                     }
                     try
@@ -589,9 +589,9 @@ namespace App.Records
         /// joins the pieces with a fixed separator, so each invalid character is replaced and never
         /// just dropped. A null argument throws.
         /// </summary>
-        public  string SanitizeFileName(string o)
+        public  string SanitizeFileName(string name)
         {
-            return string.Join(StringTable.GetText731(), o.Split(Path.GetInvalidFileNameChars()));
+            return string.Join(StringTable.GetText731(), name.Split(Path.GetInvalidFileNameChars()));
         }
 
         /// <summary>
@@ -599,20 +599,20 @@ namespace App.Records
         /// given node. The column set depends on which server version GetSystemPath reports. For
         /// any other value the method returns with an empty list.
         /// </summary>
-        public void LoadMailboxes(System.Windows.Forms.TreeNode o)
+        public void LoadMailboxes(System.Windows.Forms.TreeNode parentNode)
         {
             FolderTreeRoot treeRoot = new FolderTreeRoot();
-            treeRoot.node = o;
+            treeRoot.node = parentNode;
             Mailboxes = new List<dramezo.Mailbox>();
-            dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText732(), StringTable.GetText2());
-            if (ceabout != null)
+            dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText732(), StringTable.GetText2());
+            if (tableInfo != null)
             {
                 if (GetSystemPath() == StringTable.GetText195() || GetSystemPath() == StringTable.GetText196() || GetSystemPath() == StringTable.GetText197())
                 {
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_20032007_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
@@ -648,7 +648,7 @@ namespace App.Records
                                     nodeAdder.childNode = null;
                                     if (GetFolderTree().InvokeRequired)
                                     {
-                                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeAdder.AddChildNode));
+                                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeAdder.AddChildNode));
                                     }
                                     else
                                     {
@@ -678,10 +678,10 @@ namespace App.Records
                     {
                         return;
                     }
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_2013_2016_2019_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_2013_2016_2019_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
@@ -712,7 +712,7 @@ namespace App.Records
                                     nameHolder.childNode = null;
                                     if (GetFolderTree().InvokeRequired)
                                     {
-                                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nameHolder.AddNamedChildNode));
+                                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nameHolder.AddNamedChildNode));
                                     }
                                     else
                                     {
@@ -809,7 +809,7 @@ namespace App.Records
                         if (GetFolderTree().InvokeRequired)
                         {
                             
-                            GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(checkState.AddSubfolderNode));
+                            GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(checkState.AddSubfolderNode));
                         }
                         else
                         {
@@ -923,7 +923,7 @@ namespace App.Records
                     {
                         if (GetFolderTree().InvokeRequired)
                         {
-                            GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(checkContext.AddFolderNodeToList));
+                            GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(checkContext.AddFolderNodeToList));
                         }
                         else
                         {
