@@ -58,8 +58,8 @@ namespace App.Records {
                                         mailbox_name = mailbox_name.TrimEnd('\0');
 
                                     if (folder_id != null) {
-                                        string folderID = StringTable.GetText2();
-                                        string emailFolderID = StringTable.GetText2();
+                                        string tablePrefix = StringTable.GetText2();
+                                        string tableSuffix = StringTable.GetText2();
 
                                         // Only ids of at least 8 hex characters are split; a
                                         // shorter or null id leaves data_table_name as the empty
@@ -68,18 +68,18 @@ namespace App.Records {
                                         // "1A" and then "26".
                                         if (folder_id.Length >= 8) {
                                             if (folder_id.Length >= 8) {
-                                                folderID = folder_id.Substring(0, 8);
+                                                tablePrefix = folder_id.Substring(0, 8);
                                                 // Trailing zeros are trimmed before parsing, so the
                                                 // value read is the leading part of the field, not
                                                 // the full 8-digit hex number. An all-zero prefix
                                                 // trims to empty and is left unparsed.
-                                                folderID = folderID.TrimEnd('0');
+                                                tablePrefix = tablePrefix.TrimEnd('0');
 
-                                                if (!string.IsNullOrEmpty(folderID)) {
+                                                if (!string.IsNullOrEmpty(tablePrefix)) {
                                                     // This throws on non-hex characters or values above
                                                     // int.MaxValue. Nothing here catches it, so one bad
                                                     // row stops the whole folder load.
-                                                    folderID = int.Parse(folderID, NumberStyles.HexNumber).ToString();
+                                                    tablePrefix = int.Parse(tablePrefix, NumberStyles.HexNumber).ToString();
                                                 }
                                             }
                                             // The second 8 characters are used only when the id
@@ -88,14 +88,14 @@ namespace App.Records {
                                             // "A3F". With 8 to 15 characters this part stays
                                             // empty.
                                             if (folder_id.Length >= 16) {
-                                                emailFolderID = folder_id.Substring(8, 8);
-                                                emailFolderID = emailFolderID.TrimStart('0');
+                                                tableSuffix = folder_id.Substring(8, 8);
+                                                tableSuffix = tableSuffix.TrimStart('0');
                                             }
                                             // The table name is built as the decimal prefix, then
                                             // the separator, then the hex suffix. Other code that
                                             // looks up folder tables by this name must build it
                                             // the same way.
-                                            data_table_name = "" + folderID + VariableNames.db_table_name_folder_separator + emailFolderID;
+                                            data_table_name = tablePrefix + VariableNames.db_table_name_folder_separator + tableSuffix;
                                         }
                                     }
                                     // The Replace calls run in order, so a marker made up only
