@@ -205,20 +205,20 @@ namespace App.Records
         }
 
         /// <summary>
-        /// Dispatches on the system path mode. For an unknown mode, an empty list is returned.
+        /// Dispatches on the server version. For an unknown version, an empty list is returned.
         /// </summary>
         public List<MailBoxMessageHeader> GetMessageHeaders(MailboxFolder folder, Mailbox mailbox)
         {
             List<MailBoxMessageHeader> headers = new List<MailBoxMessageHeader>();
-            if (GetSystemPath() == StringTable.GetText195() || GetSystemPath() == StringTable.GetText196())
+            if (GetServerVersion() == StringTable.GetText195() || GetServerVersion() == StringTable.GetText196())
             {
                 headers = LoadMessageHeaders(folder);
             }
-            else if (GetSystemPath() == StringTable.GetText197())
+            else if (GetServerVersion() == StringTable.GetText197())
             {
                 headers = GetMessageHeadersForMailbox(folder, mailbox);
             }
-            else if (GetSystemPath() == StringTable.GetText287() || GetSystemPath() == StringTable.GetText637() || GetSystemPath() == StringTable.GetText638())
+            else if (GetServerVersion() == StringTable.GetText287() || GetServerVersion() == StringTable.GetText637() || GetServerVersion() == StringTable.GetText638())
             {
                 // This calls the one-argument GetMessageHeaders overload, not this method, so it
                 // does not recurse.

@@ -596,7 +596,7 @@ namespace App.Records
 
         /// <summary>
         /// Builds the Mailboxes list from scratch and adds one child node per mailbox under the
-        /// given node. The column set depends on which server version GetSystemPath reports. For
+        /// given node. The column set depends on which server version GetServerVersion reports. For
         /// any other value the method returns with an empty list.
         /// </summary>
         public void LoadMailboxes(System.Windows.Forms.TreeNode parentNode)
@@ -607,7 +607,7 @@ namespace App.Records
             dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText732(), StringTable.GetText2());
             if (tableInfo != null)
             {
-                if (GetSystemPath() == StringTable.GetText195() || GetSystemPath() == StringTable.GetText196() || GetSystemPath() == StringTable.GetText197())
+                if (GetServerVersion() == StringTable.GetText195() || GetServerVersion() == StringTable.GetText196() || GetServerVersion() == StringTable.GetText197())
                 {
                     List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
@@ -674,7 +674,7 @@ namespace App.Records
                 }
                 else
                 {
-                    if (!(GetSystemPath() == StringTable.GetText287() || GetSystemPath() == StringTable.GetText637() || GetSystemPath() == StringTable.GetText638()))
+                    if (!(GetServerVersion() == StringTable.GetText287() || GetServerVersion() == StringTable.GetText637() || GetServerVersion() == StringTable.GetText638()))
                     {
                         return;
                     }

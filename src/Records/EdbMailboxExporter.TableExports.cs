@@ -71,11 +71,11 @@ namespace App.Records {
                                                 break;
                                             case JET_coltyp.DateTime:
                                                 // Whether DateTime columns are written as raw hex or
-                                                // as DateTime depends on the system path state,
+                                                // as DateTime depends on the server version,
                                                 // which ListTableInfos may change. The same table
                                                 // can export differently depending on what was
                                                 // listed before.
-                                                if (GetSystemPath() == StringTable.GetText287()) {
+                                                if (GetServerVersion() == StringTable.GetText287()) {
                                                     value = BytesToHex(Api.RetrieveColumn(GetSession(), table, columnId));
                                                 } else {
                                                     value = Api.RetrieveColumnAsDateTime(GetSession(), table, columnId);
@@ -259,14 +259,14 @@ namespace App.Records {
                         }
                         info.table_id = tableId;
                     }
-                    // These name checks set temp and system paths as a side effect of listing.
-                    // Exports that read GetSystemPath therefore depend on this method having run
+                    // These name checks set the temp path and server version as a side effect of listing.
+                    // Exports that read GetServerVersion therefore depend on this method having run
                     // first.
                     if (tableName == StringTable.GetMailboxTableName()) {
                         SetTempPath(StringTable.GetTempFolderName());
                     }
                     if (tableName.ToLower().Contains(StringTable.GetTableNameKeyword())) {
-                        SetSystemPath(StringTable.GetText197());
+                        SetServerVersion(StringTable.GetText197());
                     }
                     WriteLog(StringTable.GetTableListedLog());
                     tables.Add(info);

@@ -562,9 +562,9 @@ namespace App.Records {
                             byte[] bDT;
                             DateTime? bDTValue;
                             try {
-                                // In this system-path mode the raw date bytes are stored as hex
+                                // For this server version the raw date bytes are stored as hex
                                 // instead of a converted DateTime.
-                                if (GetSystemPath() == StringTable.GetText287()) {
+                                if (GetServerVersion() == StringTable.GetText287()) {
                                     bDT = Api.RetrieveColumn(GetSession(), tableCursor, columnid);
                                     Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                         BytesToHex(bDT)));

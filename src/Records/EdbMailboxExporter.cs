@@ -46,7 +46,7 @@ namespace App.Records
 
 
 
-	  private string systemPath;
+	  private string serverVersion;
 
 
 	  private string tempPath;
@@ -182,14 +182,14 @@ namespace App.Records
 		 return this.databasePath;
 	  }
 
-	  public void SetSystemPath(string o)
+	  public void SetServerVersion(string o)
 	  {
-		 this.systemPath = o;
+		 this.serverVersion = o;
 	  }
 
-	  public string GetSystemPath()
+	  public string GetServerVersion()
 	  {
-		 return this.systemPath;
+		 return this.serverVersion;
 	  }
 
 	  public void SetTempPath(string o)
@@ -378,24 +378,24 @@ namespace App.Records
 			   // The page size is a global engine setting and must be set before the instance is
 			   // created and initialised, because ESENT cannot open a database whose page size
 			   // differs from the configured one. Each supported size (4096, 8192, 16384 or 32768)
-			   // also picks its own system path; for any other value the system path keeps its
+			   // also picks its own server version; for any other value the server version keeps its
 			   // earlier value.
 			   Microsoft.Isam.Esent.Interop.SystemParameters.DatabasePageSize = this.GetPageSize();
 			   if (this.GetPageSize() == 4096)
 			   {
-				  this.SetSystemPath(StringTable.GetText195());
+				  this.SetServerVersion(StringTable.GetText195());
 			   }
 			   else if (this.GetPageSize() == 8192)
 			   {
-				  this.SetSystemPath(StringTable.GetText196());
+				  this.SetServerVersion(StringTable.GetText196());
 			   }
 			   else if (this.GetPageSize() == 16384)
 			   {
-				  this.SetSystemPath(StringTable.GetText197());
+				  this.SetServerVersion(StringTable.GetText197());
 			   }
 			   else if (this.GetPageSize() == 32768)
 			   {
-				  this.SetSystemPath(StringTable.GetText287());
+				  this.SetServerVersion(StringTable.GetText287());
 			   }
 			   this.SetEngineInstance(new Microsoft.Isam.Esent.Interop.Instance(StringTable.GetText288()));
 			   // Recovery is off so the engine does not replay or create transaction logs for a

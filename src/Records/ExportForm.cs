@@ -586,9 +586,9 @@ namespace App.Records
 														}
 														MapiMessage message = null;							
 														try{
-															if (GetMessageReader().GetSystemPath() == StringTable.GetText195() || GetMessageReader().GetSystemPath() == StringTable.GetText196()){
+															if (GetMessageReader().GetServerVersion() == StringTable.GetText195() || GetMessageReader().GetServerVersion() == StringTable.GetText196()){
 																GetMessageReader().BuildMessageInfo (header);
-															}else if (GetMessageReader().GetSystemPath() == StringTable.GetText197()){
+															}else if (GetMessageReader().GetServerVersion() == StringTable.GetText197()){
 																GetMessageReader().PopulateMessage (header, folder, mailbox);
 															}else{
 																GetMessageReader().BuildMessageInfo (header, folder);
@@ -709,9 +709,9 @@ namespace App.Records
 													foreach (MailBoxMessageHeader header in headers){
 														MapiMessage message = null;
 														try{
-															if (GetMessageReader().GetSystemPath() == StringTable.GetText195() || GetMessageReader().GetSystemPath() == StringTable.GetText196()){
+															if (GetMessageReader().GetServerVersion() == StringTable.GetText195() || GetMessageReader().GetServerVersion() == StringTable.GetText196()){
 																GetMessageReader().BuildMessageInfo(header);
-															}else if (GetMessageReader().GetSystemPath() == StringTable.GetText197()){
+															}else if (GetMessageReader().GetServerVersion() == StringTable.GetText197()){
 																GetMessageReader().PopulateMessage(header, folder, mailbox);
 															}else{
 																GetMessageReader().BuildMessageInfo(header, folder);
@@ -871,9 +871,9 @@ namespace App.Records
 															foreach(MailBoxMessageHeader header in headers){
 																MapiMessage message = null;
 																try{
-																	if (GetMessageReader().GetSystemPath() == StringTable.GetText195() || GetMessageReader().GetSystemPath() == StringTable.GetText196()){
+																	if (GetMessageReader().GetServerVersion() == StringTable.GetText195() || GetMessageReader().GetServerVersion() == StringTable.GetText196()){
 																		GetMessageReader().BuildMessageInfo(header);
-																	}else if (GetMessageReader().GetSystemPath() == StringTable.GetText197()){
+																	}else if (GetMessageReader().GetServerVersion() == StringTable.GetText197()){
 																		GetMessageReader().PopulateMessage(header, folder, mailbox);
 																	}else{
 																		GetMessageReader().BuildMessageInfo(header, folder);
@@ -989,9 +989,9 @@ namespace App.Records
 													foreach(MailBoxMessageHeader header in headers){
 														MapiMessage message = null;
 														try{
-															if (GetMessageReader().GetSystemPath() == StringTable.GetText195() || GetMessageReader().GetSystemPath() == StringTable.GetText196()){
+															if (GetMessageReader().GetServerVersion() == StringTable.GetText195() || GetMessageReader().GetServerVersion() == StringTable.GetText196()){
 																GetMessageReader().BuildMessageInfo(header);
-															}else if (GetMessageReader().GetSystemPath() == StringTable.GetText197()){
+															}else if (GetMessageReader().GetServerVersion() == StringTable.GetText197()){
 																GetMessageReader().PopulateMessage(header, folder, mailbox);
 															}else{
 																GetMessageReader().BuildMessageInfo(header, folder);

@@ -2088,15 +2088,15 @@ namespace App.Records
 																	try
 																	{
 																		MapiMessage mapiMessage = null;
-																		// GetSystemPath picks how the header is filled
+																		// GetServerVersion picks how the header is filled
 																		// before conversion. Each branch calls a different
 																		// loader, and the type checks below rely on
 																		// message_type having been set by it.
-																		if (GetLogger().GetSystemPath() == StringTable.GetText195() || GetLogger().GetSystemPath() == StringTable.GetText196())
+																		if (GetLogger().GetServerVersion() == StringTable.GetText195() || GetLogger().GetServerVersion() == StringTable.GetText196())
 																		{
 																			GetLogger().BuildMessageInfo(header);
 																		}
-																		else if (GetLogger().GetSystemPath() == StringTable.GetText197())
+																		else if (GetLogger().GetServerVersion() == StringTable.GetText197())
 																		{
 																			GetLogger().PopulateMessage(header, folder, mailbox);
 																		}

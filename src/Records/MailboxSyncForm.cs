@@ -1213,11 +1213,11 @@ namespace App.Records
 															try
 															{
 																MapiMessage mapiMessage = null;
-																if (GetImporter().GetSystemPath() == StringTable.GetText195() || GetImporter().GetSystemPath() == StringTable.GetText196())
+																if (GetImporter().GetServerVersion() == StringTable.GetText195() || GetImporter().GetServerVersion() == StringTable.GetText196())
 																{
 																	GetImporter().BuildMessageInfo(item2);
 																}
-																else if (GetImporter().GetSystemPath() == StringTable.GetText197())
+																else if (GetImporter().GetServerVersion() == StringTable.GetText197())
 																{
 																	GetImporter().PopulateMessage(item2, item, cur);
 																}

@@ -243,7 +243,7 @@ namespace Ui
 					this.rootNode = new TreeNode(Path.GetFileName(path));
 					this.folderTree.Nodes.Add(this.rootNode);
 					this.reader.LoadMailboxes(this.rootNode);
-					string layout = this.reader.GetSystemPath();
+					string layout = this.reader.GetServerVersion();
 					if (layout == StringTable.GetText195() || layout == StringTable.GetText196() || layout == StringTable.GetText197())
 					{
 						this.reader.LoadLegacyFolders();
