@@ -31,7 +31,7 @@ namespace App.Records
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.MailboxFolder objMS = new dramezo.MailboxFolder();
+                                dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                 List<Hashtable> table = obrows.Rows;
 
@@ -120,14 +120,14 @@ namespace App.Records
                                     // way for every folder.
                                     folder_name = SanitizeFileName(folder_name);
 
-                                    objMS.folder_id = folder_id;
-                                    objMS.parent_folder_id = parent_folder_id;
-                                    objMS.folder_name = folder_name;
-                                    objMS.mailbox_id = mailbox_id;
-                                    objMS.mailbox_name = mailbox_name;
-                                    objMS.folder_class = folder_class;
-                                    objMS.table_name = table_name;
-                                    Folders.Add(objMS);
+                                    folder.folder_id = folder_id;
+                                    folder.parent_folder_id = parent_folder_id;
+                                    folder.folder_name = folder_name;
+                                    folder.mailbox_id = mailbox_id;
+                                    folder.mailbox_name = mailbox_name;
+                                    folder.folder_class = folder_class;
+                                    folder.table_name = table_name;
+                                    Folders.Add(folder);
                                 }
                             }
                         }
@@ -142,11 +142,11 @@ namespace App.Records
             }
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxLoadState loadState = new MailboxLoadState();
                     loadState.holder = holder;
-                    loadState.mailbox = objMS;
+                    loadState.mailbox = mailbox;
                     string selectedMailboxID = loadState.mailbox.mailbox_id;
                     ShowStatus(StringTable.GetText722());
                     // Tree nodes may only be touched on the thread that owns the tree view. From a
@@ -222,7 +222,7 @@ namespace App.Records
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.MailboxFolder objMS = new dramezo.MailboxFolder();
+                                dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                 List<Hashtable> table = obrows.Rows;
 
@@ -288,14 +288,14 @@ namespace App.Records
 
                                     folder_name = SanitizeFileName(folder_name);
 
-                                    objMS.folder_id = folder_id;
-                                    objMS.parent_folder_id = parent_folder_id;
-                                    objMS.folder_name = folder_name;
-                                    objMS.mailbox_id = mailbox_id;
-                                    objMS.mailbox_name = mailbox_name;
-                                    objMS.folder_class = folder_class;
-                                    objMS.table_name = table_name;
-                                    Folders.Add(objMS);
+                                    folder.folder_id = folder_id;
+                                    folder.parent_folder_id = parent_folder_id;
+                                    folder.folder_name = folder_name;
+                                    folder.mailbox_id = mailbox_id;
+                                    folder.mailbox_name = mailbox_name;
+                                    folder.folder_class = folder_class;
+                                    folder.table_name = table_name;
+                                    Folders.Add(folder);
                                 }
                             }
                         }
@@ -304,11 +304,11 @@ namespace App.Records
             }
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxNodeState nodeState = new MailboxNodeState();
                     nodeState.owner = this;
-                    nodeState.mailbox = objMS;
+                    nodeState.mailbox = mailbox;
                     string selectedMailboxID = nodeState.mailbox.mailbox_id;
                     ShowStatus(StringTable.GetText722());
                     if (GetFolderTree().InvokeRequired)
@@ -366,11 +366,11 @@ namespace App.Records
         {
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxFolderLoadState loadState = new MailboxFolderLoadState();
                     loadState.owner = this;
-                    loadState.mailbox = objMS;
+                    loadState.mailbox = mailbox;
                     Folders = new List<dramezo.MailboxFolder>();
                     dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText729(), loadState.mailbox.mailbox_id);
                     if (tableInfo != null)
@@ -383,7 +383,7 @@ namespace App.Records
                             {
                                 foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                                 {
-                                    dramezo.MailboxFolder objMS2 = new dramezo.MailboxFolder();
+                                    dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                     List<Hashtable> table = obrows.Rows;
 
@@ -410,17 +410,17 @@ namespace App.Records
 
                                         folder_name = SanitizeFileName(folder_name);
 
-                                        objMS2.folder_id = folder_id;
-                                        objMS2.parent_folder_id = parent_folder_id;
-                                        objMS2.folder_name = folder_name;
-                                        objMS2.mailbox_id = mailbox_id;
-                                        objMS2.mailbox_name = mailbox_name;
-                                        objMS2.folder_class = folder_class;
+                                        folder.folder_id = folder_id;
+                                        folder.parent_folder_id = parent_folder_id;
+                                        folder.folder_name = folder_name;
+                                        folder.mailbox_id = mailbox_id;
+                                        folder.mailbox_name = mailbox_name;
+                                        folder.folder_class = folder_class;
                                         // In this layout the mailbox id is stored as the table
                                         // name for every folder, so later reads find the folder's
                                         // data through the mailbox.
-                                        objMS2.table_name = mailbox_id;
-                                        Folders.Add(objMS2);
+                                        folder.table_name = mailbox_id;
+                                        Folders.Add(folder);
                                     }
                                 }
                             }
@@ -479,11 +479,11 @@ namespace App.Records
         {
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxNodeLoader nodeLoader = new MailboxNodeLoader();
                     nodeLoader.owner = this;
-                    nodeLoader.mailbox = objMS;
+                    nodeLoader.mailbox = mailbox;
                     Folders = new List<dramezo.MailboxFolder>();
                     dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText730() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
                     if (tableInfo != null)
@@ -496,7 +496,7 @@ namespace App.Records
                             {
                                 foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                                 {
-                                    dramezo.MailboxFolder objMS2 = new dramezo.MailboxFolder();
+                                    dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                     List<Hashtable> table = obrows.Rows;
 
@@ -527,15 +527,15 @@ namespace App.Records
 
                                         folder_name = SanitizeFileName(folder_name);
 
-                                        objMS2.folder_id = folder_id;
-                                        objMS2.parent_folder_id = parent_folder_id;
-                                        objMS2.folder_name = folder_name;
-                                        objMS2.mailbox_id = mailbox_id;
-                                        objMS2.mailbox_name = mailbox_name;
-                                        objMS2.folder_class = folder_class;
-                                        objMS2.message_count = message_count;
-                                        objMS2.table_name = mailbox_id;
-                                        Folders.Add(objMS2);
+                                        folder.folder_id = folder_id;
+                                        folder.parent_folder_id = parent_folder_id;
+                                        folder.folder_name = folder_name;
+                                        folder.mailbox_id = mailbox_id;
+                                        folder.mailbox_name = mailbox_name;
+                                        folder.folder_class = folder_class;
+                                        folder.message_count = message_count;
+                                        folder.table_name = mailbox_id;
+                                        Folders.Add(folder);
                                     }
                                 }
                             }
@@ -617,7 +617,7 @@ namespace App.Records
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.Mailbox objMS = new dramezo.Mailbox();
+                                dramezo.Mailbox mailbox = new dramezo.Mailbox();
 
                                 List<Hashtable> table = obrows.Rows;
 
@@ -629,7 +629,7 @@ namespace App.Records
 
                                     nodeAdder.name = ReadRowValue(StringTable.GetText456(), table);
                                     string mailbox_id = ReadRowValue(StringTable.GetText726(), table);
-                                    objMS.mailbox_id = mailbox_id;
+                                    mailbox.mailbox_id = mailbox_id;
                                     // Markers are removed before sanitizing, and one marker is
                                     // replaced with the separator and not removed, so the name
                                     // stays readable as a file name.
@@ -644,7 +644,7 @@ namespace App.Records
                                     {
                                         nodeAdder.name = nodeAdder.name.Substring(0, 60);
                                     }
-                                    objMS.mailbox_name = nodeAdder.name;
+                                    mailbox.mailbox_name = nodeAdder.name;
                                     nodeAdder.childNode = null;
                                     if (GetFolderTree().InvokeRequired)
                                     {
@@ -665,8 +665,8 @@ namespace App.Records
                                     // delegate. Invoke waits for it to finish, so the value is
                                     // ready here. If adding the node failed, the mailbox is stored
                                     // with a null root node.
-                                    objMS.RootMailBoxNode = nodeAdder.childNode;
-                                    Mailboxes.Add(objMS);
+                                    mailbox.RootMailBoxNode = nodeAdder.childNode;
+                                    Mailboxes.Add(mailbox);
                                 }
                             }
                         }
@@ -686,7 +686,7 @@ namespace App.Records
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.Mailbox objMS = new dramezo.Mailbox();
+                                dramezo.Mailbox mailbox = new dramezo.Mailbox();
                                 List<Hashtable> table = obrows.Rows;
                                 if (table != null)
                                 {
@@ -697,7 +697,7 @@ namespace App.Records
                                     nameHolder.name = ReadRowValue(StringTable.GetText716(), table);
                                     string mailbox_id = ReadRowValue(StringTable.GetText734(), table);
                                     string message_count = ReadRowValue(StringTable.GetText718(), table);
-                                    objMS.mailbox_id = mailbox_id;
+                                    mailbox.mailbox_id = mailbox_id;
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText399(), StringTable.GetText2());
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText185(), StringTable.GetText2());
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText733(), StringTable.GetText2());
@@ -707,8 +707,8 @@ namespace App.Records
                                     {
                                         nameHolder.name = nameHolder.name.Substring(0, 60);
                                     }
-                                    objMS.mailbox_name = nameHolder.name;
-                                    objMS.message_count = message_count;
+                                    mailbox.mailbox_name = nameHolder.name;
+                                    mailbox.message_count = message_count;
                                     nameHolder.childNode = null;
                                     if (GetFolderTree().InvokeRequired)
                                     {
@@ -725,8 +725,8 @@ namespace App.Records
                                         {
                                         }
                                     }
-                                    objMS.RootMailBoxNode = nameHolder.childNode;
-                                    Mailboxes.Add(objMS);
+                                    mailbox.RootMailBoxNode = nameHolder.childNode;
+                                    Mailboxes.Add(mailbox);
                                 }
                             }
                         }
