@@ -793,7 +793,7 @@ namespace App.Records
                     }
                     else if (checkState.folder.folder_name == StringTable.GetText739())
                     {
-                        // This repeats the bty check made above, so this branch is never reached.
+                        // This repeats the check made above, so this branch is never reached.
                         continueFolder = true;
                     }
                     else if (checkState.folder.folder_name == StringTable.GetText744())
