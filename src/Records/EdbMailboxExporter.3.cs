@@ -189,10 +189,10 @@ namespace App.Records
                                         {
                                             foreach (var addressvalidte in validArray)
                                             {
-                                                // ContainsColumnName is used as a duplicate check,
+                                                // ContainsAddress is used as a duplicate check,
                                                 // so an address found twice across pieces is added
                                                 // only once.
-                                                if (!ContainsColumnName(addressList, addressvalidte))
+                                                if (!ContainsAddress(addressList, addressvalidte))
                                                 {
                                                     // Matches that contain a given marker, compared in
                                                     // lowercase, are rewritten. Two substrings are
@@ -248,7 +248,7 @@ namespace App.Records
                                             {
                                                 foreach (var addressvalidte in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsAddress(addressList, addressvalidte))
                                                     {
                                                         if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
                                                         {
@@ -298,7 +298,7 @@ namespace App.Records
                                             {
                                                 foreach (var addressvalidte in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsAddress(addressList, addressvalidte))
                                                     {
                                                         if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
                                                         {
@@ -350,7 +350,7 @@ namespace App.Records
                                             {
                                                 foreach (var addressvalidte in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, addressvalidte))
+                                                    if (!ContainsAddress(addressList, addressvalidte))
                                                     {
                                                         if (addressvalidte.ToLower().Contains(StringTable.GetText400()))
                                                         {

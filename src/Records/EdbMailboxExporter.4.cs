@@ -214,7 +214,7 @@ namespace App.Records
                                                                     // Duplicate check against everything collected so
                                                                     // far, across all pieces. The same address in two
                                                                     // pieces is kept once.
-                                                                    if (!ContainsColumnName(LstemailAddress, emails))
+                                                                    if (!ContainsAddress(LstemailAddress, emails))
                                                                     {
                                                                         // Addresses containing this marker, compared in
                                                                         // lower case, are rewritten. Two replacements are
@@ -289,7 +289,7 @@ namespace App.Records
                                                                 {
                                                                     if (!string.IsNullOrEmpty(emails))
                                                                     {
-                                                                        if (!ContainsColumnName(LstemailAddress, emails))
+                                                                        if (!ContainsAddress(LstemailAddress, emails))
                                                                         {
                                                                             if (emails.ToLower().Contains(StringTable.GetText400()))
                                                                             {
@@ -354,7 +354,7 @@ namespace App.Records
                                                                 {
                                                                     if (!string.IsNullOrEmpty(emails))
                                                                     {
-                                                                        if (!ContainsColumnName(LstemailAddress, emails))
+                                                                        if (!ContainsAddress(LstemailAddress, emails))
                                                                         {
                                                                             if (emails.ToLower().Contains(StringTable.GetText400()))
                                                                             {

@@ -278,19 +278,19 @@ namespace App.Records {
             return tables;
         }
 
-        private static bool ContainsColumnName(List<string> columnNames, string columnName) {
+        private static bool ContainsAddress(List<string> addresses, string address) {
             bool found = false;
             // The prefix test ignores case, but the split is case-sensitive. The last segment
             // after the prefix or separator is the name that gets compared, and the comparison
             // with the list is exact and case-sensitive.
-            if (columnName.ToLower().Contains(StringTable.GetColumnPrefix())) {
-                string[] parts = columnName.Split(new string[] { StringTable.GetColumnPrefix(), StringTable.GetColumnSeparator() }, StringSplitOptions.None);
-                columnName = parts[parts.Length - 1];
+            if (address.ToLower().Contains(StringTable.GetColumnPrefix())) {
+                string[] parts = address.Split(new string[] { StringTable.GetColumnPrefix(), StringTable.GetColumnSeparator() }, StringSplitOptions.None);
+                address = parts[parts.Length - 1];
             }
             // The loop does not stop at the first hit. The result is the same, it just always
             // scans the whole list.
-            foreach (string name in columnNames) {
-                if (name == columnName) {
+            foreach (string name in addresses) {
+                if (name == address) {
                     found = true;
                 }
             }
