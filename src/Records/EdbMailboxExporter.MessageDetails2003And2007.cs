@@ -155,10 +155,10 @@ namespace App.Records
                                         {
                                             foreach (var match in validArray)
                                             {
-                                                // ContainsColumnName is used as a duplicate check,
+                                                // ContainsAddress is used as a duplicate check,
                                                 // so an address found twice across pieces is added
                                                 // only once.
-                                                if (!ContainsColumnName(addressList, match))
+                                                if (!ContainsAddress(addressList, match))
                                                 {
                                                     // Matches that contain a given marker, compared in
                                                     // lowercase, are rewritten. Two substrings are
@@ -214,7 +214,7 @@ namespace App.Records
                                             {
                                                 foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, match))
+                                                    if (!ContainsAddress(addressList, match))
                                                     {
                                                         if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
@@ -264,7 +264,7 @@ namespace App.Records
                                             {
                                                 foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, match))
+                                                    if (!ContainsAddress(addressList, match))
                                                     {
                                                         if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {
@@ -316,7 +316,7 @@ namespace App.Records
                                             {
                                                 foreach (var match in validArray)
                                                 {
-                                                    if (!ContainsColumnName(addressList, match))
+                                                    if (!ContainsAddress(addressList, match))
                                                     {
                                                         if (match.ToLower().Contains(StringTable.GetText400()))
                                                         {

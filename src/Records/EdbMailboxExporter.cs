@@ -46,17 +46,17 @@ namespace App.Records
 
 
 
-	  private string systemPath;
+	  private string serverVersion;
 
 
 	  private string tempPath;
 
 
-	  private string outputFolder;
+	  private string logFilePath;
 
 
 
-	  private string searchFilter;
+	  private string attachmentTableName;
 
 
 
@@ -182,14 +182,14 @@ namespace App.Records
 		 return this.databasePath;
 	  }
 
-	  public void SetSystemPath(string o)
+	  public void SetServerVersion(string o)
 	  {
-		 this.systemPath = o;
+		 this.serverVersion = o;
 	  }
 
-	  public string GetSystemPath()
+	  public string GetServerVersion()
 	  {
-		 return this.systemPath;
+		 return this.serverVersion;
 	  }
 
 	  public void SetTempPath(string o)
@@ -202,14 +202,14 @@ namespace App.Records
 		 return this.tempPath;
 	  }
 
-	  public void SetOutputFolder(string o)
+	  public void SetLogFilePath(string o)
 	  {
-		 this.outputFolder = o;
+		 this.logFilePath = o;
 	  }
 
-	  public string GetOutputFolder()
+	  public string GetLogFilePath()
 	  {
-		 return this.outputFolder;
+		 return this.logFilePath;
 	  }
 
 	  public void SetDatabaseOpen(bool o)
@@ -222,14 +222,14 @@ namespace App.Records
 		 return this.databaseOpen;
 	  }
 
-	  public void SetSearchFilter(string o)
+	  public void SetAttachmentTableName(string o)
 	  {
-		 this.searchFilter = o;
+		 this.attachmentTableName = o;
 	  }
 
-	  public string GetSearchFilter()
+	  public string GetAttachmentTableName()
 	  {
-		 return this.searchFilter;
+		 return this.attachmentTableName;
 	  }
 
 	  public void SetMessageListView(ListView o)
@@ -378,24 +378,24 @@ namespace App.Records
 			   // The page size is a global engine setting and must be set before the instance is
 			   // created and initialised, because ESENT cannot open a database whose page size
 			   // differs from the configured one. Each supported size (4096, 8192, 16384 or 32768)
-			   // also picks its own system path; for any other value the system path keeps its
+			   // also picks its own server version; for any other value the server version keeps its
 			   // earlier value.
 			   Microsoft.Isam.Esent.Interop.SystemParameters.DatabasePageSize = this.GetPageSize();
 			   if (this.GetPageSize() == 4096)
 			   {
-				  this.SetSystemPath(StringTable.GetText195());
+				  this.SetServerVersion(StringTable.GetText195());
 			   }
 			   else if (this.GetPageSize() == 8192)
 			   {
-				  this.SetSystemPath(StringTable.GetText196());
+				  this.SetServerVersion(StringTable.GetText196());
 			   }
 			   else if (this.GetPageSize() == 16384)
 			   {
-				  this.SetSystemPath(StringTable.GetText197());
+				  this.SetServerVersion(StringTable.GetText197());
 			   }
 			   else if (this.GetPageSize() == 32768)
 			   {
-				  this.SetSystemPath(StringTable.GetText287());
+				  this.SetServerVersion(StringTable.GetText287());
 			   }
 			   this.SetEngineInstance(new Microsoft.Isam.Esent.Interop.Instance(StringTable.GetText288()));
 			   // Recovery is off so the engine does not replay or create transaction logs for a
@@ -471,7 +471,7 @@ namespace App.Records
 	  /// table by name directly and builds an entry from it. Returns null when both attempts fail
 	  /// or the list is null.
 	  /// </summary>
-	  private Esedb_table_info FindTableInfo(string o, string o2)
+	  private Esedb_table_info FindTableInfo(string tableName, string tableId)
 	  {
 		 Esedb_table_info result = null;
 		 try
@@ -480,17 +480,17 @@ namespace App.Records
 			{
 			   try
 			   {
-				  if (!string.IsNullOrEmpty(o2))
+				  if (!string.IsNullOrEmpty(tableId))
 				  {
 					 // The null check on the id comes first, because the call that lowercases it
 					 // would throw on null.
-					 if (esedb_table_info.table_id != null && esedb_table_info.table_id.ToLower() == o2.ToLower() && esedb_table_info.Table_Name.Contains(o))
+					 if (esedb_table_info.table_id != null && esedb_table_info.table_id.ToLower() == tableId.ToLower() && esedb_table_info.Table_Name.Contains(tableName))
 					 {
 						result = esedb_table_info;
 						break;
 					 }
 				  }
-				  else if (esedb_table_info.Table_Name.ToLower() == o.ToLower())
+				  else if (esedb_table_info.Table_Name.ToLower() == tableName.ToLower())
 				  {
 					 result = esedb_table_info;
 					 break;
@@ -506,7 +506,7 @@ namespace App.Records
 			   {
 				  // The table is opened only to read its name and id and is closed right away. The
 				  // stored id is the handle from this short-lived open, not a lasting identifier.
-				  using (Microsoft.Isam.Esent.Interop.Table table = new Microsoft.Isam.Esent.Interop.Table(this.GetSession(), this.GetDatabaseId(), o, Microsoft.Isam.Esent.Interop.OpenTableGrbit.ReadOnly))
+				  using (Microsoft.Isam.Esent.Interop.Table table = new Microsoft.Isam.Esent.Interop.Table(this.GetSession(), this.GetDatabaseId(), tableName, Microsoft.Isam.Esent.Interop.OpenTableGrbit.ReadOnly))
 				  {
 					 result = new Esedb_table_info
 					 {

@@ -71,11 +71,11 @@ namespace App.Records {
                                                 break;
                                             case JET_coltyp.DateTime:
                                                 // Whether DateTime columns are written as raw hex or
-                                                // as DateTime depends on the system path state,
+                                                // as DateTime depends on the server version,
                                                 // which ListTableInfos may change. The same table
                                                 // can export differently depending on what was
                                                 // listed before.
-                                                if (GetSystemPath() == StringTable.GetText287()) {
+                                                if (GetServerVersion() == StringTable.GetText287()) {
                                                     value = BytesToHex(Api.RetrieveColumn(GetSession(), table, columnId));
                                                 } else {
                                                     value = Api.RetrieveColumnAsDateTime(GetSession(), table, columnId);
@@ -259,14 +259,14 @@ namespace App.Records {
                         }
                         info.table_id = tableId;
                     }
-                    // These name checks set temp and system paths as a side effect of listing.
-                    // Exports that read GetSystemPath therefore depend on this method having run
+                    // These name checks set the temp path and server version as a side effect of listing.
+                    // Exports that read GetServerVersion therefore depend on this method having run
                     // first.
                     if (tableName == StringTable.GetMailboxTableName()) {
                         SetTempPath(StringTable.GetTempFolderName());
                     }
                     if (tableName.ToLower().Contains(StringTable.GetTableNameKeyword())) {
-                        SetSystemPath(StringTable.GetText197());
+                        SetServerVersion(StringTable.GetText197());
                     }
                     WriteLog(StringTable.GetTableListedLog());
                     tables.Add(info);
@@ -278,19 +278,19 @@ namespace App.Records {
             return tables;
         }
 
-        private static bool ContainsColumnName(List<string> columnNames, string columnName) {
+        private static bool ContainsAddress(List<string> addresses, string address) {
             bool found = false;
             // The prefix test ignores case, but the split is case-sensitive. The last segment
             // after the prefix or separator is the name that gets compared, and the comparison
             // with the list is exact and case-sensitive.
-            if (columnName.ToLower().Contains(StringTable.GetColumnPrefix())) {
-                string[] parts = columnName.Split(new string[] { StringTable.GetColumnPrefix(), StringTable.GetColumnSeparator() }, StringSplitOptions.None);
-                columnName = parts[parts.Length - 1];
+            if (address.ToLower().Contains(StringTable.GetColumnPrefix())) {
+                string[] parts = address.Split(new string[] { StringTable.GetColumnPrefix(), StringTable.GetColumnSeparator() }, StringSplitOptions.None);
+                address = parts[parts.Length - 1];
             }
             // The loop does not stop at the first hit. The result is the same, it just always
             // scans the whole list.
-            foreach (string name in columnNames) {
-                if (name == columnName) {
+            foreach (string name in addresses) {
+                if (name == address) {
                     found = true;
                 }
             }

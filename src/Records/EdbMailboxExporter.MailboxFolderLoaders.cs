@@ -12,26 +12,26 @@ namespace App.Records
     public partial class EdbMailboxExporter
     {
 
-        public void BuildMailboxTree(System.Windows.Forms.TreeNode o)
+        public void BuildMailboxTree(System.Windows.Forms.TreeNode parentNode)
         {
-            ParentNodeHolder uiarg = new ParentNodeHolder();
-            uiarg.node = o;
+            ParentNodeHolder holder = new ParentNodeHolder();
+            holder.node = parentNode;
             if (Folders == null)
             {
                 Folders = new List<dramezo.MailboxFolder>();
 
-                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
-                if (ceabout != null)
+                dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
+                if (tableInfo != null)
                 {
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.MailboxFolder objMS = new dramezo.MailboxFolder();
+                                dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                 List<Hashtable> table = obrows.Rows;
 
@@ -54,8 +54,8 @@ namespace App.Records
 
                                     if (folder_id != null)
                                     {
-                                        string empty = StringTable.GetText2();
-                                        string empty2 = StringTable.GetText2();
+                                        string tablePrefix = StringTable.GetText2();
+                                        string tableSuffix = StringTable.GetText2();
                                         if (folder_id.Length >= 8)
                                         {
                                             if (folder_id.Length >= 8)
@@ -67,11 +67,11 @@ namespace App.Records
                                                 // prefix that trims to "1A" becomes "26". If the
                                                 // whole prefix is zeros, it stays empty and is not
                                                 // parsed.
-                                                empty = folder_id.Substring(0, 8);
-                                                empty = empty.TrimEnd(new char[1] { '0' });
-                                                if (!string.IsNullOrEmpty(empty))
+                                                tablePrefix = folder_id.Substring(0, 8);
+                                                tablePrefix = tablePrefix.TrimEnd(new char[1] { '0' });
+                                                if (!string.IsNullOrEmpty(tablePrefix))
                                                 {
-                                                    empty = int.Parse(empty, System.Globalization.NumberStyles.HexNumber).ToString();
+                                                    tablePrefix = int.Parse(tablePrefix, System.Globalization.NumberStyles.HexNumber).ToString();
                                                 }
                                             }
                                             if (folder_id.Length >= 16)
@@ -81,18 +81,18 @@ namespace App.Records
                                                 // "C3". This part is not converted to decimal,
                                                 // unlike the first one. Ids shorter than 16
                                                 // characters leave this part empty.
-                                                empty2 = folder_id.Substring(8, 8);
-                                                empty2 = empty2.TrimStart(new char[1] { '0' });
+                                                tableSuffix = folder_id.Substring(8, 8);
+                                                tableSuffix = tableSuffix.TrimStart(new char[1] { '0' });
                                             }
-                                            table_name = empty + StringTable.GetText728() + empty2;
+                                            table_name = tablePrefix + StringTable.GetText728() + tableSuffix;
                                             // The table name built above is only a candidate. If
                                             // no table is found for it, table_name is set back to
                                             // empty, and later code cannot rely on a folder always
                                             // having a table.
-                                            dramezo.Esedb_table_info ceabout2 = FindTableInfo(table_name, folder_id);
-                                            if (ceabout2 != null)
+                                            dramezo.Esedb_table_info folderTableInfo = FindTableInfo(table_name, folder_id);
+                                            if (folderTableInfo != null)
                                             {
-                                                table_name = ceabout2.Table_Name;
+                                                table_name = folderTableInfo.Table_Name;
                                             }
                                             else
                                             {
@@ -120,14 +120,14 @@ namespace App.Records
                                     // way for every folder.
                                     folder_name = SanitizeFileName(folder_name);
 
-                                    objMS.folder_id = folder_id;
-                                    objMS.parent_folder_id = parent_folder_id;
-                                    objMS.folder_name = folder_name;
-                                    objMS.mailbox_id = mailbox_id;
-                                    objMS.mailbox_name = mailbox_name;
-                                    objMS.folder_class = folder_class;
-                                    objMS.table_name = table_name;
-                                    Folders.Add(objMS);
+                                    folder.folder_id = folder_id;
+                                    folder.parent_folder_id = parent_folder_id;
+                                    folder.folder_name = folder_name;
+                                    folder.mailbox_id = mailbox_id;
+                                    folder.mailbox_name = mailbox_name;
+                                    folder.folder_class = folder_class;
+                                    folder.table_name = table_name;
+                                    Folders.Add(folder);
                                 }
                             }
                         }
@@ -136,17 +136,17 @@ namespace App.Records
             }
             // Folders is built only once, while it is null. Later calls reuse the cached list and
             // only run AddMailbox again for each entry.
-            foreach (dramezo.MailboxFolder objchildMailboxfolder in Folders)
+            foreach (dramezo.MailboxFolder folder in Folders)
             {
-                AddMailbox(objchildMailboxfolder.mailbox_id, objchildMailboxfolder.parent_folder_id, objchildMailboxfolder.folder_name);
+                AddMailbox(folder.mailbox_id, folder.parent_folder_id, folder.folder_name);
             }
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxLoadState loadState = new MailboxLoadState();
-                    loadState.holder = uiarg;
-                    loadState.mailbox = objMS;
+                    loadState.holder = holder;
+                    loadState.mailbox = mailbox;
                     string selectedMailboxID = loadState.mailbox.mailbox_id;
                     ShowStatus(StringTable.GetText722());
                     // Tree nodes may only be touched on the thread that owns the tree view. From a
@@ -154,7 +154,7 @@ namespace App.Records
                     // UI thread it is done directly.
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.EnsureMailboxRoot));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.EnsureMailboxRoot));
                     }
                     else
                     {
@@ -184,7 +184,7 @@ namespace App.Records
                     loadState.mailbox.xFolderList = collectedFolders;
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.ExpandMailboxRoot));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.ExpandMailboxRoot));
                         continue;
                     }
                     try
@@ -211,18 +211,18 @@ namespace App.Records
             if (Folders == null)
             {
                 Folders = new List<dramezo.MailboxFolder>();
-                dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
-                if (ceabout != null)
+                dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText723(), StringTable.GetText2());
+                if (tableInfo != null)
                 {
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.MailboxFolder objMS = new dramezo.MailboxFolder();
+                                dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                 List<Hashtable> table = obrows.Rows;
 
@@ -245,29 +245,29 @@ namespace App.Records
 
                                     if (folder_id != null)
                                     {
-                                        string empty = StringTable.GetText2();
-                                        string empty2 = StringTable.GetText2();
+                                        string tablePrefix = StringTable.GetText2();
+                                        string tableSuffix = StringTable.GetText2();
                                         if (folder_id.Length >= 8)
                                         {
                                             if (folder_id.Length >= 8)
                                             {
-                                                empty = folder_id.Substring(0, 8);
-                                                empty = empty.TrimEnd(new char[1] { '0' });
-                                                if (!string.IsNullOrEmpty(empty))
+                                                tablePrefix = folder_id.Substring(0, 8);
+                                                tablePrefix = tablePrefix.TrimEnd(new char[1] { '0' });
+                                                if (!string.IsNullOrEmpty(tablePrefix))
                                                 {
-                                                    empty = int.Parse(empty, System.Globalization.NumberStyles.HexNumber).ToString();
+                                                    tablePrefix = int.Parse(tablePrefix, System.Globalization.NumberStyles.HexNumber).ToString();
                                                 }
                                             }
                                             if (folder_id.Length >= 16)
                                             {
-                                                empty2 = folder_id.Substring(8, 8);
-                                                empty2 = empty2.TrimStart(new char[1] { '0' });
+                                                tableSuffix = folder_id.Substring(8, 8);
+                                                tableSuffix = tableSuffix.TrimStart(new char[1] { '0' });
                                             }
-                                            table_name = empty + StringTable.GetText728() + empty2;
-                                            dramezo.Esedb_table_info ceabout2 = FindTableInfo(table_name, folder_id);
-                                            if (ceabout2 != null)
+                                            table_name = tablePrefix + StringTable.GetText728() + tableSuffix;
+                                            dramezo.Esedb_table_info folderTableInfo = FindTableInfo(table_name, folder_id);
+                                            if (folderTableInfo != null)
                                             {
-                                                table_name = ceabout2.Table_Name;
+                                                table_name = folderTableInfo.Table_Name;
                                             }
                                             else
                                             {
@@ -288,14 +288,14 @@ namespace App.Records
 
                                     folder_name = SanitizeFileName(folder_name);
 
-                                    objMS.folder_id = folder_id;
-                                    objMS.parent_folder_id = parent_folder_id;
-                                    objMS.folder_name = folder_name;
-                                    objMS.mailbox_id = mailbox_id;
-                                    objMS.mailbox_name = mailbox_name;
-                                    objMS.folder_class = folder_class;
-                                    objMS.table_name = table_name;
-                                    Folders.Add(objMS);
+                                    folder.folder_id = folder_id;
+                                    folder.parent_folder_id = parent_folder_id;
+                                    folder.folder_name = folder_name;
+                                    folder.mailbox_id = mailbox_id;
+                                    folder.mailbox_name = mailbox_name;
+                                    folder.folder_class = folder_class;
+                                    folder.table_name = table_name;
+                                    Folders.Add(folder);
                                 }
                             }
                         }
@@ -304,16 +304,16 @@ namespace App.Records
             }
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxNodeState nodeState = new MailboxNodeState();
                     nodeState.owner = this;
-                    nodeState.mailbox = objMS;
+                    nodeState.mailbox = mailbox;
                     string selectedMailboxID = nodeState.mailbox.mailbox_id;
                     ShowStatus(StringTable.GetText722());
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeState.EnsureMailboxRootNode));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeState.EnsureMailboxRootNode));
                     }
                     else
                     {
@@ -340,7 +340,7 @@ namespace App.Records
                     }
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeState.ExpandMailboxRootNode));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeState.ExpandMailboxRootNode));
                         continue;
                     }
                     try
@@ -366,24 +366,24 @@ namespace App.Records
         {
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxFolderLoadState loadState = new MailboxFolderLoadState();
                     loadState.owner = this;
-                    loadState.mailbox = objMS;
+                    loadState.mailbox = mailbox;
                     Folders = new List<dramezo.MailboxFolder>();
-                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText729(), loadState.mailbox.mailbox_id);
-                    if (ceabout != null)
+                    dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText729(), loadState.mailbox.mailbox_id);
+                    if (tableInfo != null)
                     {
-                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
+                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_20032007_COLUMN.Split(','));
                         if (lstColInfo != null)
                         {
-                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                             if (lstRows != null)
                             {
                                 foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                                 {
-                                    dramezo.MailboxFolder objMS2 = new dramezo.MailboxFolder();
+                                    dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                     List<Hashtable> table = obrows.Rows;
 
@@ -410,17 +410,17 @@ namespace App.Records
 
                                         folder_name = SanitizeFileName(folder_name);
 
-                                        objMS2.folder_id = folder_id;
-                                        objMS2.parent_folder_id = parent_folder_id;
-                                        objMS2.folder_name = folder_name;
-                                        objMS2.mailbox_id = mailbox_id;
-                                        objMS2.mailbox_name = mailbox_name;
-                                        objMS2.folder_class = folder_class;
+                                        folder.folder_id = folder_id;
+                                        folder.parent_folder_id = parent_folder_id;
+                                        folder.folder_name = folder_name;
+                                        folder.mailbox_id = mailbox_id;
+                                        folder.mailbox_name = mailbox_name;
+                                        folder.folder_class = folder_class;
                                         // In this layout the mailbox id is stored as the table
                                         // name for every folder, so later reads find the folder's
                                         // data through the mailbox.
-                                        objMS2.table_name = mailbox_id;
-                                        Folders.Add(objMS2);
+                                        folder.table_name = mailbox_id;
+                                        Folders.Add(folder);
                                     }
                                 }
                             }
@@ -431,7 +431,7 @@ namespace App.Records
                     loadState.mailbox.FolderList = Folders;
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.EnsureRootNodeForMailbox));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.EnsureRootNodeForMailbox));
                     }
                     else
                     {
@@ -455,7 +455,7 @@ namespace App.Records
                     }
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(loadState.ExpandRootNodeForMailbox));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(loadState.ExpandRootNodeForMailbox));
                         continue;
                     }
                     try
@@ -479,24 +479,24 @@ namespace App.Records
         {
             if (Mailboxes != null)
             {
-                foreach (dramezo.Mailbox objMS in Mailboxes)
+                foreach (dramezo.Mailbox mailbox in Mailboxes)
                 {
                     MailboxNodeLoader nodeLoader = new MailboxNodeLoader();
                     nodeLoader.owner = this;
-                    nodeLoader.mailbox = objMS;
+                    nodeLoader.mailbox = mailbox;
                     Folders = new List<dramezo.MailboxFolder>();
-                    dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText730() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
-                    if (ceabout != null)
+                    dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText730() + nodeLoader.mailbox.mailbox_id, StringTable.GetText2());
+                    if (tableInfo != null)
                     {
-                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_2013_2016_2019_COLUMN.Split(','));
+                        List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.FOLDER_2013_2016_2019_COLUMN.Split(','));
                         if (lstColInfo != null)
                         {
-                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                            List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                             if (lstRows != null)
                             {
                                 foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                                 {
-                                    dramezo.MailboxFolder objMS2 = new dramezo.MailboxFolder();
+                                    dramezo.MailboxFolder folder = new dramezo.MailboxFolder();
 
                                     List<Hashtable> table = obrows.Rows;
 
@@ -527,15 +527,15 @@ namespace App.Records
 
                                         folder_name = SanitizeFileName(folder_name);
 
-                                        objMS2.folder_id = folder_id;
-                                        objMS2.parent_folder_id = parent_folder_id;
-                                        objMS2.folder_name = folder_name;
-                                        objMS2.mailbox_id = mailbox_id;
-                                        objMS2.mailbox_name = mailbox_name;
-                                        objMS2.folder_class = folder_class;
-                                        objMS2.message_count = message_count;
-                                        objMS2.table_name = mailbox_id;
-                                        Folders.Add(objMS2);
+                                        folder.folder_id = folder_id;
+                                        folder.parent_folder_id = parent_folder_id;
+                                        folder.folder_name = folder_name;
+                                        folder.mailbox_id = mailbox_id;
+                                        folder.mailbox_name = mailbox_name;
+                                        folder.folder_class = folder_class;
+                                        folder.message_count = message_count;
+                                        folder.table_name = mailbox_id;
+                                        Folders.Add(folder);
                                     }
                                 }
                             }
@@ -544,7 +544,7 @@ namespace App.Records
                     nodeLoader.mailbox.FolderList = Folders;
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeLoader.EnsureMailboxNodeForLoad));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeLoader.EnsureMailboxNodeForLoad));
                     }
                     else
                     {
@@ -568,7 +568,7 @@ namespace App.Records
                     }
                     if (GetFolderTree().InvokeRequired)
                     {
-                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeLoader.ExpandMailboxNodeForLoad));
+                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeLoader.ExpandMailboxNodeForLoad));
                         continue;
                     }
                     try
@@ -589,35 +589,35 @@ namespace App.Records
         /// joins the pieces with a fixed separator, so each invalid character is replaced and never
         /// just dropped. A null argument throws.
         /// </summary>
-        public  string SanitizeFileName(string o)
+        public  string SanitizeFileName(string name)
         {
-            return string.Join(StringTable.GetText731(), o.Split(Path.GetInvalidFileNameChars()));
+            return string.Join(StringTable.GetText731(), name.Split(Path.GetInvalidFileNameChars()));
         }
 
         /// <summary>
         /// Builds the Mailboxes list from scratch and adds one child node per mailbox under the
-        /// given node. The column set depends on which server version GetSystemPath reports. For
+        /// given node. The column set depends on which server version GetServerVersion reports. For
         /// any other value the method returns with an empty list.
         /// </summary>
-        public void LoadMailboxes(System.Windows.Forms.TreeNode o)
+        public void LoadMailboxes(System.Windows.Forms.TreeNode parentNode)
         {
             FolderTreeRoot treeRoot = new FolderTreeRoot();
-            treeRoot.node = o;
+            treeRoot.node = parentNode;
             Mailboxes = new List<dramezo.Mailbox>();
-            dramezo.Esedb_table_info ceabout = FindTableInfo(StringTable.GetText732(), StringTable.GetText2());
-            if (ceabout != null)
+            dramezo.Esedb_table_info tableInfo = FindTableInfo(StringTable.GetText732(), StringTable.GetText2());
+            if (tableInfo != null)
             {
-                if (GetSystemPath() == StringTable.GetText195() || GetSystemPath() == StringTable.GetText196() || GetSystemPath() == StringTable.GetText197())
+                if (GetServerVersion() == StringTable.GetText195() || GetServerVersion() == StringTable.GetText196() || GetServerVersion() == StringTable.GetText197())
                 {
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_20032007_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_20032007_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.Mailbox objMS = new dramezo.Mailbox();
+                                dramezo.Mailbox mailbox = new dramezo.Mailbox();
 
                                 List<Hashtable> table = obrows.Rows;
 
@@ -629,7 +629,7 @@ namespace App.Records
 
                                     nodeAdder.name = ReadRowValue(StringTable.GetText456(), table);
                                     string mailbox_id = ReadRowValue(StringTable.GetText726(), table);
-                                    objMS.mailbox_id = mailbox_id;
+                                    mailbox.mailbox_id = mailbox_id;
                                     // Markers are removed before sanitizing, and one marker is
                                     // replaced with the separator and not removed, so the name
                                     // stays readable as a file name.
@@ -644,11 +644,11 @@ namespace App.Records
                                     {
                                         nodeAdder.name = nodeAdder.name.Substring(0, 60);
                                     }
-                                    objMS.mailbox_name = nodeAdder.name;
+                                    mailbox.mailbox_name = nodeAdder.name;
                                     nodeAdder.childNode = null;
                                     if (GetFolderTree().InvokeRequired)
                                     {
-                                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nodeAdder.AddChildNode));
+                                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nodeAdder.AddChildNode));
                                     }
                                     else
                                     {
@@ -665,8 +665,8 @@ namespace App.Records
                                     // delegate. Invoke waits for it to finish, so the value is
                                     // ready here. If adding the node failed, the mailbox is stored
                                     // with a null root node.
-                                    objMS.RootMailBoxNode = nodeAdder.childNode;
-                                    Mailboxes.Add(objMS);
+                                    mailbox.RootMailBoxNode = nodeAdder.childNode;
+                                    Mailboxes.Add(mailbox);
                                 }
                             }
                         }
@@ -674,19 +674,19 @@ namespace App.Records
                 }
                 else
                 {
-                    if (!(GetSystemPath() == StringTable.GetText287() || GetSystemPath() == StringTable.GetText637() || GetSystemPath() == StringTable.GetText638()))
+                    if (!(GetServerVersion() == StringTable.GetText287() || GetServerVersion() == StringTable.GetText637() || GetServerVersion() == StringTable.GetText638()))
                     {
                         return;
                     }
-                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(ceabout.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_2013_2016_2019_COLUMN.Split(','));
+                    List<Microsoft.Isam.Esent.Interop.ColumnInfo> lstColInfo = GetTableColumns(tableInfo.Table_Name, dramezo.DatabaseHeaderInfo.MAILBOX_2013_2016_2019_COLUMN.Split(','));
                     if (lstColInfo != null)
                     {
-                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(ceabout.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
+                        List<dramezo.Esedb_Data_Rows> lstRows = ReadAllRows(tableInfo.Table_Name, lstColInfo, false, StringTable.GetText2(), StringTable.GetText2());
                         if (lstRows != null)
                         {
                             foreach (dramezo.Esedb_Data_Rows obrows in lstRows)
                             {
-                                dramezo.Mailbox objMS = new dramezo.Mailbox();
+                                dramezo.Mailbox mailbox = new dramezo.Mailbox();
                                 List<Hashtable> table = obrows.Rows;
                                 if (table != null)
                                 {
@@ -697,7 +697,7 @@ namespace App.Records
                                     nameHolder.name = ReadRowValue(StringTable.GetText716(), table);
                                     string mailbox_id = ReadRowValue(StringTable.GetText734(), table);
                                     string message_count = ReadRowValue(StringTable.GetText718(), table);
-                                    objMS.mailbox_id = mailbox_id;
+                                    mailbox.mailbox_id = mailbox_id;
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText399(), StringTable.GetText2());
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText185(), StringTable.GetText2());
                                     nameHolder.name = nameHolder.name.Replace(StringTable.GetText733(), StringTable.GetText2());
@@ -707,12 +707,12 @@ namespace App.Records
                                     {
                                         nameHolder.name = nameHolder.name.Substring(0, 60);
                                     }
-                                    objMS.mailbox_name = nameHolder.name;
-                                    objMS.message_count = message_count;
+                                    mailbox.mailbox_name = nameHolder.name;
+                                    mailbox.message_count = message_count;
                                     nameHolder.childNode = null;
                                     if (GetFolderTree().InvokeRequired)
                                     {
-                                        GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(nameHolder.AddNamedChildNode));
+                                        GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(nameHolder.AddNamedChildNode));
                                     }
                                     else
                                     {
@@ -725,8 +725,8 @@ namespace App.Records
                                         {
                                         }
                                     }
-                                    objMS.RootMailBoxNode = nameHolder.childNode;
-                                    Mailboxes.Add(objMS);
+                                    mailbox.RootMailBoxNode = nameHolder.childNode;
+                                    Mailboxes.Add(mailbox);
                                 }
                             }
                         }
@@ -793,7 +793,7 @@ namespace App.Records
                     }
                     else if (checkState.folder.folder_name == StringTable.GetText739())
                     {
-                        // This repeats the bty check made above, so this branch is never reached.
+                        // This repeats the check made above, so this branch is never reached.
                         continueFolder = true;
                     }
                     else if (checkState.folder.folder_name == StringTable.GetText744())
@@ -809,7 +809,7 @@ namespace App.Records
                         if (GetFolderTree().InvokeRequired)
                         {
                             
-                            GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(checkState.AddSubfolderNode));
+                            GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(checkState.AddSubfolderNode));
                         }
                         else
                         {
@@ -923,7 +923,7 @@ namespace App.Records
                     {
                         if (GetFolderTree().InvokeRequired)
                         {
-                            GetFolderTree().Invoke((System.Delegate)new System.Windows.Forms.MethodInvoker(checkContext.AddFolderNodeToList));
+                            GetFolderTree().Invoke(new System.Windows.Forms.MethodInvoker(checkContext.AddFolderNodeToList));
                         }
                         else
                         {

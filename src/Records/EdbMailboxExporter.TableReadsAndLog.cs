@@ -58,8 +58,8 @@ namespace App.Records {
                                         mailbox_name = mailbox_name.TrimEnd('\0');
 
                                     if (folder_id != null) {
-                                        string folderID = StringTable.GetText2();
-                                        string emailFolderID = StringTable.GetText2();
+                                        string tablePrefix = StringTable.GetText2();
+                                        string tableSuffix = StringTable.GetText2();
 
                                         // Only ids of at least 8 hex characters are split; a
                                         // shorter or null id leaves data_table_name as the empty
@@ -68,18 +68,18 @@ namespace App.Records {
                                         // "1A" and then "26".
                                         if (folder_id.Length >= 8) {
                                             if (folder_id.Length >= 8) {
-                                                folderID = folder_id.Substring(0, 8);
+                                                tablePrefix = folder_id.Substring(0, 8);
                                                 // Trailing zeros are trimmed before parsing, so the
                                                 // value read is the leading part of the field, not
                                                 // the full 8-digit hex number. An all-zero prefix
                                                 // trims to empty and is left unparsed.
-                                                folderID = folderID.TrimEnd('0');
+                                                tablePrefix = tablePrefix.TrimEnd('0');
 
-                                                if (!string.IsNullOrEmpty(folderID)) {
+                                                if (!string.IsNullOrEmpty(tablePrefix)) {
                                                     // This throws on non-hex characters or values above
                                                     // int.MaxValue. Nothing here catches it, so one bad
                                                     // row stops the whole folder load.
-                                                    folderID = int.Parse(folderID, NumberStyles.HexNumber).ToString();
+                                                    tablePrefix = int.Parse(tablePrefix, NumberStyles.HexNumber).ToString();
                                                 }
                                             }
                                             // The second 8 characters are used only when the id
@@ -88,14 +88,14 @@ namespace App.Records {
                                             // "A3F". With 8 to 15 characters this part stays
                                             // empty.
                                             if (folder_id.Length >= 16) {
-                                                emailFolderID = folder_id.Substring(8, 8);
-                                                emailFolderID = emailFolderID.TrimStart('0');
+                                                tableSuffix = folder_id.Substring(8, 8);
+                                                tableSuffix = tableSuffix.TrimStart('0');
                                             }
                                             // The table name is built as the decimal prefix, then
                                             // the separator, then the hex suffix. Other code that
                                             // looks up folder tables by this name must build it
                                             // the same way.
-                                            data_table_name = "" + folderID + VariableNames.db_table_name_folder_separator + emailFolderID;
+                                            data_table_name = tablePrefix + VariableNames.db_table_name_folder_separator + tableSuffix;
                                         }
                                     }
                                     // The Replace calls run in order, so a marker made up only
@@ -236,18 +236,18 @@ namespace App.Records {
         /// still shown.
         /// </summary>
         public void WriteLog(string folder_name) {
-            if (string.IsNullOrEmpty(GetOutputFolder())) SetOutputFolder(VariableNames.EDBTOPSTLOGFILE);
+            if (string.IsNullOrEmpty(GetLogFilePath())) SetLogFilePath(VariableNames.EDBTOPSTLOGFILE);
 
             try {
                 if (GetLogWriter() == null) {
 
-                    if (File.Exists(GetOutputFolder()))
-                        File.Delete(GetOutputFolder());
+                    if (File.Exists(GetLogFilePath()))
+                        File.Delete(GetLogFilePath());
 
                     // The writer stays open for later calls and is never closed here, so the file
                     // stays locked while the exporter lives.
-                    FileStream objFilestream = new FileStream(GetOutputFolder(), FileMode.OpenOrCreate);
-                    SetLogWriter(new StreamWriter((Stream)objFilestream));
+                    FileStream objFilestream = new FileStream(GetLogFilePath(), FileMode.OpenOrCreate);
+                    SetLogWriter(new StreamWriter(objFilestream));
                     GetLogWriter().WriteLine(DateTime.Now.ToString());
                 }
                 WriteLogEntry(folder_name, GetLogWriter());
@@ -421,22 +421,21 @@ namespace App.Records {
         /// failure stores the empty default text (the false text for Bit columns) instead of
         /// throwing. A null column or cursor, or a column without a name, gives an empty table.
         /// </summary>
-        public Hashtable ReadColumnValue(ColumnInfo Column, Table TAbleCursor) {
+        public Hashtable ReadColumnValue(ColumnInfo column, Table tableCursor) {
             Hashtable Data_Pair = new Hashtable();
 
-            if (Column != null && TAbleCursor != null) {
-                JET_COLUMNID columnid = Column.Columnid;
-                string column_name = Column.Name;
+            if (column != null && tableCursor != null) {
+                JET_COLUMNID columnid = column.Columnid;
+                string column_name = column.Name;
 
                 if (column_name != null) {
-                    switch (Column.Coltyp) {
+                    switch (column.Coltyp) {
                         case JET_coltyp.Bit:
                             bool bBoolean;
                             try {
-                                bool? retVal107 = Api.RetrieveColumnAsBoolean(GetSession(), TAbleCursor, columnid);
                                 // GetValueOrDefault turns a NULL column into false or 0, so NULL
                                 // and zero cannot be told apart in the result.
-                                bBoolean = retVal107.GetValueOrDefault();
+                                bBoolean = Api.RetrieveColumnAsBoolean(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 bBoolean));
                             } catch {
@@ -448,8 +447,7 @@ namespace App.Records {
                         case VistaColtyp.LongLong:
                             long lInt64;
                             try {
-                                long? retVal108 = Api.RetrieveColumnAsInt64(GetSession(), TAbleCursor, columnid);
-                                lInt64 = retVal108.GetValueOrDefault();
+                                lInt64 = Api.RetrieveColumnAsInt64(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                lInt64));
                             } catch {
@@ -459,12 +457,11 @@ namespace App.Records {
 
                             break;
                         case JET_coltyp.IEEEDouble:
-                            double retrieveColumnAsString;
+                            double doubleValue;
                             try {
-                                double? retVal109 = Api.RetrieveColumnAsDouble(GetSession(), TAbleCursor, columnid);
-                                retrieveColumnAsString = retVal109.GetValueOrDefault();
+                                doubleValue = Api.RetrieveColumnAsDouble(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
-                                                 retrieveColumnAsString));
+                                                 doubleValue));
                             } catch {
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 StringTable.GetText2()));
@@ -472,12 +469,11 @@ namespace App.Records {
 
                             break;
                         case JET_coltyp.IEEESingle:
-                            float retrieveColumnAsFloat;
+                            float floatValue;
                             try {
-                                float? retVal110 = Api.RetrieveColumnAsFloat(GetSession(), TAbleCursor, columnid);
-                                retrieveColumnAsFloat = retVal110.GetValueOrDefault();
+                                floatValue = Api.RetrieveColumnAsFloat(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
-                                                     retrieveColumnAsFloat));
+                                                     floatValue));
                             } catch {
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 StringTable.GetText2()));
@@ -487,8 +483,7 @@ namespace App.Records {
                         case JET_coltyp.Long:
                             int lInt32;
                             try {
-                                int? retVal111 = Api.RetrieveColumnAsInt32(GetSession(), TAbleCursor, columnid);
-                                lInt32 = retVal111.GetValueOrDefault();
+                                lInt32 = Api.RetrieveColumnAsInt32(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     lInt32));
                             } catch {
@@ -500,17 +495,17 @@ namespace App.Records {
                             string colLLStr;
                             try {
                                 Encoding colEncoding;
-                                switch ((int)Column.Cp) {
+                                switch (column.Cp) {
                                     // Code page 1200 is UTF-16 little-endian. Any other code page
                                     // is read as Windows-1252, the engine's other text code page.
-                                    case 1200:
+                                    case JET_CP.Unicode:
                                         colEncoding = Encoding.Unicode;
                                         break;
                                     default:
                                         colEncoding = Encoding.GetEncoding(1252);
                                         break;
                                 }
-                                colLLStr = Api.RetrieveColumnAsString(GetSession(), TAbleCursor, columnid, colEncoding) ?? StringTable.GetText2();
+                                colLLStr = Api.RetrieveColumnAsString(GetSession(), tableCursor, columnid, colEncoding) ?? StringTable.GetText2();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     colLLStr));
                             } catch {
@@ -524,8 +519,8 @@ namespace App.Records {
                             string colLTStr;
                             try {
                                 Encoding colEncoding;
-                                switch ((int)Column.Cp) {
-                                    case 1200:
+                                switch (column.Cp) {
+                                    case JET_CP.Unicode:
                                         colEncoding = Encoding.Unicode;
                                         break;
                                     default:
@@ -533,7 +528,7 @@ namespace App.Records {
                                         break;
                                 }
 
-                                colLTStr = Api.RetrieveColumnAsString(GetSession(), TAbleCursor, columnid, colEncoding) ?? StringTable.GetText2();
+                                colLTStr = Api.RetrieveColumnAsString(GetSession(), tableCursor, columnid, colEncoding) ?? StringTable.GetText2();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     colLTStr));
                             } catch {
@@ -544,8 +539,7 @@ namespace App.Records {
                         case JET_coltyp.Short:
                             short nShort;
                             try {
-                                short? retVal114 = Api.RetrieveColumnAsInt16(GetSession(), TAbleCursor, columnid);
-                                nShort = retVal114.GetValueOrDefault();
+                                nShort = Api.RetrieveColumnAsInt16(GetSession(), tableCursor, columnid).GetValueOrDefault();
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                     nShort));
                             } catch {
@@ -556,7 +550,7 @@ namespace App.Records {
                         case JET_coltyp.UnsignedByte:
                             byte? byteValue;
                             try {
-                                byteValue = Api.RetrieveColumnAsByte(GetSession(), TAbleCursor, columnid);
+                                byteValue = Api.RetrieveColumnAsByte(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                byteValue));
                             } catch {
@@ -568,14 +562,14 @@ namespace App.Records {
                             byte[] bDT;
                             DateTime? bDTValue;
                             try {
-                                // In this system-path mode the raw date bytes are stored as hex
+                                // For this server version the raw date bytes are stored as hex
                                 // instead of a converted DateTime.
-                                if (GetSystemPath() == StringTable.GetText287()) {
-                                    bDT = Api.RetrieveColumn(GetSession(), TAbleCursor, columnid);
+                                if (GetServerVersion() == StringTable.GetText287()) {
+                                    bDT = Api.RetrieveColumn(GetSession(), tableCursor, columnid);
                                     Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                         BytesToHex(bDT)));
                                 } else {
-                                    bDTValue = Api.RetrieveColumnAsDateTime(GetSession(), TAbleCursor, columnid);
+                                    bDTValue = Api.RetrieveColumnAsDateTime(GetSession(), tableCursor, columnid);
                                     Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                                                         bDTValue));
                                 }
@@ -587,7 +581,7 @@ namespace App.Records {
                         case VistaColtyp.UnsignedShort:
                             ushort? usIntValue;
                             try {
-                                usIntValue = Api.RetrieveColumnAsUInt16(GetSession(), TAbleCursor, columnid);
+                                usIntValue = Api.RetrieveColumnAsUInt16(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                                             usIntValue));
                             } catch {
@@ -598,7 +592,7 @@ namespace App.Records {
                         case VistaColtyp.UnsignedLong:
                             uint? luIntValue;
                             try {
-                                luIntValue = Api.RetrieveColumnAsUInt32(GetSession(), TAbleCursor, columnid);
+                                luIntValue = Api.RetrieveColumnAsUInt32(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                         luIntValue));
                             } catch {
@@ -607,11 +601,11 @@ namespace App.Records {
                             }
                             break;
                         case VistaColtyp.GUID:
-                            Guid? guideValue;
+                            Guid? guidValue;
                             try {
-                                guideValue = Api.RetrieveColumnAsGuid(GetSession(), TAbleCursor, columnid);
+                                guidValue = Api.RetrieveColumnAsGuid(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
-                                                        guideValue));
+                                                        guidValue));
                             } catch {
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                 StringTable.GetText2()));
@@ -621,7 +615,7 @@ namespace App.Records {
                             // Binary and any other column type are stored as hex text of the raw
                             // bytes.
                             try {
-                                byte[] data = Api.RetrieveColumn(GetSession(), TAbleCursor, columnid);
+                                byte[] data = Api.RetrieveColumn(GetSession(), tableCursor, columnid);
                                 Data_Pair.Add(column_name, string.Format(VariableNames.FORMAT1,
                                                        BytesToHex(data)));
                             } catch {
