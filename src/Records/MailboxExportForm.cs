@@ -83,7 +83,7 @@ namespace App.Records
 		private System.Windows.Forms.Label folderLabel;
 		private System.Windows.Forms.ProgressBar progressBar;
 
-		public void SetArchiveEntries(List<string> value)
+		public void SetSelectedMailboxNames(List<string> value)
 		{
 			selectedMailboxNames = value;
 		}
@@ -143,7 +143,7 @@ namespace App.Records
 			return currentMailboxName;
 		}
 
-		public void SetArchiveEntries(List<MailboxFolder> value)
+		public void SetCurrentFolderList(List<MailboxFolder> value)
 		{
 			currentFolderList = value;
 		}
@@ -153,7 +153,7 @@ namespace App.Records
 			return currentFolderList;
 		}
 
-		public void SetArchiveEntries(List<ArchiveNodeData> value)
+		public void SetArchiveItems(List<ArchiveNodeData> value)
 		{
 			archiveItems = value;
 		}
@@ -183,7 +183,7 @@ namespace App.Records
 			return archiveExtractor;
 		}
 
-		public void SetArchiveEntries(List<ExportItem> value)
+		public void SetExtractionRecords(List<ExportItem> value)
 		{
 			extractionRecords = value;
 		}
@@ -253,7 +253,7 @@ namespace App.Records
 			return exchangeService;
 		}
 
-		public void SetArchiveEntries(List<Mailbox> value)
+		public void SetMailboxes(List<Mailbox> value)
 		{
 			mailboxes = value;
 		}
@@ -499,7 +499,7 @@ namespace App.Records
 			foreach (Mailbox mailbox in GetMailboxes())
 			{
 				int imageIndex = 10;
-				SetArchiveEntries(mailbox.xFolderList);
+				SetCurrentFolderList(mailbox.xFolderList);
 				string mailboxName = mailbox.mailbox_name;
 				if (GetCurrentFolderList() != null && GetCurrentFolderList().Count > 0)
 				{

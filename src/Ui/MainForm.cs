@@ -444,8 +444,8 @@ namespace Ui
 		{
 			MailboxExportForm form = new MailboxExportForm();
 			form.SetLogger(this.reader);
-			form.SetArchiveEntries(this.reader.Mailboxes);
-			form.SetArchiveEntries(this.TargetMailboxes);
+			form.SetMailboxes(this.reader.Mailboxes);
+			form.SetSelectedMailboxNames(this.TargetMailboxes);
 			form.SetDefaultExchangeMailbox(this.TargetMailboxes[0]);
 			form.SetExchangeConnection(service);
 			form.SetSourceFolderTree(this.folderTree);

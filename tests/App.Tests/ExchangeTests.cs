@@ -84,7 +84,7 @@ namespace App.Tests
 					{
 						Mailbox bob = new Mailbox { mailbox_id = "1", mailbox_name = "bob" };
 						Mailbox dave = new Mailbox { mailbox_id = "2", mailbox_name = "dave" };
-						form.SetArchiveEntries(new List<Mailbox> { bob, dave });
+						form.SetMailboxes(new List<Mailbox> { bob, dave });
 						form.Show();
 						Assert.Equal("bob@example.org", bob.Exchange_Mailbox);
 						Assert.Equal("alice@example.org", dave.Exchange_Mailbox);
@@ -141,7 +141,7 @@ namespace App.Tests
 							new MailboxFolder { folder_id = "1", mailbox_id = "1", folder_name = "Inbox", folder_class = "", folderPath = @"sample\alice\Inbox" },
 							new MailboxFolder { folder_id = "2", mailbox_id = "1", folder_name = "alice notes", folder_class = "", folderPath = @"sample\alice\Inbox\alice notes" }
 						};
-						form.SetArchiveEntries(new List<Mailbox> { new Mailbox { mailbox_id = "1", mailbox_name = "alice", FolderList = folders, xFolderList = folders } });
+						form.SetMailboxes(new List<Mailbox> { new Mailbox { mailbox_id = "1", mailbox_name = "alice", FolderList = folders, xFolderList = folders } });
 						form.Show();
 						Label folderLabel = (Label)TestFiles.Field(form, "folderLabel");
 						List<string> shown = new List<string>();
