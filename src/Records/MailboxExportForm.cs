@@ -283,12 +283,12 @@ namespace App.Records
 			return mailboxRootPrefix;
 		}
 
-		public void SetLogger(EdbMailboxExporter value)
+		public void SetExporter(EdbMailboxExporter value)
 		{
 			exporter = value;
 		}
 
-		public EdbMailboxExporter GetLogger()
+		public EdbMailboxExporter GetExporter()
 		{
 			return exporter;
 		}
@@ -1968,8 +1968,8 @@ namespace App.Records
 		/// </summary>
 		private void OnExportWork(object sender, DoWorkEventArgs e)
 		{
-			GetLogger().SetOptions(null);
-			GetLogger().SetPathLabel(statusLabel);
+			GetExporter().SetOptions(null);
+			GetExporter().SetPathLabel(statusLabel);
 			if (GetMailboxes() != null)
 			{
 				foreach (Mailbox mailbox in GetMailboxes())
@@ -2047,7 +2047,7 @@ namespace App.Records
 												folderLabel.Text = StringTable.GetText192() + targetPath;
 												statusLabel.Text = StringTable.GetText193();
 											}
-											List<MailBoxMessageHeader> headers = GetLogger().GetMessageHeaders(folder, mailbox);
+											List<MailBoxMessageHeader> headers = GetExporter().GetMessageHeaders(folder, mailbox);
 											// headers may be null, so a failed Count leaves
 											// messageCount at 0 and the folder is treated as
 											// empty.
@@ -2092,17 +2092,17 @@ namespace App.Records
 																		// before conversion. Each branch calls a different
 																		// loader, and the type checks below rely on
 																		// message_type having been set by it.
-																		if (GetLogger().GetSystemPath() == StringTable.GetText195() || GetLogger().GetSystemPath() == StringTable.GetText196())
+																		if (GetExporter().GetSystemPath() == StringTable.GetText195() || GetExporter().GetSystemPath() == StringTable.GetText196())
 																		{
-																			GetLogger().BuildMessageInfo(header);
+																			GetExporter().BuildMessageInfo(header);
 																		}
-																		else if (GetLogger().GetSystemPath() == StringTable.GetText197())
+																		else if (GetExporter().GetSystemPath() == StringTable.GetText197())
 																		{
-																			GetLogger().PopulateMessage(header, folder, mailbox);
+																			GetExporter().PopulateMessage(header, folder, mailbox);
 																		}
 																		else
 																		{
-																			GetLogger().BuildMessageInfo(header, folder);
+																			GetExporter().BuildMessageInfo(header, folder);
 																		}
 																		// Item type is decided by substring tests on
 																		// message_type in this order: contact, then the
@@ -2112,7 +2112,7 @@ namespace App.Records
 																		// branch.
 																		if (header.message_type.ToLower().Contains(StringTable.GetText172()))
 																		{
-																			MapiContact mapiContact = GetLogger().ConvertContact(header);
+																			MapiContact mapiContact = GetExporter().ConvertContact(header);
 																			if (mapiContact != null && targetFolder != null)
 																			{
 																				SaveContact(targetFolder.Id, mapiContact);
@@ -2121,7 +2121,7 @@ namespace App.Records
 																		}
 																		else if (header.message_type.ToLower().Contains(StringTable.GetText198()))
 																		{
-																			MapiCalendar mapiCalendar = GetLogger().ToMapiCalendar(header);
+																			MapiCalendar mapiCalendar = GetExporter().ToMapiCalendar(header);
 																			if (mapiCalendar != null && targetFolder != null)
 																			{
 																				SaveAppointment(targetFolder.Id, mapiCalendar);
@@ -2130,7 +2130,7 @@ namespace App.Records
 																		}
 																		else if (header.message_type.ToLower().Contains(StringTable.GetText199()))
 																		{
-																			MapiTask mapiTask = GetLogger().ToMapiTask(header);
+																			MapiTask mapiTask = GetExporter().ToMapiTask(header);
 																			if (mapiTask != null)
 																			{
 																				try
@@ -2148,7 +2148,7 @@ namespace App.Records
 																		}
 																		else
 																		{
-																			mapiMessage = GetLogger().ConvertMessage(header);
+																			mapiMessage = GetExporter().ConvertMessage(header);
 																			bool skip = false;
 																			// The date filter applies only to plain messages;
 																			// contacts, appointments and tasks are saved

@@ -443,7 +443,7 @@ namespace Ui
 		internal MailboxExportForm CreateMailboxExportForm(ExchangeService service)
 		{
 			MailboxExportForm form = new MailboxExportForm();
-			form.SetLogger(this.reader);
+			form.SetExporter(this.reader);
 			form.SetMailboxes(this.reader.Mailboxes);
 			form.SetSelectedMailboxNames(this.TargetMailboxes);
 			form.SetDefaultExchangeMailbox(this.TargetMailboxes[0]);

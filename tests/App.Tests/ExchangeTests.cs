@@ -45,7 +45,7 @@ namespace App.Tests
 						Assert.Equal(new[] { "alice@example.org", "bob@example.org" }, form.GetSelectedMailboxNames());
 						Assert.Equal("alice@example.org", form.GetDefaultExchangeMailbox());
 						Assert.Equal(main.LicenceFlag, form.GetOutputFolderPath());
-						Assert.Same(main.Reader, form.GetLogger());
+						Assert.Same(main.Reader, form.GetExporter());
 					}
 				}
 			});
