@@ -1184,60 +1184,60 @@ namespace App.Records
 				}
 				try
 				{
-					bool flag = false;
+					bool hasEmail1 = false;
 					string emailName1 = contact.ElectronicAddresses.Email1.DisplayName;
 					if (!string.IsNullOrEmpty(emailName1))
 					{
 						email1.Name = emailName1;
-						flag = true;
+						hasEmail1 = true;
 					}
 
 					string emailAddress1 = contact.ElectronicAddresses.Email1.EmailAddress;
 					if (!string.IsNullOrEmpty(emailAddress1))
 					{
 						email1.Address = emailAddress1;
-						flag = true;
+						hasEmail1 = true;
 					}
 
-					bool flag2 = false;
+					bool hasEmail2 = false;
 					string emailName2 = contact.ElectronicAddresses.Email2.DisplayName;
 					if (!string.IsNullOrEmpty(emailName2))
 					{
 						email2.Name = emailName2;
-						flag2 = true;
+						hasEmail2 = true;
 					}
 
 					string emailAddress2 = contact.ElectronicAddresses.Email2.EmailAddress;
 					if (!string.IsNullOrEmpty(emailAddress2))
 					{
 						email2.Address = emailAddress2;
-						flag2 = true;
+						hasEmail2 = true;
 					}
 
-					bool flag3 = false;
+					bool hasEmail3 = false;
 					string emailName3 = contact.ElectronicAddresses.Email3.DisplayName;
 					if (!string.IsNullOrEmpty(emailName3))
 					{
 						email3.Name = emailName3;
-						flag3 = true;
+						hasEmail3 = true;
 					}
 
 					string emailAddress3 = contact.ElectronicAddresses.Email3.EmailAddress;
 					if (!string.IsNullOrEmpty(emailAddress3))
 					{
 						email3.Address = emailAddress3;
-						flag3 = true;
+						hasEmail3 = true;
 					}
 
 					// An email entry is added only if it has a name or an address, so empty slots
 					// are not written to Exchange.
-					if (flag)
+					if (hasEmail1)
 						exchangeContact.EmailAddresses[EmailAddressKey.EmailAddress1] = email1;
 
-					if (flag2)
+					if (hasEmail2)
 						exchangeContact.EmailAddresses[EmailAddressKey.EmailAddress2] = email2;
 
-					if (flag3)
+					if (hasEmail3)
 						exchangeContact.EmailAddresses[EmailAddressKey.EmailAddress3] = email3;
 				}
 				catch
@@ -1269,16 +1269,16 @@ namespace App.Records
 						exchangeContact.PhoneNumbers[PhoneNumberKey.Callback] = callbackTelephoneNumber;
 					}
 
-					string fax = contact.ElectronicAddresses.HomeFax.FaxNumber;
-					if (!string.IsNullOrEmpty(fax))
+					string homeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
+					if (!string.IsNullOrEmpty(homeFax))
 					{
-						exchangeContact.PhoneNumbers[PhoneNumberKey.HomeFax] = fax;
+						exchangeContact.PhoneNumbers[PhoneNumberKey.HomeFax] = homeFax;
 					}
 
-					string fax2 = contact.ElectronicAddresses.BusinessFax.FaxNumber;
-					if (!string.IsNullOrEmpty(fax2))
+					string businessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
+					if (!string.IsNullOrEmpty(businessFax))
 					{
-						exchangeContact.PhoneNumbers[PhoneNumberKey.BusinessFax] = fax2;
+						exchangeContact.PhoneNumbers[PhoneNumberKey.BusinessFax] = businessFax;
 					}
 
 					string carTelephoneNumber = contact.Telephones.CarTelephoneNumber;
