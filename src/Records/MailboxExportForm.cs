@@ -329,13 +329,11 @@ namespace App.Records
 							string mailboxName = mailbox.mailbox_name;
 							// A name without '@' gives a single part and is compared whole. For
 							// "a@b", only "a" is compared.
-							string[] nameParts = (from tp in mailboxName.Split(new char[]
+							string[] nameParts = mailboxName.Split(new char[]
 							{
 								'@'
-							})
-							select tp).ToArray<string>();
-							if ((from pk in nameParts
-							select pk).Count<string>() > 1)
+							});
+							if (nameParts.Length > 1)
 							{
 								mailboxName = nameParts[0];
 							}
@@ -346,13 +344,11 @@ namespace App.Records
 									// A candidate without '@' is compared whole, like the
 									// mailbox name.
 									string candidateName = candidate;
-									string[] candidateParts = (from tp in candidate.Split(new char[]
+									string[] candidateParts = candidate.Split(new char[]
 									{
 										'@'
-									})
-									select tp).ToArray<string>();
-									if ((from pk in candidateParts
-									select pk).Count<string>() > 1)
+									});
+									if (candidateParts.Length > 1)
 									{
 										candidateName = candidateParts[0];
 									}
@@ -978,8 +974,7 @@ namespace App.Records
 						}
 						else if (itemClass == StringTable.GetText156() || itemClass == StringTable.GetText157())
 						{
-							MapiCalendar calendar = new MapiCalendar();
-							calendar = (MapiCalendar)message.ToMapiMessageItem();
+							MapiCalendar calendar = (MapiCalendar)message.ToMapiMessageItem();
 							if (calendar != null)
 							{
 								SaveAppointment(targetFolder.Id, calendar);
@@ -987,8 +982,7 @@ namespace App.Records
 						}
 						else if (itemClass == StringTable.GetText167() || itemClass == StringTable.GetText168())
 						{
-							MapiTask task = new MapiTask();
-							task = (MapiTask)message.ToMapiMessageItem();
+							MapiTask task = (MapiTask)message.ToMapiMessageItem();
 							if (task != null)
 							{
 								SaveTask(targetFolder.Id, task);
@@ -1466,8 +1460,7 @@ namespace App.Records
 			try
 			{
 				Task task = new Task(service);
-				MapiTask mapiTask = new MapiTask();
-				mapiTask = (MapiTask)message.ToMapiMessageItem();
+				MapiTask mapiTask = (MapiTask)message.ToMapiMessageItem();
 				try
 				{
 					task.Body = mapiTask.Body;
@@ -1655,10 +1648,9 @@ namespace App.Records
 						}
 						else
 						{
-							string[] array = pathParts;
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < pathParts.Length; i++)
 							{
-								string part = array[i];
+								string part = pathParts[i];
 								if (!string.IsNullOrEmpty(part) && GetExchangeConnection() != null)
 								{
 									try
@@ -1848,14 +1840,14 @@ namespace App.Records
 					progressBar.Value = saved;
 					if (subject != null)
 					{
-						statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject.ToString() + StringTable.GetText187();
+						statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject + StringTable.GetText187();
 					}
 				}));
 				return;
 			}
 			if (subject != null)
 			{
-				statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject.ToString() + StringTable.GetText187();
+				statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject + StringTable.GetText187();
 			}
 		}
 
@@ -2308,10 +2300,10 @@ namespace App.Records
 				}
 				if (mailboxListView.SelectedItem != null)
 				{
-					string mailboxName = mailboxListView.SelectedItem.Text.ToString();
+					string mailboxName = mailboxListView.SelectedItem.Text;
 					// SubItems[1] is the Exchange mailbox column, which relies on the column order
 					// set in InitializeComponent.
-					string exchangeMailboxName = mailboxListView.SelectedItem.SubItems[1].Text.ToString();
+					string exchangeMailboxName = mailboxListView.SelectedItem.SubItems[1].Text;
 					// folderPicker is non-null only while the dialog is open, which prevents a
 					// second picker from a repeated click or Enter.
 					if (mailboxName != StringTable.GetText2() && GetSelectedMailboxNames().Count > 0 && folderPicker == null)
