@@ -146,11 +146,11 @@ namespace App.Records
 
 		private GroupBox ImapGroupBox;
 
-		private CheckBox ImapDateReceiverdPnl;
+		private CheckBox dateFilterCheckBox;
 
-		private Label StratDate;
+		private Label endDateLabel;
 
-		private Label EndDate;
+		private Label startDateLabel;
 
 		private DateTimePicker endDatePicker;
 
@@ -1253,7 +1253,7 @@ namespace App.Records
 																{
 																	mapiMessage = GetImporter().ConvertMessage(item2);
 																	bool flag = false;
-																	if (ImapDateReceiverdPnl.Checked)
+																	if (dateFilterCheckBox.Checked)
 																	{
 																		// Only ordinary messages are date-filtered, and the
 																		// filter uses the converted message's DeliveryTime.
@@ -1626,9 +1626,9 @@ namespace App.Records
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MailboxSyncForm));
 			PstPnl = new System.Windows.Forms.GroupBox();
 			ImapGroupBox = new System.Windows.Forms.GroupBox();
-			ImapDateReceiverdPnl = new System.Windows.Forms.CheckBox();
-			StratDate = new System.Windows.Forms.Label();
-			EndDate = new System.Windows.Forms.Label();
+			dateFilterCheckBox = new System.Windows.Forms.CheckBox();
+			endDateLabel = new System.Windows.Forms.Label();
+			startDateLabel = new System.Windows.Forms.Label();
 			endDatePicker = new System.Windows.Forms.DateTimePicker();
 			startDatePicker = new System.Windows.Forms.DateTimePicker();
 			convertButton = new System.Windows.Forms.Button();
@@ -1681,9 +1681,9 @@ namespace App.Records
 			PstPnl.TabStop = false;
 			PstPnl.Text = StringTable.GetText218();
 			PstPnl.Visible = false;
-			ImapGroupBox.Controls.Add(ImapDateReceiverdPnl);
-			ImapGroupBox.Controls.Add(StratDate);
-			ImapGroupBox.Controls.Add(EndDate);
+			ImapGroupBox.Controls.Add(dateFilterCheckBox);
+			ImapGroupBox.Controls.Add(endDateLabel);
+			ImapGroupBox.Controls.Add(startDateLabel);
 			ImapGroupBox.Controls.Add(endDatePicker);
 			ImapGroupBox.Controls.Add(startDatePicker);
 			ImapGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -1692,25 +1692,25 @@ namespace App.Records
 			ImapGroupBox.Size = new System.Drawing.Size(473, 57);
 			ImapGroupBox.TabIndex = 30;
 			ImapGroupBox.TabStop = false;
-			ImapDateReceiverdPnl.AutoSize = true;
-			ImapDateReceiverdPnl.Location = new System.Drawing.Point(7, 0);
-			ImapDateReceiverdPnl.Name = StringTable.GetText48();
-			ImapDateReceiverdPnl.Size = new System.Drawing.Size(108, 17);
-			ImapDateReceiverdPnl.TabIndex = 4;
-			ImapDateReceiverdPnl.Text = StringTable.GetText220();
-			ImapDateReceiverdPnl.UseVisualStyleBackColor = true;
-			StratDate.AutoSize = true;
-			StratDate.Location = new System.Drawing.Point(248, 33);
-			StratDate.Name = StringTable.GetText119();
-			StratDate.Size = new System.Drawing.Size(52, 13);
-			StratDate.TabIndex = 3;
-			StratDate.Text = StringTable.GetText221();
-			EndDate.AutoSize = true;
-			EndDate.Location = new System.Drawing.Point(10, 34);
-			EndDate.Name = StringTable.GetText121();
-			EndDate.Size = new System.Drawing.Size(55, 13);
-			EndDate.TabIndex = 2;
-			EndDate.Text = StringTable.GetText222();
+			dateFilterCheckBox.AutoSize = true;
+			dateFilterCheckBox.Location = new System.Drawing.Point(7, 0);
+			dateFilterCheckBox.Name = StringTable.GetText48();
+			dateFilterCheckBox.Size = new System.Drawing.Size(108, 17);
+			dateFilterCheckBox.TabIndex = 4;
+			dateFilterCheckBox.Text = StringTable.GetText220();
+			dateFilterCheckBox.UseVisualStyleBackColor = true;
+			endDateLabel.AutoSize = true;
+			endDateLabel.Location = new System.Drawing.Point(248, 33);
+			endDateLabel.Name = StringTable.GetText119();
+			endDateLabel.Size = new System.Drawing.Size(52, 13);
+			endDateLabel.TabIndex = 3;
+			endDateLabel.Text = StringTable.GetText221();
+			startDateLabel.AutoSize = true;
+			startDateLabel.Location = new System.Drawing.Point(10, 34);
+			startDateLabel.Name = StringTable.GetText121();
+			startDateLabel.Size = new System.Drawing.Size(55, 13);
+			startDateLabel.TabIndex = 2;
+			startDateLabel.Text = StringTable.GetText222();
 			endDatePicker.Location = new System.Drawing.Point(306, 27);
 			endDatePicker.Name = StringTable.GetText223();
 			endDatePicker.Size = new System.Drawing.Size(161, 20);
