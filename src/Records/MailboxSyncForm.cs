@@ -112,7 +112,7 @@ namespace App.Records
 
 		private Label folderLabel;
 
-		private Panel PstPanel;
+		private Panel connectionPanel;
 
 		private Label ExchangeServerLbl;
 
@@ -120,7 +120,7 @@ namespace App.Records
 
 		private Label ExchUsernameLbl;
 
-		private Label FPlbl;
+		private Label connectionStatusLabel;
 
 		private Label portLabel;
 
@@ -1444,12 +1444,12 @@ namespace App.Records
 					{
 						startButton.Invoke(new MethodInvoker(delegate
 						{
-							FPlbl.Text = StringTable.GetText207();
+							connectionStatusLabel.Text = StringTable.GetText207();
 						}));
 					}
 					else
 					{
-						FPlbl.Text = StringTable.GetText207();
+						connectionStatusLabel.Text = StringTable.GetText207();
 					}
 					// ListFolders is the first real server round trip, so a bad host, port or
 					// login usually fails here.
@@ -1470,12 +1470,12 @@ namespace App.Records
 					{
 						startButton.Invoke(new MethodInvoker(delegate
 						{
-							FPlbl.Text = StringTable.GetText209();
+							connectionStatusLabel.Text = StringTable.GetText209();
 						}));
 					}
 					else
 					{
-						FPlbl.Text = StringTable.GetText209();
+						connectionStatusLabel.Text = StringTable.GetText209();
 					}
 					SetIsConnected(true);
 				}
@@ -1486,13 +1486,13 @@ namespace App.Records
 						startButton.Invoke(new MethodInvoker(delegate
 						{
 							lastError = ex.Message;
-							FPlbl.Text = StringTable.GetText210() + ex.Message;
+							connectionStatusLabel.Text = StringTable.GetText210() + ex.Message;
 						}));
 					}
 					else
 					{
 						lastError = ex.Message;
-						FPlbl.Text = StringTable.GetText210() + ex.Message;
+						connectionStatusLabel.Text = StringTable.GetText210() + ex.Message;
 					}
 					SetIsConnected(false);
 				}
@@ -1504,13 +1504,13 @@ namespace App.Records
 					startButton.Invoke(new MethodInvoker(delegate
 					{
 						lastError = ex2.Message;
-						FPlbl.Text = StringTable.GetText210() + ex2.Message;
+						connectionStatusLabel.Text = StringTable.GetText210() + ex2.Message;
 					}));
 				}
 				else
 				{
 					lastError = ex2.Message;
-					FPlbl.Text = StringTable.GetText210() + ex2.Message;
+					connectionStatusLabel.Text = StringTable.GetText210() + ex2.Message;
 				}
 				SetIsConnected(false);
 			}
@@ -1580,7 +1580,7 @@ namespace App.Records
 			}
 			if (GetIsConnected())
 			{
-				PstPanel.Enabled = false;
+				connectionPanel.Enabled = false;
 				// Only the current user name is kept, and the list is replaced on each successful
 				// connect.
 				SetRecentAccounts(new List<string>());
@@ -1648,12 +1648,12 @@ namespace App.Records
 			msgNoc = new BrightIdeasSoftware.OLVColumn();
 			Status = new BrightIdeasSoftware.OLVColumn();
 			OutputLabel = new System.Windows.Forms.Label();
-			PstPanel = new System.Windows.Forms.Panel();
+			connectionPanel = new System.Windows.Forms.Panel();
 			startButton = new System.Windows.Forms.Button();
 			ExchangeServerLbl = new System.Windows.Forms.Label();
 			OL2019Lbl = new System.Windows.Forms.Label();
 			ExchUsernameLbl = new System.Windows.Forms.Label();
-			FPlbl = new System.Windows.Forms.Label();
+			connectionStatusLabel = new System.Windows.Forms.Label();
 			portLabel = new System.Windows.Forms.Label();
 			portTextBox = new System.Windows.Forms.TextBox();
 			hostTextBox = new System.Windows.Forms.TextBox();
@@ -1671,7 +1671,7 @@ namespace App.Records
 			waitPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)bannerPictureBox).BeginInit();
 			((System.ComponentModel.ISupportInitialize)HitlistPanel).BeginInit();
-			PstPanel.SuspendLayout();
+			connectionPanel.SuspendLayout();
 			SuspendLayout();
 			PstPnl.Controls.Add(ImapGroupBox);
 			PstPnl.Location = new System.Drawing.Point(470, 382);
@@ -1891,27 +1891,27 @@ namespace App.Records
 			OutputLabel.Size = new System.Drawing.Size(93, 17);
 			OutputLabel.TabIndex = 8;
 			OutputLabel.Text = StringTable.GetText255();
-			PstPanel.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-			PstPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			PstPanel.Controls.Add(startButton);
-			PstPanel.Controls.Add(ExchangeServerLbl);
-			PstPanel.Controls.Add(OL2019Lbl);
-			PstPanel.Controls.Add(ExchUsernameLbl);
-			PstPanel.Controls.Add(FPlbl);
-			PstPanel.Controls.Add(portLabel);
-			PstPanel.Controls.Add(portTextBox);
-			PstPanel.Controls.Add(hostTextBox);
-			PstPanel.Controls.Add(encryptionLabel);
-			PstPanel.Controls.Add(encryptionComboBox);
-			PstPanel.Controls.Add(userNameLabel);
-			PstPanel.Controls.Add(serverNameLabel);
-			PstPanel.Controls.Add(passwordLabel);
-			PstPanel.Controls.Add(passwordTextBox);
-			PstPanel.Controls.Add(userNameTextBox);
-			PstPanel.Location = new System.Drawing.Point(233, 93);
-			PstPanel.Name = StringTable.GetText21();
-			PstPanel.Size = new System.Drawing.Size(485, 288);
-			PstPanel.TabIndex = 22;
+			connectionPanel.BackColor = System.Drawing.SystemColors.ButtonHighlight;
+			connectionPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			connectionPanel.Controls.Add(startButton);
+			connectionPanel.Controls.Add(ExchangeServerLbl);
+			connectionPanel.Controls.Add(OL2019Lbl);
+			connectionPanel.Controls.Add(ExchUsernameLbl);
+			connectionPanel.Controls.Add(connectionStatusLabel);
+			connectionPanel.Controls.Add(portLabel);
+			connectionPanel.Controls.Add(portTextBox);
+			connectionPanel.Controls.Add(hostTextBox);
+			connectionPanel.Controls.Add(encryptionLabel);
+			connectionPanel.Controls.Add(encryptionComboBox);
+			connectionPanel.Controls.Add(userNameLabel);
+			connectionPanel.Controls.Add(serverNameLabel);
+			connectionPanel.Controls.Add(passwordLabel);
+			connectionPanel.Controls.Add(passwordTextBox);
+			connectionPanel.Controls.Add(userNameTextBox);
+			connectionPanel.Location = new System.Drawing.Point(233, 93);
+			connectionPanel.Name = StringTable.GetText21();
+			connectionPanel.Size = new System.Drawing.Size(485, 288);
+			connectionPanel.TabIndex = 22;
 			startButton.BackColor = System.Drawing.Color.FromArgb(135, 135, 135);
 			startButton.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(64, 64, 64);
 			startButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -1949,14 +1949,14 @@ namespace App.Records
 			ExchUsernameLbl.Size = new System.Drawing.Size(183, 13);
 			ExchUsernameLbl.TabIndex = 65;
 			ExchUsernameLbl.Text = StringTable.GetText260();
-			FPlbl.AutoSize = true;
-			FPlbl.BackColor = System.Drawing.Color.Transparent;
-			FPlbl.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
-			FPlbl.Location = new System.Drawing.Point(125, 170);
-			FPlbl.Name = StringTable.GetText261();
-			FPlbl.Size = new System.Drawing.Size(52, 13);
-			FPlbl.TabIndex = 64;
-			FPlbl.Text = StringTable.GetText116();
+			connectionStatusLabel.AutoSize = true;
+			connectionStatusLabel.BackColor = System.Drawing.Color.Transparent;
+			connectionStatusLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+			connectionStatusLabel.Location = new System.Drawing.Point(125, 170);
+			connectionStatusLabel.Name = StringTable.GetText261();
+			connectionStatusLabel.Size = new System.Drawing.Size(52, 13);
+			connectionStatusLabel.TabIndex = 64;
+			connectionStatusLabel.Text = StringTable.GetText116();
 			portLabel.AutoSize = true;
 			portLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			portLabel.Location = new System.Drawing.Point(10, 141);
@@ -2041,7 +2041,7 @@ namespace App.Records
 			BackColor = System.Drawing.Color.White;
 			base.ClientSize = new System.Drawing.Size(725, 674);
 			base.Controls.Add(dateRangeLabel);
-			base.Controls.Add(PstPanel);
+			base.Controls.Add(connectionPanel);
 			base.Controls.Add(folderTreeView);
 			base.Controls.Add(OutputLabel);
 			base.Controls.Add(HitlistPanel);
@@ -2064,8 +2064,8 @@ namespace App.Records
 			waitPanel.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)bannerPictureBox).EndInit();
 			((System.ComponentModel.ISupportInitialize)HitlistPanel).EndInit();
-			PstPanel.ResumeLayout(false);
-			PstPanel.PerformLayout();
+			connectionPanel.ResumeLayout(false);
+			connectionPanel.PerformLayout();
 			ResumeLayout(false);
 			PerformLayout();
 		}

@@ -66,10 +66,10 @@ namespace App.Tests
 				string user = Setting("APP_IMAP_USER");
 				Assert.Equal(0, PressConnect(form, "127.0.0.1", user, Setting("APP_IMAP_PASSWORD")));
 				Assert.True(form.GetIsConnected(), (string)TestFiles.Field(form, "lastError"));
-				Assert.Equal(StringTable.GetText209(), ((Label)TestFiles.Field(form, "FPlbl")).Text);
+				Assert.Equal(StringTable.GetText209(), ((Label)TestFiles.Field(form, "connectionStatusLabel")).Text);
 				ImapFolderInfoCollection folders = (ImapFolderInfoCollection)TestFiles.Field(form, "serverFolders");
 				Assert.Equal(new[] { "INBOX", "Sent" }, folders.Select(f => f.Name).OrderBy(n => n));
-				Assert.False(((Panel)TestFiles.Field(form, "PstPanel")).Enabled);
+				Assert.False(((Panel)TestFiles.Field(form, "connectionPanel")).Enabled);
 				Assert.Equal(user, form.GetMailboxes().Single().Exchange_Mailbox);
 				Assert.Equal(StringTable.GetText143(), form.GetMailboxes().Single().Status);
 			});
@@ -84,8 +84,8 @@ namespace App.Tests
 				Assert.False(form.GetIsConnected());
 				string error = (string)TestFiles.Field(form, "lastError");
 				Assert.Contains("Authentication failed", error);
-				Assert.Equal(StringTable.GetText210() + error, ((Label)TestFiles.Field(form, "FPlbl")).Text);
-				Assert.True(((Panel)TestFiles.Field(form, "PstPanel")).Enabled);
+				Assert.Equal(StringTable.GetText210() + error, ((Label)TestFiles.Field(form, "connectionStatusLabel")).Text);
+				Assert.True(((Panel)TestFiles.Field(form, "connectionPanel")).Enabled);
 				Assert.Null(form.GetMailboxes().Single().Exchange_Mailbox);
 			});
 		}
