@@ -100,13 +100,13 @@ namespace App.Records
 
 		private PictureBox bannerPictureBox;
 
-		private BrightIdeasSoftware.FastObjectListView HitlistPanel;
+		private BrightIdeasSoftware.FastObjectListView mailboxListView;
 
-		private BrightIdeasSoftware.OLVColumn MsgSubj;
+		private BrightIdeasSoftware.OLVColumn mailboxColumn;
 
-		private BrightIdeasSoftware.OLVColumn msgNoc;
+		private BrightIdeasSoftware.OLVColumn exchangeMailboxColumn;
 
-		private BrightIdeasSoftware.OLVColumn Status;
+		private BrightIdeasSoftware.OLVColumn statusColumn;
 
 		private Label OutputLabel;
 
@@ -385,7 +385,7 @@ namespace App.Records
 			catch
 			{
 			}
-			HitlistPanel.AddObjects(GetMailboxes());
+			mailboxListView.AddObjects(GetMailboxes());
 			// The node list is built from the tree passed through SetFolderTree, and IsNodeChecked
 			// looks up check state in it by path.
 			foreach (TreeNode node in GetFolderTree().Nodes)
@@ -1298,7 +1298,7 @@ namespace App.Records
 										{
 											cur.Status = StringTable.GetText171();
 										}
-										HitlistPanel.RefreshObject(cur);
+										mailboxListView.RefreshObject(cur);
 									}));
 								}
 								else
@@ -1311,7 +1311,7 @@ namespace App.Records
 									{
 										cur.Status = StringTable.GetText171();
 									}
-									HitlistPanel.RefreshObject(cur);
+									mailboxListView.RefreshObject(cur);
 								}
 							}
 						}
@@ -1607,7 +1607,7 @@ namespace App.Records
 				catch
 				{
 				}
-				HitlistPanel.RefreshObjects(GetMailboxes());
+				mailboxListView.RefreshObjects(GetMailboxes());
 			}
 		}
 
@@ -1643,10 +1643,10 @@ namespace App.Records
 			progressBar = new System.Windows.Forms.ProgressBar();
 			statusLabel = new System.Windows.Forms.Label();
 			bannerPictureBox = new System.Windows.Forms.PictureBox();
-			HitlistPanel = new BrightIdeasSoftware.FastObjectListView();
-			MsgSubj = new BrightIdeasSoftware.OLVColumn();
-			msgNoc = new BrightIdeasSoftware.OLVColumn();
-			Status = new BrightIdeasSoftware.OLVColumn();
+			mailboxListView = new BrightIdeasSoftware.FastObjectListView();
+			mailboxColumn = new BrightIdeasSoftware.OLVColumn();
+			exchangeMailboxColumn = new BrightIdeasSoftware.OLVColumn();
+			statusColumn = new BrightIdeasSoftware.OLVColumn();
 			OutputLabel = new System.Windows.Forms.Label();
 			connectionPanel = new System.Windows.Forms.Panel();
 			startButton = new System.Windows.Forms.Button();
@@ -1670,7 +1670,7 @@ namespace App.Records
 			statusGroupBox.SuspendLayout();
 			waitPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)bannerPictureBox).BeginInit();
-			((System.ComponentModel.ISupportInitialize)HitlistPanel).BeginInit();
+			((System.ComponentModel.ISupportInitialize)mailboxListView).BeginInit();
 			connectionPanel.SuspendLayout();
 			SuspendLayout();
 			PstPnl.Controls.Add(ImapGroupBox);
@@ -1841,49 +1841,49 @@ namespace App.Records
 			bannerPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
 			bannerPictureBox.TabIndex = 6;
 			bannerPictureBox.TabStop = false;
-			HitlistPanel.AllColumns.Add(MsgSubj);
-			HitlistPanel.AllColumns.Add(msgNoc);
-			HitlistPanel.AllColumns.Add(Status);
-			HitlistPanel.AllowColumnReorder = true;
-			HitlistPanel.AllowDrop = true;
-			HitlistPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			HitlistPanel.CellEditUseWholeCell = false;
-			HitlistPanel.Columns.AddRange(new System.Windows.Forms.ColumnHeader[3]
+			mailboxListView.AllColumns.Add(mailboxColumn);
+			mailboxListView.AllColumns.Add(exchangeMailboxColumn);
+			mailboxListView.AllColumns.Add(statusColumn);
+			mailboxListView.AllowColumnReorder = true;
+			mailboxListView.AllowDrop = true;
+			mailboxListView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			mailboxListView.CellEditUseWholeCell = false;
+			mailboxListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[3]
 			{
-				MsgSubj,
-				msgNoc,
-				Status
+				mailboxColumn,
+				exchangeMailboxColumn,
+				statusColumn
 			});
-			HitlistPanel.Cursor = System.Windows.Forms.Cursors.Default;
-			HitlistPanel.FullRowSelect = true;
-			HitlistPanel.GridLines = true;
-			HitlistPanel.HeaderUsesThemes = true;
-			HitlistPanel.HeaderWordWrap = true;
-			HitlistPanel.HideSelection = false;
-			HitlistPanel.HighlightBackgroundColor = System.Drawing.Color.Empty;
-			HitlistPanel.HighlightForegroundColor = System.Drawing.Color.Empty;
-			HitlistPanel.IncludeColumnHeadersInCopy = true;
-			HitlistPanel.Location = new System.Drawing.Point(236, 420);
-			HitlistPanel.Name = StringTable.GetText249();
-			HitlistPanel.RowHeight = 20;
-			HitlistPanel.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
-			HitlistPanel.ShowGroups = false;
-			HitlistPanel.ShowImagesOnSubItems = true;
-			HitlistPanel.Size = new System.Drawing.Size(482, 129);
-			HitlistPanel.TabIndex = 7;
-			HitlistPanel.UseCompatibleStateImageBehavior = false;
-			HitlistPanel.UseSubItemCheckBoxes = true;
-			HitlistPanel.View = System.Windows.Forms.View.Details;
-			HitlistPanel.VirtualMode = true;
-			MsgSubj.AspectName = StringTable.GetText250();
-			MsgSubj.Text = StringTable.GetText251();
-			MsgSubj.Width = 215;
-			msgNoc.AspectName = StringTable.GetText252();
-			msgNoc.Text = StringTable.GetText253();
-			msgNoc.Width = 189;
-			Status.AspectName = StringTable.GetText254();
-			Status.Text = StringTable.GetText254();
-			Status.Width = 64;
+			mailboxListView.Cursor = System.Windows.Forms.Cursors.Default;
+			mailboxListView.FullRowSelect = true;
+			mailboxListView.GridLines = true;
+			mailboxListView.HeaderUsesThemes = true;
+			mailboxListView.HeaderWordWrap = true;
+			mailboxListView.HideSelection = false;
+			mailboxListView.HighlightBackgroundColor = System.Drawing.Color.Empty;
+			mailboxListView.HighlightForegroundColor = System.Drawing.Color.Empty;
+			mailboxListView.IncludeColumnHeadersInCopy = true;
+			mailboxListView.Location = new System.Drawing.Point(236, 420);
+			mailboxListView.Name = StringTable.GetText249();
+			mailboxListView.RowHeight = 20;
+			mailboxListView.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
+			mailboxListView.ShowGroups = false;
+			mailboxListView.ShowImagesOnSubItems = true;
+			mailboxListView.Size = new System.Drawing.Size(482, 129);
+			mailboxListView.TabIndex = 7;
+			mailboxListView.UseCompatibleStateImageBehavior = false;
+			mailboxListView.UseSubItemCheckBoxes = true;
+			mailboxListView.View = System.Windows.Forms.View.Details;
+			mailboxListView.VirtualMode = true;
+			mailboxColumn.AspectName = StringTable.GetText250();
+			mailboxColumn.Text = StringTable.GetText251();
+			mailboxColumn.Width = 215;
+			exchangeMailboxColumn.AspectName = StringTable.GetText252();
+			exchangeMailboxColumn.Text = StringTable.GetText253();
+			exchangeMailboxColumn.Width = 189;
+			statusColumn.AspectName = StringTable.GetText254();
+			statusColumn.Text = StringTable.GetText254();
+			statusColumn.Width = 64;
 			OutputLabel.AutoSize = true;
 			OutputLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			OutputLabel.Location = new System.Drawing.Point(235, 389);
@@ -2044,7 +2044,7 @@ namespace App.Records
 			base.Controls.Add(connectionPanel);
 			base.Controls.Add(folderTreeView);
 			base.Controls.Add(OutputLabel);
-			base.Controls.Add(HitlistPanel);
+			base.Controls.Add(mailboxListView);
 			base.Controls.Add(bannerPictureBox);
 			base.Controls.Add(statusGroupBox);
 			base.Controls.Add(PstPnl);
@@ -2063,7 +2063,7 @@ namespace App.Records
 			waitPanel.ResumeLayout(false);
 			waitPanel.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)bannerPictureBox).EndInit();
-			((System.ComponentModel.ISupportInitialize)HitlistPanel).EndInit();
+			((System.ComponentModel.ISupportInitialize)mailboxListView).EndInit();
 			connectionPanel.ResumeLayout(false);
 			connectionPanel.PerformLayout();
 			ResumeLayout(false);
