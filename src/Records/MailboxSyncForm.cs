@@ -76,7 +76,7 @@ namespace App.Records
 
 		private IContainer components;
 
-		private GroupBox PstPnl;
+		private GroupBox filterGroupBox;
 
 		private Button convertButton;
 
@@ -1624,7 +1624,7 @@ namespace App.Records
 		{
 			components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MailboxSyncForm));
-			PstPnl = new System.Windows.Forms.GroupBox();
+			filterGroupBox = new System.Windows.Forms.GroupBox();
 			ImapGroupBox = new System.Windows.Forms.GroupBox();
 			dateFilterCheckBox = new System.Windows.Forms.CheckBox();
 			endDateLabel = new System.Windows.Forms.Label();
@@ -1665,7 +1665,7 @@ namespace App.Records
 			passwordTextBox = new System.Windows.Forms.TextBox();
 			userNameTextBox = new System.Windows.Forms.TextBox();
 			dateRangeLabel = new System.Windows.Forms.Label();
-			PstPnl.SuspendLayout();
+			filterGroupBox.SuspendLayout();
 			ImapGroupBox.SuspendLayout();
 			statusGroupBox.SuspendLayout();
 			waitPanel.SuspendLayout();
@@ -1673,14 +1673,14 @@ namespace App.Records
 			((System.ComponentModel.ISupportInitialize)mailboxListView).BeginInit();
 			connectionPanel.SuspendLayout();
 			SuspendLayout();
-			PstPnl.Controls.Add(ImapGroupBox);
-			PstPnl.Location = new System.Drawing.Point(470, 382);
-			PstPnl.Name = StringTable.GetText217();
-			PstPnl.Size = new System.Drawing.Size(147, 37);
-			PstPnl.TabIndex = 1;
-			PstPnl.TabStop = false;
-			PstPnl.Text = StringTable.GetText218();
-			PstPnl.Visible = false;
+			filterGroupBox.Controls.Add(ImapGroupBox);
+			filterGroupBox.Location = new System.Drawing.Point(470, 382);
+			filterGroupBox.Name = StringTable.GetText217();
+			filterGroupBox.Size = new System.Drawing.Size(147, 37);
+			filterGroupBox.TabIndex = 1;
+			filterGroupBox.TabStop = false;
+			filterGroupBox.Text = StringTable.GetText218();
+			filterGroupBox.Visible = false;
 			ImapGroupBox.Controls.Add(dateFilterCheckBox);
 			ImapGroupBox.Controls.Add(endDateLabel);
 			ImapGroupBox.Controls.Add(startDateLabel);
@@ -2047,7 +2047,7 @@ namespace App.Records
 			base.Controls.Add(mailboxListView);
 			base.Controls.Add(bannerPictureBox);
 			base.Controls.Add(statusGroupBox);
-			base.Controls.Add(PstPnl);
+			base.Controls.Add(filterGroupBox);
 			FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			base.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.GetText23());
 			MaximizeBox = false;
@@ -2055,7 +2055,7 @@ namespace App.Records
 			base.Name = StringTable.GetText278();
 			Text = StringTable.GetText279();
 			base.Load += new System.EventHandler(MailboxSyncForm_Load);
-			PstPnl.ResumeLayout(false);
+			filterGroupBox.ResumeLayout(false);
 			ImapGroupBox.ResumeLayout(false);
 			ImapGroupBox.PerformLayout();
 			statusGroupBox.ResumeLayout(false);
