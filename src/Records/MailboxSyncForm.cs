@@ -395,12 +395,12 @@ namespace App.Records
 			}
 		}
 
-		public void CollectNodes(List<TreeNode> listnode, TreeNode trn)
+		public void CollectNodes(List<TreeNode> nodes, TreeNode parent)
 		{
-			foreach (TreeNode node in trn.Nodes)
+			foreach (TreeNode node in parent.Nodes)
 			{
-				listnode.Add(node);
-				CollectNodes(listnode, node);
+				nodes.Add(node);
+				CollectNodes(nodes, node);
 			}
 		}
 
@@ -941,7 +941,7 @@ namespace App.Records
 			return true;
 		}
 
-		private void ShowFolderProgress(string folderpath, int fCount)
+		private void ShowFolderProgress(string folderPath, int count)
 		{
 			if (progressBar.InvokeRequired)
 			{
@@ -950,15 +950,15 @@ namespace App.Records
 					folderTreeView.SelectedNode = currentNode;
 					// The maximum is one more than the message count, so a progress value equal to
 					// the count still fits in range.
-					progressBar.Maximum = fCount + 1;
-					statusLabel.Text = StringTable.GetText186() + folderpath + StringTable.GetText187();
+					progressBar.Maximum = count + 1;
+					statusLabel.Text = StringTable.GetText186() + folderPath + StringTable.GetText187();
 					progressBar.Value = 0;
 				}));
 				return;
 			}
 			folderTreeView.SelectedNode = currentNode;
-			statusLabel.Text = StringTable.GetText186() + folderpath + StringTable.GetText187();
-			progressBar.Maximum = fCount + 1;
+			statusLabel.Text = StringTable.GetText186() + folderPath + StringTable.GetText187();
+			progressBar.Maximum = count + 1;
 			progressBar.Value = 0;
 		}
 
@@ -1058,7 +1058,7 @@ namespace App.Records
 			}
 		}
 
-		public void SyncMailboxes(object sender, DoWorkEventArgs f)
+		public void SyncMailboxes(object sender, DoWorkEventArgs e)
 		{
 			isSyncing = true;
 			// The importer is given the status label so it can report paths while the worker runs.
@@ -1131,25 +1131,25 @@ namespace App.Records
 											{
 												continue;
 											}
-											string rf = item.folderPath;
+											string relativePath = item.folderPath;
 											// Only the text after the first occurrence of the
 											// mailbox name is kept. For example, "Box\Inbox" with
 											// prefix "Box" leaves "\Inbox".
-											if (!string.IsNullOrEmpty(rf) && rf.Contains(GetFolderPrefix()))
+											if (!string.IsNullOrEmpty(relativePath) && relativePath.Contains(GetFolderPrefix()))
 											{
-												rf = rf.Split(new string[1]
+												relativePath = relativePath.Split(new string[1]
 												{
 													GetFolderPrefix()
 												}, 2, StringSplitOptions.None)[1];
 											}
 											int count = 0;
-											string newFolder = rf;
+											string newFolder = relativePath;
 											// If the prefix is missing, it is prepended so the
 											// server folder path always starts with the mailbox
 											// name.
-											if (!rf.StartsWith(GetFolderPrefix(), StringComparison.Ordinal))
+											if (!relativePath.StartsWith(GetFolderPrefix(), StringComparison.Ordinal))
 											{
-												newFolder = CombinePath(GetFolderPrefix(), rf);
+												newFolder = CombinePath(GetFolderPrefix(), relativePath);
 											}
 											List<MailBoxMessageHeader> mailBoxMessageHeader = GetImporter().GetMessageHeaders(item, cur);
 											try
@@ -1159,7 +1159,7 @@ namespace App.Records
 											catch
 											{
 											}
-											ShowFolderProgress(rf, count);
+											ShowFolderProgress(relativePath, count);
 											if (statusLabel.InvokeRequired)
 											{
 												statusLabel.Invoke(new MethodInvoker(delegate
