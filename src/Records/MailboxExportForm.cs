@@ -83,7 +83,7 @@ namespace App.Records
 		private System.Windows.Forms.Label folderLabel;
 		private System.Windows.Forms.ProgressBar progressBar;
 
-		public void SetArchiveEntries(List<string> value)
+		public void SetSelectedMailboxNames(List<string> value)
 		{
 			selectedMailboxNames = value;
 		}
@@ -143,7 +143,7 @@ namespace App.Records
 			return currentMailboxName;
 		}
 
-		public void SetArchiveEntries(List<MailboxFolder> value)
+		public void SetCurrentFolderList(List<MailboxFolder> value)
 		{
 			currentFolderList = value;
 		}
@@ -153,7 +153,7 @@ namespace App.Records
 			return currentFolderList;
 		}
 
-		public void SetArchiveEntries(List<ArchiveNodeData> value)
+		public void SetArchiveItems(List<ArchiveNodeData> value)
 		{
 			archiveItems = value;
 		}
@@ -183,7 +183,7 @@ namespace App.Records
 			return archiveExtractor;
 		}
 
-		public void SetArchiveEntries(List<ExportItem> value)
+		public void SetExtractionRecords(List<ExportItem> value)
 		{
 			extractionRecords = value;
 		}
@@ -253,7 +253,7 @@ namespace App.Records
 			return exchangeService;
 		}
 
-		public void SetArchiveEntries(List<Mailbox> value)
+		public void SetMailboxes(List<Mailbox> value)
 		{
 			mailboxes = value;
 		}
@@ -283,12 +283,12 @@ namespace App.Records
 			return mailboxRootPrefix;
 		}
 
-		public void SetLogger(EdbMailboxExporter value)
+		public void SetExporter(EdbMailboxExporter value)
 		{
 			exporter = value;
 		}
 
-		public EdbMailboxExporter GetLogger()
+		public EdbMailboxExporter GetExporter()
 		{
 			return exporter;
 		}
@@ -329,13 +329,11 @@ namespace App.Records
 							string mailboxName = mailbox.mailbox_name;
 							// A name without '@' gives a single part and is compared whole. For
 							// "a@b", only "a" is compared.
-							string[] nameParts = (from tp in mailboxName.Split(new char[]
+							string[] nameParts = mailboxName.Split(new char[]
 							{
 								'@'
-							})
-							select tp).ToArray<string>();
-							if ((from pk in nameParts
-							select pk).Count<string>() > 1)
+							});
+							if (nameParts.Length > 1)
 							{
 								mailboxName = nameParts[0];
 							}
@@ -346,13 +344,11 @@ namespace App.Records
 									// A candidate without '@' is compared whole, like the
 									// mailbox name.
 									string candidateName = candidate;
-									string[] candidateParts = (from tp in candidate.Split(new char[]
+									string[] candidateParts = candidate.Split(new char[]
 									{
 										'@'
-									})
-									select tp).ToArray<string>();
-									if ((from pk in candidateParts
-									select pk).Count<string>() > 1)
+									});
+									if (candidateParts.Length > 1)
 									{
 										candidateName = candidateParts[0];
 									}
@@ -499,7 +495,7 @@ namespace App.Records
 			foreach (Mailbox mailbox in GetMailboxes())
 			{
 				int imageIndex = 10;
-				SetArchiveEntries(mailbox.xFolderList);
+				SetCurrentFolderList(mailbox.xFolderList);
 				string mailboxName = mailbox.mailbox_name;
 				if (GetCurrentFolderList() != null && GetCurrentFolderList().Count > 0)
 				{
@@ -978,8 +974,7 @@ namespace App.Records
 						}
 						else if (itemClass == StringTable.GetText156() || itemClass == StringTable.GetText157())
 						{
-							MapiCalendar calendar = new MapiCalendar();
-							calendar = (MapiCalendar)message.ToMapiMessageItem();
+							MapiCalendar calendar = (MapiCalendar)message.ToMapiMessageItem();
 							if (calendar != null)
 							{
 								SaveAppointment(targetFolder.Id, calendar);
@@ -987,8 +982,7 @@ namespace App.Records
 						}
 						else if (itemClass == StringTable.GetText167() || itemClass == StringTable.GetText168())
 						{
-							MapiTask task = new MapiTask();
-							task = (MapiTask)message.ToMapiMessageItem();
+							MapiTask task = (MapiTask)message.ToMapiMessageItem();
 							if (task != null)
 							{
 								SaveTask(targetFolder.Id, task);
@@ -1184,60 +1178,60 @@ namespace App.Records
 				}
 				try
 				{
-					bool flag = false;
+					bool hasEmail1 = false;
 					string emailName1 = contact.ElectronicAddresses.Email1.DisplayName;
 					if (!string.IsNullOrEmpty(emailName1))
 					{
 						email1.Name = emailName1;
-						flag = true;
+						hasEmail1 = true;
 					}
 
 					string emailAddress1 = contact.ElectronicAddresses.Email1.EmailAddress;
 					if (!string.IsNullOrEmpty(emailAddress1))
 					{
 						email1.Address = emailAddress1;
-						flag = true;
+						hasEmail1 = true;
 					}
 
-					bool flag2 = false;
+					bool hasEmail2 = false;
 					string emailName2 = contact.ElectronicAddresses.Email2.DisplayName;
 					if (!string.IsNullOrEmpty(emailName2))
 					{
 						email2.Name = emailName2;
-						flag2 = true;
+						hasEmail2 = true;
 					}
 
 					string emailAddress2 = contact.ElectronicAddresses.Email2.EmailAddress;
 					if (!string.IsNullOrEmpty(emailAddress2))
 					{
 						email2.Address = emailAddress2;
-						flag2 = true;
+						hasEmail2 = true;
 					}
 
-					bool flag3 = false;
+					bool hasEmail3 = false;
 					string emailName3 = contact.ElectronicAddresses.Email3.DisplayName;
 					if (!string.IsNullOrEmpty(emailName3))
 					{
 						email3.Name = emailName3;
-						flag3 = true;
+						hasEmail3 = true;
 					}
 
 					string emailAddress3 = contact.ElectronicAddresses.Email3.EmailAddress;
 					if (!string.IsNullOrEmpty(emailAddress3))
 					{
 						email3.Address = emailAddress3;
-						flag3 = true;
+						hasEmail3 = true;
 					}
 
 					// An email entry is added only if it has a name or an address, so empty slots
 					// are not written to Exchange.
-					if (flag)
+					if (hasEmail1)
 						exchangeContact.EmailAddresses[EmailAddressKey.EmailAddress1] = email1;
 
-					if (flag2)
+					if (hasEmail2)
 						exchangeContact.EmailAddresses[EmailAddressKey.EmailAddress2] = email2;
 
-					if (flag3)
+					if (hasEmail3)
 						exchangeContact.EmailAddresses[EmailAddressKey.EmailAddress3] = email3;
 				}
 				catch
@@ -1269,16 +1263,16 @@ namespace App.Records
 						exchangeContact.PhoneNumbers[PhoneNumberKey.Callback] = callbackTelephoneNumber;
 					}
 
-					string fax = contact.ElectronicAddresses.HomeFax.FaxNumber;
-					if (!string.IsNullOrEmpty(fax))
+					string homeFax = contact.ElectronicAddresses.HomeFax.FaxNumber;
+					if (!string.IsNullOrEmpty(homeFax))
 					{
-						exchangeContact.PhoneNumbers[PhoneNumberKey.HomeFax] = fax;
+						exchangeContact.PhoneNumbers[PhoneNumberKey.HomeFax] = homeFax;
 					}
 
-					string fax2 = contact.ElectronicAddresses.BusinessFax.FaxNumber;
-					if (!string.IsNullOrEmpty(fax2))
+					string businessFax = contact.ElectronicAddresses.BusinessFax.FaxNumber;
+					if (!string.IsNullOrEmpty(businessFax))
 					{
-						exchangeContact.PhoneNumbers[PhoneNumberKey.BusinessFax] = fax2;
+						exchangeContact.PhoneNumbers[PhoneNumberKey.BusinessFax] = businessFax;
 					}
 
 					string carTelephoneNumber = contact.Telephones.CarTelephoneNumber;
@@ -1466,8 +1460,7 @@ namespace App.Records
 			try
 			{
 				Task task = new Task(service);
-				MapiTask mapiTask = new MapiTask();
-				mapiTask = (MapiTask)message.ToMapiMessageItem();
+				MapiTask mapiTask = (MapiTask)message.ToMapiMessageItem();
 				try
 				{
 					task.Body = mapiTask.Body;
@@ -1655,10 +1648,9 @@ namespace App.Records
 						}
 						else
 						{
-							string[] array = pathParts;
-							for (int i = 0; i < array.Length; i++)
+							for (int i = 0; i < pathParts.Length; i++)
 							{
-								string part = array[i];
+								string part = pathParts[i];
 								if (!string.IsNullOrEmpty(part) && GetExchangeConnection() != null)
 								{
 									try
@@ -1848,14 +1840,14 @@ namespace App.Records
 					progressBar.Value = saved;
 					if (subject != null)
 					{
-						statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject.ToString() + StringTable.GetText187();
+						statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject + StringTable.GetText187();
 					}
 				}));
 				return;
 			}
 			if (subject != null)
 			{
-				statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject.ToString() + StringTable.GetText187();
+				statusLabel.Text = StringTable.GetText188() + saved.ToString() + StringTable.GetText184() + total.ToString() + StringTable.GetText189() + subject + StringTable.GetText187();
 			}
 		}
 
@@ -1968,8 +1960,8 @@ namespace App.Records
 		/// </summary>
 		private void OnExportWork(object sender, DoWorkEventArgs e)
 		{
-			GetLogger().SetOptions(null);
-			GetLogger().SetPathLabel(statusLabel);
+			GetExporter().SetOptions(null);
+			GetExporter().SetPathLabel(statusLabel);
 			if (GetMailboxes() != null)
 			{
 				foreach (Mailbox mailbox in GetMailboxes())
@@ -2047,7 +2039,7 @@ namespace App.Records
 												folderLabel.Text = StringTable.GetText192() + targetPath;
 												statusLabel.Text = StringTable.GetText193();
 											}
-											List<MailBoxMessageHeader> headers = GetLogger().GetMessageHeaders(folder, mailbox);
+											List<MailBoxMessageHeader> headers = GetExporter().GetMessageHeaders(folder, mailbox);
 											// headers may be null, so a failed Count leaves
 											// messageCount at 0 and the folder is treated as
 											// empty.
@@ -2092,17 +2084,17 @@ namespace App.Records
 																		// before conversion. Each branch calls a different
 																		// loader, and the type checks below rely on
 																		// message_type having been set by it.
-																		if (GetLogger().GetServerVersion() == StringTable.GetText195() || GetLogger().GetServerVersion() == StringTable.GetText196())
+																		if (GetExporter().GetServerVersion() == StringTable.GetText195() || GetExporter().GetServerVersion() == StringTable.GetText196())
 																		{
-																			GetLogger().BuildMessageInfo(header);
+																			GetExporter().BuildMessageInfo(header);
 																		}
-																		else if (GetLogger().GetServerVersion() == StringTable.GetText197())
+																		else if (GetExporter().GetServerVersion() == StringTable.GetText197())
 																		{
-																			GetLogger().PopulateMessage(header, folder, mailbox);
+																			GetExporter().PopulateMessage(header, folder, mailbox);
 																		}
 																		else
 																		{
-																			GetLogger().BuildMessageInfo(header, folder);
+																			GetExporter().BuildMessageInfo(header, folder);
 																		}
 																		// Item type is decided by substring tests on
 																		// message_type in this order: contact, then the
@@ -2112,7 +2104,7 @@ namespace App.Records
 																		// branch.
 																		if (header.message_type.ToLower().Contains(StringTable.GetText172()))
 																		{
-																			MapiContact mapiContact = GetLogger().ConvertContact(header);
+																			MapiContact mapiContact = GetExporter().ConvertContact(header);
 																			if (mapiContact != null && targetFolder != null)
 																			{
 																				SaveContact(targetFolder.Id, mapiContact);
@@ -2121,7 +2113,7 @@ namespace App.Records
 																		}
 																		else if (header.message_type.ToLower().Contains(StringTable.GetText198()))
 																		{
-																			MapiCalendar mapiCalendar = GetLogger().ToMapiCalendar(header);
+																			MapiCalendar mapiCalendar = GetExporter().ToMapiCalendar(header);
 																			if (mapiCalendar != null && targetFolder != null)
 																			{
 																				SaveAppointment(targetFolder.Id, mapiCalendar);
@@ -2130,7 +2122,7 @@ namespace App.Records
 																		}
 																		else if (header.message_type.ToLower().Contains(StringTable.GetText199()))
 																		{
-																			MapiTask mapiTask = GetLogger().ToMapiTask(header);
+																			MapiTask mapiTask = GetExporter().ToMapiTask(header);
 																			if (mapiTask != null)
 																			{
 																				try
@@ -2148,7 +2140,7 @@ namespace App.Records
 																		}
 																		else
 																		{
-																			mapiMessage = GetLogger().ConvertMessage(header);
+																			mapiMessage = GetExporter().ConvertMessage(header);
 																			bool skip = false;
 																			// The date filter applies only to plain messages;
 																			// contacts, appointments and tasks are saved
@@ -2308,10 +2300,10 @@ namespace App.Records
 				}
 				if (mailboxListView.SelectedItem != null)
 				{
-					string mailboxName = mailboxListView.SelectedItem.Text.ToString();
+					string mailboxName = mailboxListView.SelectedItem.Text;
 					// SubItems[1] is the Exchange mailbox column, which relies on the column order
 					// set in InitializeComponent.
-					string exchangeMailboxName = mailboxListView.SelectedItem.SubItems[1].Text.ToString();
+					string exchangeMailboxName = mailboxListView.SelectedItem.SubItems[1].Text;
 					// folderPicker is non-null only while the dialog is open, which prevents a
 					// second picker from a repeated click or Enter.
 					if (mailboxName != StringTable.GetText2() && GetSelectedMailboxNames().Count > 0 && folderPicker == null)

@@ -76,7 +76,7 @@ namespace App.Records
 
 		private IContainer components;
 
-		private GroupBox PstPnl;
+		private GroupBox filterGroupBox;
 
 		private Button convertButton;
 
@@ -100,19 +100,19 @@ namespace App.Records
 
 		private PictureBox bannerPictureBox;
 
-		private BrightIdeasSoftware.FastObjectListView HitlistPanel;
+		private BrightIdeasSoftware.FastObjectListView mailboxListView;
 
-		private BrightIdeasSoftware.OLVColumn MsgSubj;
+		private BrightIdeasSoftware.OLVColumn mailboxColumn;
 
-		private BrightIdeasSoftware.OLVColumn msgNoc;
+		private BrightIdeasSoftware.OLVColumn exchangeMailboxColumn;
 
-		private BrightIdeasSoftware.OLVColumn Status;
+		private BrightIdeasSoftware.OLVColumn statusColumn;
 
 		private Label OutputLabel;
 
 		private Label folderLabel;
 
-		private Panel PstPanel;
+		private Panel connectionPanel;
 
 		private Label ExchangeServerLbl;
 
@@ -120,7 +120,7 @@ namespace App.Records
 
 		private Label ExchUsernameLbl;
 
-		private Label FPlbl;
+		private Label connectionStatusLabel;
 
 		private Label portLabel;
 
@@ -146,11 +146,11 @@ namespace App.Records
 
 		private GroupBox ImapGroupBox;
 
-		private CheckBox ImapDateReceiverdPnl;
+		private CheckBox dateFilterCheckBox;
 
-		private Label StratDate;
+		private Label endDateLabel;
 
-		private Label EndDate;
+		private Label startDateLabel;
 
 		private DateTimePicker endDatePicker;
 
@@ -385,7 +385,7 @@ namespace App.Records
 			catch
 			{
 			}
-			HitlistPanel.AddObjects(GetMailboxes());
+			mailboxListView.AddObjects(GetMailboxes());
 			// The node list is built from the tree passed through SetFolderTree, and IsNodeChecked
 			// looks up check state in it by path.
 			foreach (TreeNode node in GetFolderTree().Nodes)
@@ -395,12 +395,12 @@ namespace App.Records
 			}
 		}
 
-		public void CollectNodes(List<TreeNode> listnode, TreeNode trn)
+		public void CollectNodes(List<TreeNode> nodes, TreeNode parent)
 		{
-			foreach (TreeNode node in trn.Nodes)
+			foreach (TreeNode node in parent.Nodes)
 			{
-				listnode.Add(node);
-				CollectNodes(listnode, node);
+				nodes.Add(node);
+				CollectNodes(nodes, node);
 			}
 		}
 
@@ -941,7 +941,7 @@ namespace App.Records
 			return true;
 		}
 
-		private void ShowFolderProgress(string folderpath, int fCount)
+		private void ShowFolderProgress(string folderPath, int count)
 		{
 			if (progressBar.InvokeRequired)
 			{
@@ -950,15 +950,15 @@ namespace App.Records
 					folderTreeView.SelectedNode = currentNode;
 					// The maximum is one more than the message count, so a progress value equal to
 					// the count still fits in range.
-					progressBar.Maximum = fCount + 1;
-					statusLabel.Text = StringTable.GetText186() + folderpath + StringTable.GetText187();
+					progressBar.Maximum = count + 1;
+					statusLabel.Text = StringTable.GetText186() + folderPath + StringTable.GetText187();
 					progressBar.Value = 0;
 				}));
 				return;
 			}
 			folderTreeView.SelectedNode = currentNode;
-			statusLabel.Text = StringTable.GetText186() + folderpath + StringTable.GetText187();
-			progressBar.Maximum = fCount + 1;
+			statusLabel.Text = StringTable.GetText186() + folderPath + StringTable.GetText187();
+			progressBar.Maximum = count + 1;
 			progressBar.Value = 0;
 		}
 
@@ -1058,7 +1058,7 @@ namespace App.Records
 			}
 		}
 
-		public void SyncMailboxes(object sender, DoWorkEventArgs f)
+		public void SyncMailboxes(object sender, DoWorkEventArgs e)
 		{
 			isSyncing = true;
 			// The importer is given the status label so it can report paths while the worker runs.
@@ -1131,25 +1131,25 @@ namespace App.Records
 											{
 												continue;
 											}
-											string rf = item.folderPath;
+											string relativePath = item.folderPath;
 											// Only the text after the first occurrence of the
 											// mailbox name is kept. For example, "Box\Inbox" with
 											// prefix "Box" leaves "\Inbox".
-											if (!string.IsNullOrEmpty(rf) && rf.Contains(GetFolderPrefix()))
+											if (!string.IsNullOrEmpty(relativePath) && relativePath.Contains(GetFolderPrefix()))
 											{
-												rf = rf.Split(new string[1]
+												relativePath = relativePath.Split(new string[1]
 												{
 													GetFolderPrefix()
 												}, 2, StringSplitOptions.None)[1];
 											}
 											int count = 0;
-											string newFolder = rf;
+											string newFolder = relativePath;
 											// If the prefix is missing, it is prepended so the
 											// server folder path always starts with the mailbox
 											// name.
-											if (!rf.StartsWith(GetFolderPrefix(), StringComparison.Ordinal))
+											if (!relativePath.StartsWith(GetFolderPrefix(), StringComparison.Ordinal))
 											{
-												newFolder = CombinePath(GetFolderPrefix(), rf);
+												newFolder = CombinePath(GetFolderPrefix(), relativePath);
 											}
 											List<MailBoxMessageHeader> mailBoxMessageHeader = GetImporter().GetMessageHeaders(item, cur);
 											try
@@ -1159,7 +1159,7 @@ namespace App.Records
 											catch
 											{
 											}
-											ShowFolderProgress(rf, count);
+											ShowFolderProgress(relativePath, count);
 											if (statusLabel.InvokeRequired)
 											{
 												statusLabel.Invoke(new MethodInvoker(delegate
@@ -1253,7 +1253,7 @@ namespace App.Records
 																{
 																	mapiMessage = GetImporter().ConvertMessage(item2);
 																	bool flag = false;
-																	if (ImapDateReceiverdPnl.Checked)
+																	if (dateFilterCheckBox.Checked)
 																	{
 																		// Only ordinary messages are date-filtered, and the
 																		// filter uses the converted message's DeliveryTime.
@@ -1298,7 +1298,7 @@ namespace App.Records
 										{
 											cur.Status = StringTable.GetText171();
 										}
-										HitlistPanel.RefreshObject(cur);
+										mailboxListView.RefreshObject(cur);
 									}));
 								}
 								else
@@ -1311,7 +1311,7 @@ namespace App.Records
 									{
 										cur.Status = StringTable.GetText171();
 									}
-									HitlistPanel.RefreshObject(cur);
+									mailboxListView.RefreshObject(cur);
 								}
 							}
 						}
@@ -1444,12 +1444,12 @@ namespace App.Records
 					{
 						startButton.Invoke(new MethodInvoker(delegate
 						{
-							FPlbl.Text = StringTable.GetText207();
+							connectionStatusLabel.Text = StringTable.GetText207();
 						}));
 					}
 					else
 					{
-						FPlbl.Text = StringTable.GetText207();
+						connectionStatusLabel.Text = StringTable.GetText207();
 					}
 					// ListFolders is the first real server round trip, so a bad host, port or
 					// login usually fails here.
@@ -1470,12 +1470,12 @@ namespace App.Records
 					{
 						startButton.Invoke(new MethodInvoker(delegate
 						{
-							FPlbl.Text = StringTable.GetText209();
+							connectionStatusLabel.Text = StringTable.GetText209();
 						}));
 					}
 					else
 					{
-						FPlbl.Text = StringTable.GetText209();
+						connectionStatusLabel.Text = StringTable.GetText209();
 					}
 					SetIsConnected(true);
 				}
@@ -1486,13 +1486,13 @@ namespace App.Records
 						startButton.Invoke(new MethodInvoker(delegate
 						{
 							lastError = ex.Message;
-							FPlbl.Text = StringTable.GetText210() + ex.Message;
+							connectionStatusLabel.Text = StringTable.GetText210() + ex.Message;
 						}));
 					}
 					else
 					{
 						lastError = ex.Message;
-						FPlbl.Text = StringTable.GetText210() + ex.Message;
+						connectionStatusLabel.Text = StringTable.GetText210() + ex.Message;
 					}
 					SetIsConnected(false);
 				}
@@ -1504,13 +1504,13 @@ namespace App.Records
 					startButton.Invoke(new MethodInvoker(delegate
 					{
 						lastError = ex2.Message;
-						FPlbl.Text = StringTable.GetText210() + ex2.Message;
+						connectionStatusLabel.Text = StringTable.GetText210() + ex2.Message;
 					}));
 				}
 				else
 				{
 					lastError = ex2.Message;
-					FPlbl.Text = StringTable.GetText210() + ex2.Message;
+					connectionStatusLabel.Text = StringTable.GetText210() + ex2.Message;
 				}
 				SetIsConnected(false);
 			}
@@ -1580,7 +1580,7 @@ namespace App.Records
 			}
 			if (GetIsConnected())
 			{
-				PstPanel.Enabled = false;
+				connectionPanel.Enabled = false;
 				// Only the current user name is kept, and the list is replaced on each successful
 				// connect.
 				SetRecentAccounts(new List<string>());
@@ -1607,7 +1607,7 @@ namespace App.Records
 				catch
 				{
 				}
-				HitlistPanel.RefreshObjects(GetMailboxes());
+				mailboxListView.RefreshObjects(GetMailboxes());
 			}
 		}
 
@@ -1624,11 +1624,11 @@ namespace App.Records
 		{
 			components = new System.ComponentModel.Container();
 			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(MailboxSyncForm));
-			PstPnl = new System.Windows.Forms.GroupBox();
+			filterGroupBox = new System.Windows.Forms.GroupBox();
 			ImapGroupBox = new System.Windows.Forms.GroupBox();
-			ImapDateReceiverdPnl = new System.Windows.Forms.CheckBox();
-			StratDate = new System.Windows.Forms.Label();
-			EndDate = new System.Windows.Forms.Label();
+			dateFilterCheckBox = new System.Windows.Forms.CheckBox();
+			endDateLabel = new System.Windows.Forms.Label();
+			startDateLabel = new System.Windows.Forms.Label();
 			endDatePicker = new System.Windows.Forms.DateTimePicker();
 			startDatePicker = new System.Windows.Forms.DateTimePicker();
 			convertButton = new System.Windows.Forms.Button();
@@ -1643,17 +1643,17 @@ namespace App.Records
 			progressBar = new System.Windows.Forms.ProgressBar();
 			statusLabel = new System.Windows.Forms.Label();
 			bannerPictureBox = new System.Windows.Forms.PictureBox();
-			HitlistPanel = new BrightIdeasSoftware.FastObjectListView();
-			MsgSubj = new BrightIdeasSoftware.OLVColumn();
-			msgNoc = new BrightIdeasSoftware.OLVColumn();
-			Status = new BrightIdeasSoftware.OLVColumn();
+			mailboxListView = new BrightIdeasSoftware.FastObjectListView();
+			mailboxColumn = new BrightIdeasSoftware.OLVColumn();
+			exchangeMailboxColumn = new BrightIdeasSoftware.OLVColumn();
+			statusColumn = new BrightIdeasSoftware.OLVColumn();
 			OutputLabel = new System.Windows.Forms.Label();
-			PstPanel = new System.Windows.Forms.Panel();
+			connectionPanel = new System.Windows.Forms.Panel();
 			startButton = new System.Windows.Forms.Button();
 			ExchangeServerLbl = new System.Windows.Forms.Label();
 			OL2019Lbl = new System.Windows.Forms.Label();
 			ExchUsernameLbl = new System.Windows.Forms.Label();
-			FPlbl = new System.Windows.Forms.Label();
+			connectionStatusLabel = new System.Windows.Forms.Label();
 			portLabel = new System.Windows.Forms.Label();
 			portTextBox = new System.Windows.Forms.TextBox();
 			hostTextBox = new System.Windows.Forms.TextBox();
@@ -1665,25 +1665,25 @@ namespace App.Records
 			passwordTextBox = new System.Windows.Forms.TextBox();
 			userNameTextBox = new System.Windows.Forms.TextBox();
 			dateRangeLabel = new System.Windows.Forms.Label();
-			PstPnl.SuspendLayout();
+			filterGroupBox.SuspendLayout();
 			ImapGroupBox.SuspendLayout();
 			statusGroupBox.SuspendLayout();
 			waitPanel.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)bannerPictureBox).BeginInit();
-			((System.ComponentModel.ISupportInitialize)HitlistPanel).BeginInit();
-			PstPanel.SuspendLayout();
+			((System.ComponentModel.ISupportInitialize)mailboxListView).BeginInit();
+			connectionPanel.SuspendLayout();
 			SuspendLayout();
-			PstPnl.Controls.Add(ImapGroupBox);
-			PstPnl.Location = new System.Drawing.Point(470, 382);
-			PstPnl.Name = StringTable.GetText217();
-			PstPnl.Size = new System.Drawing.Size(147, 37);
-			PstPnl.TabIndex = 1;
-			PstPnl.TabStop = false;
-			PstPnl.Text = StringTable.GetText218();
-			PstPnl.Visible = false;
-			ImapGroupBox.Controls.Add(ImapDateReceiverdPnl);
-			ImapGroupBox.Controls.Add(StratDate);
-			ImapGroupBox.Controls.Add(EndDate);
+			filterGroupBox.Controls.Add(ImapGroupBox);
+			filterGroupBox.Location = new System.Drawing.Point(470, 382);
+			filterGroupBox.Name = StringTable.GetText217();
+			filterGroupBox.Size = new System.Drawing.Size(147, 37);
+			filterGroupBox.TabIndex = 1;
+			filterGroupBox.TabStop = false;
+			filterGroupBox.Text = StringTable.GetText218();
+			filterGroupBox.Visible = false;
+			ImapGroupBox.Controls.Add(dateFilterCheckBox);
+			ImapGroupBox.Controls.Add(endDateLabel);
+			ImapGroupBox.Controls.Add(startDateLabel);
 			ImapGroupBox.Controls.Add(endDatePicker);
 			ImapGroupBox.Controls.Add(startDatePicker);
 			ImapGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -1692,25 +1692,25 @@ namespace App.Records
 			ImapGroupBox.Size = new System.Drawing.Size(473, 57);
 			ImapGroupBox.TabIndex = 30;
 			ImapGroupBox.TabStop = false;
-			ImapDateReceiverdPnl.AutoSize = true;
-			ImapDateReceiverdPnl.Location = new System.Drawing.Point(7, 0);
-			ImapDateReceiverdPnl.Name = StringTable.GetText48();
-			ImapDateReceiverdPnl.Size = new System.Drawing.Size(108, 17);
-			ImapDateReceiverdPnl.TabIndex = 4;
-			ImapDateReceiverdPnl.Text = StringTable.GetText220();
-			ImapDateReceiverdPnl.UseVisualStyleBackColor = true;
-			StratDate.AutoSize = true;
-			StratDate.Location = new System.Drawing.Point(248, 33);
-			StratDate.Name = StringTable.GetText119();
-			StratDate.Size = new System.Drawing.Size(52, 13);
-			StratDate.TabIndex = 3;
-			StratDate.Text = StringTable.GetText221();
-			EndDate.AutoSize = true;
-			EndDate.Location = new System.Drawing.Point(10, 34);
-			EndDate.Name = StringTable.GetText121();
-			EndDate.Size = new System.Drawing.Size(55, 13);
-			EndDate.TabIndex = 2;
-			EndDate.Text = StringTable.GetText222();
+			dateFilterCheckBox.AutoSize = true;
+			dateFilterCheckBox.Location = new System.Drawing.Point(7, 0);
+			dateFilterCheckBox.Name = StringTable.GetText48();
+			dateFilterCheckBox.Size = new System.Drawing.Size(108, 17);
+			dateFilterCheckBox.TabIndex = 4;
+			dateFilterCheckBox.Text = StringTable.GetText220();
+			dateFilterCheckBox.UseVisualStyleBackColor = true;
+			endDateLabel.AutoSize = true;
+			endDateLabel.Location = new System.Drawing.Point(248, 33);
+			endDateLabel.Name = StringTable.GetText119();
+			endDateLabel.Size = new System.Drawing.Size(52, 13);
+			endDateLabel.TabIndex = 3;
+			endDateLabel.Text = StringTable.GetText221();
+			startDateLabel.AutoSize = true;
+			startDateLabel.Location = new System.Drawing.Point(10, 34);
+			startDateLabel.Name = StringTable.GetText121();
+			startDateLabel.Size = new System.Drawing.Size(55, 13);
+			startDateLabel.TabIndex = 2;
+			startDateLabel.Text = StringTable.GetText222();
 			endDatePicker.Location = new System.Drawing.Point(306, 27);
 			endDatePicker.Name = StringTable.GetText223();
 			endDatePicker.Size = new System.Drawing.Size(161, 20);
@@ -1841,49 +1841,49 @@ namespace App.Records
 			bannerPictureBox.SizeMode = System.Windows.Forms.PictureBoxSizeMode.CenterImage;
 			bannerPictureBox.TabIndex = 6;
 			bannerPictureBox.TabStop = false;
-			HitlistPanel.AllColumns.Add(MsgSubj);
-			HitlistPanel.AllColumns.Add(msgNoc);
-			HitlistPanel.AllColumns.Add(Status);
-			HitlistPanel.AllowColumnReorder = true;
-			HitlistPanel.AllowDrop = true;
-			HitlistPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			HitlistPanel.CellEditUseWholeCell = false;
-			HitlistPanel.Columns.AddRange(new System.Windows.Forms.ColumnHeader[3]
+			mailboxListView.AllColumns.Add(mailboxColumn);
+			mailboxListView.AllColumns.Add(exchangeMailboxColumn);
+			mailboxListView.AllColumns.Add(statusColumn);
+			mailboxListView.AllowColumnReorder = true;
+			mailboxListView.AllowDrop = true;
+			mailboxListView.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			mailboxListView.CellEditUseWholeCell = false;
+			mailboxListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[3]
 			{
-				MsgSubj,
-				msgNoc,
-				Status
+				mailboxColumn,
+				exchangeMailboxColumn,
+				statusColumn
 			});
-			HitlistPanel.Cursor = System.Windows.Forms.Cursors.Default;
-			HitlistPanel.FullRowSelect = true;
-			HitlistPanel.GridLines = true;
-			HitlistPanel.HeaderUsesThemes = true;
-			HitlistPanel.HeaderWordWrap = true;
-			HitlistPanel.HideSelection = false;
-			HitlistPanel.HighlightBackgroundColor = System.Drawing.Color.Empty;
-			HitlistPanel.HighlightForegroundColor = System.Drawing.Color.Empty;
-			HitlistPanel.IncludeColumnHeadersInCopy = true;
-			HitlistPanel.Location = new System.Drawing.Point(236, 420);
-			HitlistPanel.Name = StringTable.GetText249();
-			HitlistPanel.RowHeight = 20;
-			HitlistPanel.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
-			HitlistPanel.ShowGroups = false;
-			HitlistPanel.ShowImagesOnSubItems = true;
-			HitlistPanel.Size = new System.Drawing.Size(482, 129);
-			HitlistPanel.TabIndex = 7;
-			HitlistPanel.UseCompatibleStateImageBehavior = false;
-			HitlistPanel.UseSubItemCheckBoxes = true;
-			HitlistPanel.View = System.Windows.Forms.View.Details;
-			HitlistPanel.VirtualMode = true;
-			MsgSubj.AspectName = StringTable.GetText250();
-			MsgSubj.Text = StringTable.GetText251();
-			MsgSubj.Width = 215;
-			msgNoc.AspectName = StringTable.GetText252();
-			msgNoc.Text = StringTable.GetText253();
-			msgNoc.Width = 189;
-			Status.AspectName = StringTable.GetText254();
-			Status.Text = StringTable.GetText254();
-			Status.Width = 64;
+			mailboxListView.Cursor = System.Windows.Forms.Cursors.Default;
+			mailboxListView.FullRowSelect = true;
+			mailboxListView.GridLines = true;
+			mailboxListView.HeaderUsesThemes = true;
+			mailboxListView.HeaderWordWrap = true;
+			mailboxListView.HideSelection = false;
+			mailboxListView.HighlightBackgroundColor = System.Drawing.Color.Empty;
+			mailboxListView.HighlightForegroundColor = System.Drawing.Color.Empty;
+			mailboxListView.IncludeColumnHeadersInCopy = true;
+			mailboxListView.Location = new System.Drawing.Point(236, 420);
+			mailboxListView.Name = StringTable.GetText249();
+			mailboxListView.RowHeight = 20;
+			mailboxListView.SelectColumnsOnRightClickBehaviour = BrightIdeasSoftware.ObjectListView.ColumnSelectBehaviour.Submenu;
+			mailboxListView.ShowGroups = false;
+			mailboxListView.ShowImagesOnSubItems = true;
+			mailboxListView.Size = new System.Drawing.Size(482, 129);
+			mailboxListView.TabIndex = 7;
+			mailboxListView.UseCompatibleStateImageBehavior = false;
+			mailboxListView.UseSubItemCheckBoxes = true;
+			mailboxListView.View = System.Windows.Forms.View.Details;
+			mailboxListView.VirtualMode = true;
+			mailboxColumn.AspectName = StringTable.GetText250();
+			mailboxColumn.Text = StringTable.GetText251();
+			mailboxColumn.Width = 215;
+			exchangeMailboxColumn.AspectName = StringTable.GetText252();
+			exchangeMailboxColumn.Text = StringTable.GetText253();
+			exchangeMailboxColumn.Width = 189;
+			statusColumn.AspectName = StringTable.GetText254();
+			statusColumn.Text = StringTable.GetText254();
+			statusColumn.Width = 64;
 			OutputLabel.AutoSize = true;
 			OutputLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, 0);
 			OutputLabel.Location = new System.Drawing.Point(235, 389);
@@ -1891,27 +1891,27 @@ namespace App.Records
 			OutputLabel.Size = new System.Drawing.Size(93, 17);
 			OutputLabel.TabIndex = 8;
 			OutputLabel.Text = StringTable.GetText255();
-			PstPanel.BackColor = System.Drawing.SystemColors.ButtonHighlight;
-			PstPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-			PstPanel.Controls.Add(startButton);
-			PstPanel.Controls.Add(ExchangeServerLbl);
-			PstPanel.Controls.Add(OL2019Lbl);
-			PstPanel.Controls.Add(ExchUsernameLbl);
-			PstPanel.Controls.Add(FPlbl);
-			PstPanel.Controls.Add(portLabel);
-			PstPanel.Controls.Add(portTextBox);
-			PstPanel.Controls.Add(hostTextBox);
-			PstPanel.Controls.Add(encryptionLabel);
-			PstPanel.Controls.Add(encryptionComboBox);
-			PstPanel.Controls.Add(userNameLabel);
-			PstPanel.Controls.Add(serverNameLabel);
-			PstPanel.Controls.Add(passwordLabel);
-			PstPanel.Controls.Add(passwordTextBox);
-			PstPanel.Controls.Add(userNameTextBox);
-			PstPanel.Location = new System.Drawing.Point(233, 93);
-			PstPanel.Name = StringTable.GetText21();
-			PstPanel.Size = new System.Drawing.Size(485, 288);
-			PstPanel.TabIndex = 22;
+			connectionPanel.BackColor = System.Drawing.SystemColors.ButtonHighlight;
+			connectionPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+			connectionPanel.Controls.Add(startButton);
+			connectionPanel.Controls.Add(ExchangeServerLbl);
+			connectionPanel.Controls.Add(OL2019Lbl);
+			connectionPanel.Controls.Add(ExchUsernameLbl);
+			connectionPanel.Controls.Add(connectionStatusLabel);
+			connectionPanel.Controls.Add(portLabel);
+			connectionPanel.Controls.Add(portTextBox);
+			connectionPanel.Controls.Add(hostTextBox);
+			connectionPanel.Controls.Add(encryptionLabel);
+			connectionPanel.Controls.Add(encryptionComboBox);
+			connectionPanel.Controls.Add(userNameLabel);
+			connectionPanel.Controls.Add(serverNameLabel);
+			connectionPanel.Controls.Add(passwordLabel);
+			connectionPanel.Controls.Add(passwordTextBox);
+			connectionPanel.Controls.Add(userNameTextBox);
+			connectionPanel.Location = new System.Drawing.Point(233, 93);
+			connectionPanel.Name = StringTable.GetText21();
+			connectionPanel.Size = new System.Drawing.Size(485, 288);
+			connectionPanel.TabIndex = 22;
 			startButton.BackColor = System.Drawing.Color.FromArgb(135, 135, 135);
 			startButton.FlatAppearance.BorderColor = System.Drawing.Color.FromArgb(64, 64, 64);
 			startButton.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
@@ -1949,14 +1949,14 @@ namespace App.Records
 			ExchUsernameLbl.Size = new System.Drawing.Size(183, 13);
 			ExchUsernameLbl.TabIndex = 65;
 			ExchUsernameLbl.Text = StringTable.GetText260();
-			FPlbl.AutoSize = true;
-			FPlbl.BackColor = System.Drawing.Color.Transparent;
-			FPlbl.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
-			FPlbl.Location = new System.Drawing.Point(125, 170);
-			FPlbl.Name = StringTable.GetText261();
-			FPlbl.Size = new System.Drawing.Size(52, 13);
-			FPlbl.TabIndex = 64;
-			FPlbl.Text = StringTable.GetText116();
+			connectionStatusLabel.AutoSize = true;
+			connectionStatusLabel.BackColor = System.Drawing.Color.Transparent;
+			connectionStatusLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Pixel, 0);
+			connectionStatusLabel.Location = new System.Drawing.Point(125, 170);
+			connectionStatusLabel.Name = StringTable.GetText261();
+			connectionStatusLabel.Size = new System.Drawing.Size(52, 13);
+			connectionStatusLabel.TabIndex = 64;
+			connectionStatusLabel.Text = StringTable.GetText116();
 			portLabel.AutoSize = true;
 			portLabel.Font = new System.Drawing.Font(StringTable.GetText0(), 10.25f, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, 0);
 			portLabel.Location = new System.Drawing.Point(10, 141);
@@ -2041,13 +2041,13 @@ namespace App.Records
 			BackColor = System.Drawing.Color.White;
 			base.ClientSize = new System.Drawing.Size(725, 674);
 			base.Controls.Add(dateRangeLabel);
-			base.Controls.Add(PstPanel);
+			base.Controls.Add(connectionPanel);
 			base.Controls.Add(folderTreeView);
 			base.Controls.Add(OutputLabel);
-			base.Controls.Add(HitlistPanel);
+			base.Controls.Add(mailboxListView);
 			base.Controls.Add(bannerPictureBox);
 			base.Controls.Add(statusGroupBox);
-			base.Controls.Add(PstPnl);
+			base.Controls.Add(filterGroupBox);
 			FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
 			base.Icon = (System.Drawing.Icon)resources.GetObject(StringTable.GetText23());
 			MaximizeBox = false;
@@ -2055,7 +2055,7 @@ namespace App.Records
 			base.Name = StringTable.GetText278();
 			Text = StringTable.GetText279();
 			base.Load += new System.EventHandler(MailboxSyncForm_Load);
-			PstPnl.ResumeLayout(false);
+			filterGroupBox.ResumeLayout(false);
 			ImapGroupBox.ResumeLayout(false);
 			ImapGroupBox.PerformLayout();
 			statusGroupBox.ResumeLayout(false);
@@ -2063,9 +2063,9 @@ namespace App.Records
 			waitPanel.ResumeLayout(false);
 			waitPanel.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)bannerPictureBox).EndInit();
-			((System.ComponentModel.ISupportInitialize)HitlistPanel).EndInit();
-			PstPanel.ResumeLayout(false);
-			PstPanel.PerformLayout();
+			((System.ComponentModel.ISupportInitialize)mailboxListView).EndInit();
+			connectionPanel.ResumeLayout(false);
+			connectionPanel.PerformLayout();
 			ResumeLayout(false);
 			PerformLayout();
 		}

@@ -443,9 +443,9 @@ namespace Ui
 		internal MailboxExportForm CreateMailboxExportForm(ExchangeService service)
 		{
 			MailboxExportForm form = new MailboxExportForm();
-			form.SetLogger(this.reader);
-			form.SetArchiveEntries(this.reader.Mailboxes);
-			form.SetArchiveEntries(this.TargetMailboxes);
+			form.SetExporter(this.reader);
+			form.SetMailboxes(this.reader.Mailboxes);
+			form.SetSelectedMailboxNames(this.TargetMailboxes);
 			form.SetDefaultExchangeMailbox(this.TargetMailboxes[0]);
 			form.SetExchangeConnection(service);
 			form.SetSourceFolderTree(this.folderTree);
