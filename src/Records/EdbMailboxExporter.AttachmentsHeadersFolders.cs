@@ -392,12 +392,12 @@ namespace App.Records
                         {
                             try
                             {
-                                if (GetOptions() != null)
+                                if (GetProgress() != null)
                                 {
                                     // The progress maximum is set to the total number of rows,
                                     // including rows filtered out later, so the bar may not reach
                                     // the end.
-                                    GetOptions().Update(0, dataRows.Count);
+                                    GetProgress().Update(0, dataRows.Count);
                                 }
                             }
                             catch
@@ -571,7 +571,7 @@ namespace App.Records
                                     // returned.
                                     try
                                     {
-                                        if (GetOptions() != null && GetOptions().IsCancelled())
+                                        if (GetProgress() != null && GetProgress().IsCancelled())
                                         {
                                             break;
                                         }
@@ -635,10 +635,10 @@ namespace App.Records
                 }
                 else
                 {
-                    if (GetOptions() != null)
+                    if (GetProgress() != null)
                     {
                         appender.text = appender.text.Replace(StringTable.GetText576(), StringTable.GetText2()).Replace(StringTable.GetText583(), StringTable.GetText2());
-                        GetOptions().SetMessage(appender.text);
+                        GetProgress().SetMessage(appender.text);
                     }
 
                     if (GetPathLabel() != null)
@@ -717,11 +717,11 @@ namespace App.Records
                 }
                 else
                 {
-                    if (GetOptions() != null)
+                    if (GetProgress() != null)
                     {
                         update.text = update.text.Replace(StringTable.GetText576(), StringTable.GetText2()).Replace(StringTable.GetText583(), StringTable.GetText2());
-                        GetOptions().SetMessage(update.text);
-                        GetOptions().Update(progress);
+                        GetProgress().SetMessage(update.text);
+                        GetProgress().Update(progress);
                     }
 
                     if (GetPathLabel() != null)

@@ -543,9 +543,9 @@ namespace App.Records
                         {
                             try
                             {
-                                if (GetOptions() != null)
+                                if (GetProgress() != null)
                                 {
-                                    GetOptions().Update(0, rows.Count);
+                                    GetProgress().Update(0, rows.Count);
                                 }
                             }
                             catch
@@ -730,9 +730,9 @@ namespace App.Records
                                     // returned.
                                     try
                                     {
-                                        if (GetOptions() != null)
+                                        if (GetProgress() != null)
                                         {
-                                            if (GetOptions().IsCancelled())
+                                            if (GetProgress().IsCancelled())
                                             {
                                                 break;
                                             }
@@ -790,9 +790,9 @@ namespace App.Records
                         {
                             try
                             {
-                                if (GetOptions() != null)
+                                if (GetProgress() != null)
                                 {
-                                    GetOptions().Update(0, rows.Count);
+                                    GetProgress().Update(0, rows.Count);
                                 }
                             }
                             catch
@@ -950,9 +950,9 @@ namespace App.Records
 
                                     try
                                     {
-                                        if (GetOptions() != null)
+                                        if (GetProgress() != null)
                                         {
-                                            if (GetOptions().IsCancelled())
+                                            if (GetProgress().IsCancelled())
                                             {
                                                 break;
                                             }

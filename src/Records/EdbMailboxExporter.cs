@@ -123,7 +123,7 @@ namespace App.Records
 
 
 
-	  private IChannelControl options;
+	  private IChannelControl progress;
 
 
 	  private static char[] separators;
@@ -342,14 +342,14 @@ namespace App.Records
 		 return this.exportPath;
 	  }
 
-	  public void SetOptions(IChannelControl o)
+	  public void SetProgress(IChannelControl o)
 	  {
-		 this.options = o;
+		 this.progress = o;
 	  }
 
-	  public IChannelControl GetOptions()
+	  public IChannelControl GetProgress()
 	  {
-		 return this.options;
+		 return this.progress;
 	  }
 
 	  /// <summary>

@@ -465,7 +465,7 @@ namespace App.Records
 		}
 		public void RunExport(object sender, DoWorkEventArgs e){
 			string splitSizeText = StringTable.GetText1427();
-			GetMessageReader().SetOptions(null);
+			GetMessageReader().SetProgress(null);
 			GetMessageReader().SetPathLabel(statusLinkLabel);
 			
 			if (convertButton.InvokeRequired){

@@ -1960,7 +1960,7 @@ namespace App.Records
 		/// </summary>
 		private void OnExportWork(object sender, DoWorkEventArgs e)
 		{
-			GetExporter().SetOptions(null);
+			GetExporter().SetProgress(null);
 			GetExporter().SetPathLabel(statusLabel);
 			if (GetMailboxes() != null)
 			{

@@ -30,7 +30,7 @@ namespace App.Records
 
 		private List<MailboxFolder> selectedFolders;
 
-		private EdbMailboxExporter importer;
+		private EdbMailboxExporter exporter;
 
 		private List<string> recentAccounts;
 
@@ -228,14 +228,14 @@ namespace App.Records
 			return selectedFolders;
 		}
 
-		public void SetImporter(EdbMailboxExporter value)
+		public void SetExporter(EdbMailboxExporter value)
 		{
-			importer = value;
+			exporter = value;
 		}
 
-		public EdbMailboxExporter GetImporter()
+		public EdbMailboxExporter GetExporter()
 		{
-			return importer;
+			return exporter;
 		}
 
 		public void SetRecentAccounts(List<string> value)
@@ -1061,9 +1061,9 @@ namespace App.Records
 		public void SyncMailboxes(object sender, DoWorkEventArgs e)
 		{
 			isSyncing = true;
-			// The importer is given the status label so it can report paths while the worker runs.
-			GetImporter().SetOptions((IChannelControl)null);
-			GetImporter().SetPathLabel(statusLabel);
+			// The exporter is given the status label so it can report paths while the worker runs.
+			GetExporter().SetProgress(null);
+			GetExporter().SetPathLabel(statusLabel);
 			if (GetMailboxes() != null)
 			{
 				try
@@ -1151,7 +1151,7 @@ namespace App.Records
 											{
 												newFolder = CombinePath(GetFolderPrefix(), relativePath);
 											}
-											List<MailBoxMessageHeader> mailBoxMessageHeader = GetImporter().GetMessageHeaders(item, cur);
+											List<MailBoxMessageHeader> mailBoxMessageHeader = GetExporter().GetMessageHeaders(item, cur);
 											try
 											{
 												count = mailBoxMessageHeader.Count;
@@ -1213,45 +1213,45 @@ namespace App.Records
 															try
 															{
 																MapiMessage mapiMessage = null;
-																if (GetImporter().GetServerVersion() == StringTable.GetText195() || GetImporter().GetServerVersion() == StringTable.GetText196())
+																if (GetExporter().GetServerVersion() == StringTable.GetText195() || GetExporter().GetServerVersion() == StringTable.GetText196())
 																{
-																	GetImporter().BuildMessageInfo(item2);
+																	GetExporter().BuildMessageInfo(item2);
 																}
-																else if (GetImporter().GetServerVersion() == StringTable.GetText197())
+																else if (GetExporter().GetServerVersion() == StringTable.GetText197())
 																{
-																	GetImporter().PopulateMessage(item2, item, cur);
+																	GetExporter().PopulateMessage(item2, item, cur);
 																}
 																else
 																{
-																	GetImporter().BuildMessageInfo(item2, item);
+																	GetExporter().BuildMessageInfo(item2, item);
 																}
 																// Contacts, calendar items and tasks are converted
 																// and counted toward progress, but only items that
 																// reach the final else branch are uploaded.
 																if (item2.message_type.ToLower().Contains(StringTable.GetText172()))
 																{
-																	if (GetImporter().ConvertContact(item2) != null)
+																	if (GetExporter().ConvertContact(item2) != null)
 																	{
 																		num++;
 																	}
 																}
 																else if (item2.message_type.ToLower().Contains(StringTable.GetText198()))
 																{
-																	if (GetImporter().ToMapiCalendar(item2) != null)
+																	if (GetExporter().ToMapiCalendar(item2) != null)
 																	{
 																		num++;
 																	}
 																}
 																else if (item2.message_type.ToLower().Contains(StringTable.GetText199()))
 																{
-																	if (GetImporter().ToMapiTask(item2) != null)
+																	if (GetExporter().ToMapiTask(item2) != null)
 																	{
 																		num++;
 																	}
 																}
 																else
 																{
-																	mapiMessage = GetImporter().ConvertMessage(item2);
+																	mapiMessage = GetExporter().ConvertMessage(item2);
 																	bool flag = false;
 																	if (dateFilterCheckBox.Checked)
 																	{

@@ -317,14 +317,14 @@ namespace Ui
 			using (ProgressForm progress = new ProgressForm())
 			{
 				progress.Show(this);
-				this.reader.SetOptions(progress);
+				this.reader.SetProgress(progress);
 				try
 				{
 					step();
 				}
 				finally
 				{
-					this.reader.SetOptions(null);
+					this.reader.SetProgress(null);
 				}
 			}
 		}
@@ -459,7 +459,7 @@ namespace Ui
 		internal MailboxSyncForm CreateMailboxSyncForm()
 		{
 			MailboxSyncForm form = new MailboxSyncForm();
-			form.SetImporter(this.reader);
+			form.SetExporter(this.reader);
 			form.SetMailboxes(this.reader.Mailboxes);
 			form.SetFolderTree(this.folderTree);
 			form.SetFolderPrefix(this.RootPrefix());
