@@ -572,17 +572,15 @@ namespace App.Records
 							  // single piece is used as a bare address. When the name equals the
 							  // address, only one value is passed so the name is not repeated.
 							  string[] array = Regex.Split(text, StringTable.GetText292());
-							  int num = 0;
 							  string display_name = StringTable.GetText2();
 							  string text2 = StringTable.GetText2();
-							  num = array.Length;
-							  if (num == 1)
+							  if (array.Length == 1)
 							  {
 								 mainEntity.To.Add(new MailboxAddress(text));
 							  }
 							  else
 							  {
-								 if (num > 1)
+								 if (array.Length > 1)
 								 {
 									display_name = array[0];
 									text2 = array[1];
@@ -622,9 +620,7 @@ namespace App.Records
 						   if (!string.IsNullOrEmpty(text3))
 						   {
 							  string[] array2 = Regex.Split(text3, StringTable.GetText292());
-							  int num2 = 0;
-							  num2 = array2.Length;
-							  if (num2 == 1)
+							  if (array2.Length == 1)
 							  {
 								 mainEntity.From.Add(new MailboxAddress(text3));
 							  }
@@ -632,7 +628,7 @@ namespace App.Records
 							  {
 								 string display_name2 = StringTable.GetText2();
 								 string text4 = StringTable.GetText2();
-								 if (num2 > 1)
+								 if (array2.Length > 1)
 								 {
 									display_name2 = array2[0];
 									text4 = array2[1];
@@ -672,9 +668,7 @@ namespace App.Records
 						   if (!string.IsNullOrEmpty(text5))
 						   {
 							  string[] array3 = Regex.Split(text5, StringTable.GetText292());
-							  int num3 = 0;
-							  num3 = array3.Length;
-							  if (num3 == 1)
+							  if (array3.Length == 1)
 							  {
 								 mainEntity.Cc.Add(new MailboxAddress(text5));
 							  }
@@ -682,7 +676,7 @@ namespace App.Records
 							  {
 								 string display_name3 = StringTable.GetText2();
 								 string text6 = StringTable.GetText2();
-								 if (num3 > 1)
+								 if (array3.Length > 1)
 								 {
 									display_name3 = array3[0];
 									text6 = array3[1];
@@ -722,9 +716,7 @@ namespace App.Records
 						   if (!string.IsNullOrEmpty(text7))
 						   {
 							  string[] array4 = Regex.Split(text7, StringTable.GetText292());
-							  int num4 = 0;
-							  num4 = array4.Length;
-							  if (num4 == 1)
+							  if (array4.Length == 1)
 							  {
 								 mainEntity.Bcc.Add(new MailboxAddress(text7));
 							  }
@@ -732,7 +724,7 @@ namespace App.Records
 							  {
 								 string display_name4 = StringTable.GetText2();
 								 string text8 = StringTable.GetText2();
-								 if (num4 > 1)
+								 if (array4.Length > 1)
 								 {
 									display_name4 = array4[0];
 									text8 = array4[1];
