@@ -259,9 +259,9 @@ namespace App.Records {
                         }
                         info.table_id = tableId;
                     }
-                    // These name checks set the temp path and server version as a side effect of listing.
-                    // Exports that read GetServerVersion therefore depend on this method having run
-                    // first.
+                    // These name checks set the temp path and server version as a side effect of
+                    // listing. Exports that read GetServerVersion therefore depend on this method
+                    // having run first.
                     if (tableName == StringTable.GetMailboxTableName()) {
                         SetTempPath(StringTable.GetTempFolderName());
                     }
